@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class BoostShow : MonoBehaviour
+{
+	public string[] labels;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class DisplayFPS : MonoBehaviour {
+	float deltaTime=0.0f;
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+		// Exponential moving average that weights each new frame by 0.1 to steady the readout.
+		// Unscaled time keeps it independent of Time.timeScale.
+		deltaTime += (Time.unscaledDeltaTime - deltaTime) * 0.1f;
+	}
+	
+	void OnGUI () {
+		int w = Screen.width, h = Screen.height;
+		
+		GUIStyle style = new GUIStyle ();
+		
+		// Text height is 2% of screen height using integer division. For example, 1920 px gives
+		// 38.
+		Rect rect = new Rect (0, 0, w, h * 2 / 100);
+		style.alignment = TextAnchor.UpperLeft;
+		style.fontSize = h * 2 / 100;
+		style.normal.textColor = new Color (0.0f, 0.0f, 0.5f, 1.0f);
+		float msec = deltaTime * 1000.0f;
+		float fps = 1.0f / deltaTime;
+		string text = string.Format("{0:0.0} ms ({1:0.} fps)", msec, fps);
+		GUI.Label(rect, text, style);
+	}
+}

@@ -1,0 +1,7 @@
+public enum LIMIT
+{
+	/// <summary>
+	/// The only member, so every LIMIT value defaults to MOVES.
+	/// </summary>
+	MOVES=0
+}

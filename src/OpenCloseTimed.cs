@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class OpenCloseTimed : MonoBehaviour
+{
+
+    float closeSecond = 0f;
+    float maskOpacity;
+
+    public GameObject timerMask;
+
+    void Update()
+    {
+        // The timer fills from 0 to 1 over six seconds, then the object closes itself. At 3 s,
+        // fill is 3/6 = 0.5.
+        if (closeSecond < 6f)
+        {
+            closeSecond += Time.deltaTime;
+            maskOpacity = closeSecond/6f;
+
+            if (timerMask.GetComponent<Image>().fillAmount < 1f)
+            {
+                timerMask.GetComponent<Image>().fillAmount = maskOpacity;
+            }
+        }
+        else
+        {
+            CloseObject();
+        }
+    }
+
+    void CloseObject()
+    {
+        this.gameObject.SetActive(false);
+    }
+
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class buyboost : MonoBehaviour
+{
+	public void buyaim()
+	{
+		BoostVariables.AimBoost = true;
+	}
+
+	public void buyswitchball()
+	{
+		BoostVariables.ExtraSwitchBallsBoost = true;
+	}
+}
