@@ -1,0 +1,275 @@
+// Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
+// Behaviour, MonoBehaviour): fake null for destroyed objects, "X(Clone)" instances, active-only
+// GameObject.Find, blank engine components on demand. The player loop lives in Engine.cs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public enum HideFlags { None = 0, HideAndDontSave = 61 }
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public class Object
+	{
+		static int nextId;
+		int id = ++nextId;
+		internal bool destroyed;
+		string objectName = "";
+		public HideFlags hideFlags;
+
+		public virtual string name { get => objectName; set => objectName = value ?? ""; }
+		public int GetInstanceID() => id;
+
+		static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = IsNull(a), bn = IsNull(b);
+			return an || bn ? an && bn : ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public static implicit operator bool(Object o) => !IsNull(o);
+		public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
+		public override int GetHashCode() => id;
+		public override string ToString() => name + " (" + GetType().FullName + ")";
+
+		public static void Destroy(Object obj) => Destroy(obj, 0f);
+		public static void Destroy(Object obj, float t)
+		{
+			if (IsNull(obj)) return;
+			Engine.ScheduleDestroy(obj, t);
+		}
+		public static void DestroyImmediate(Object obj)
+		{
+			if (IsNull(obj)) return;
+			Engine.DestroyNow(obj);
+		}
+		[Obsolete("use Destroy")]
+		public static void DestroyObject(Object obj) => Destroy(obj);
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target is Component c ? c.gameObject : target as GameObject;
+			if (go != null) go.transform.root.gameObject.dontDestroy = true;
+		}
+
+		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null, false);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent, null, null, false);
+		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object => (T)Engine.Clone(original, parent, null, null, instantiateInWorldSpace);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, null, position, rotation, true);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, parent, position, rotation, true);
+		public static Object Instantiate(Object original) => Engine.Clone(original, null, null, null, false);
+		public static Object Instantiate(Object original, Transform parent) => Engine.Clone(original, parent, null, null, false);
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, null, position, rotation, true);
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Engine.Clone(original, parent, position, rotation, true);
+
+		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
+		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			var found = new List<Object>();
+			foreach (var go in Engine.SceneObjects())
+			{
+				if (!go.activeInHierarchy) continue;
+				if (type.IsInstanceOfType(go)) found.Add(go);
+				foreach (var c in go.components)
+					if (!c.destroyed && type.IsInstanceOfType(c)) found.Add(c);
+			}
+			return found.ToArray();
+		}
+
+		internal Object ShallowCopy() => (Object)MemberwiseClone();
+		internal void Renew() { destroyed = false; id = ++nextId; }
+	}
+
+	public class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool active = true, asset, dontDestroy;
+		public string tag = "Untagged";
+		public int layer;
+		public Transform transform { get; private set; }
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) : this(name, false) { }
+		public GameObject(string name, params Type[] components) : this(name, false)
+		{
+			foreach (var t in components) AddComponent(t);
+		}
+		internal GameObject(string name, bool asAsset)
+		{
+			this.name = name;
+			asset = asAsset;
+			transform = new RectTransform();
+			transform.Attach(this);
+			components.Add(transform);
+			if (!asset) Engine.Register(this);
+		}
+
+		public GameObject gameObject => this;
+		public bool activeSelf => active;
+		public bool activeInHierarchy => active && !asset && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool isStatic;
+		public SceneManagement.Scene scene => SceneManagement.SceneManager.GetActiveScene();
+
+		public void SetActive(bool value)
+		{
+			if (active == value || destroyed) return;
+			bool before = activeInHierarchy;
+			active = value;
+			if (before != activeInHierarchy) Engine.ActivationChanged(this, !before);
+		}
+
+		public bool CompareTag(string t) => tag == t;
+
+		public Component GetComponent(Type type)
+		{
+			foreach (var c in components)
+				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+			return Engine.IsBlankable(type) && !destroyed ? AddComponent(type) : null;
+		}
+		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+		public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
+		public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
+		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+		public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			var list = new List<T>();
+			Collect(this, includeInactive, list);
+			return list.ToArray();
+		}
+		static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
+		{
+			if (!includeInactive && !go.activeInHierarchy) return;
+			list.AddRange(go.components.Where(c => !c.destroyed).OfType<T>());
+			foreach (Transform child in go.transform) Collect(child.gameObject, includeInactive, list);
+		}
+		public T GetComponentInParent<T>()
+		{
+			for (var t = transform; t != null; t = t.parent)
+			{
+				var c = t.gameObject.components.Where(x => !x.destroyed).OfType<T>().FirstOrDefault();
+				if (c != null) return c;
+			}
+			return default;
+		}
+
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+		public Component AddComponent(Type type)
+		{
+			var c = (Component)Activator.CreateInstance(type, true);
+			c.Attach(this);
+			components.Add(c);
+			Engine.ComponentAdded(c);
+			return c;
+		}
+
+		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
+		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.DontRequireReceiver)
+		{
+			Engine.Send(this, methodName, value);
+			foreach (Transform child in transform) child.gameObject.BroadcastMessage(methodName, value, options);
+		}
+
+		public static GameObject Find(string name)
+		{
+			var parts = name.Trim('/').Split('/');
+			foreach (var go in Engine.SceneObjects())
+			{
+				if (go.name != parts[parts.Length - 1] || !go.activeInHierarchy) continue;
+				var t = go.transform;
+				bool ok = true;
+				for (int i = parts.Length - 2; i >= 0 && ok; i--)
+				{
+					t = t.parent;
+					ok = t != null && t.name == parts[i];
+				}
+				if (ok && (!name.StartsWith("/") || t.parent == null)) return go;
+			}
+			return null;
+		}
+		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
+		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+	}
+
+	public class Component : Object
+	{
+		GameObject owner;
+		internal void Attach(GameObject go) => owner = go;
+		public GameObject gameObject => owner;
+		public Transform transform => owner?.transform;
+		public override string name { get => owner?.name; set => owner.name = value; }
+		public string tag { get => owner.tag; set => owner.tag = value; }
+		public bool CompareTag(string t) => owner.tag == t;
+		public Component GetComponent(Type type) => owner.GetComponent(type);
+		public T GetComponent<T>() => owner.GetComponent<T>();
+		public Component GetComponent(string type) => owner.GetComponent(type);
+		public T[] GetComponents<T>() => owner.GetComponents<T>();
+		public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
+		public T GetComponentInChildren<T>(bool includeInactive) => owner.GetComponentInChildren<T>(includeInactive);
+		public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
+		public T[] GetComponentsInChildren<T>(bool includeInactive) => owner.GetComponentsInChildren<T>(includeInactive);
+		public T GetComponentInParent<T>() => owner.GetComponentInParent<T>();
+		public void SendMessage(string methodName) => owner.SendMessage(methodName);
+		public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
+		public void SendMessage(string methodName, object value, SendMessageOptions options) => owner.SendMessage(methodName, value, options);
+		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.DontRequireReceiver) => owner.BroadcastMessage(methodName, value, options);
+	}
+
+	public class Behaviour : Component
+	{
+		bool isEnabled = true;
+		public bool enabled
+		{
+			get => isEnabled;
+			set
+			{
+				if (isEnabled == value) return;
+				isEnabled = value;
+				if (gameObject != null && gameObject.activeInHierarchy) Engine.EnabledChanged(this, value);
+			}
+		}
+		public bool isActiveAndEnabled => isEnabled && !destroyed && gameObject != null && gameObject.activeInHierarchy;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken, started;
+		public bool useGUILayout = true;
+
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			var m = Engine.FindMethod(GetType(), methodName, value == null ? 0 : 1);
+			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
+			var routine = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value });
+			return Engine.StartCoroutine(this, routine, methodName);
+		}
+		public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
+		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.root == routine);
+		public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, c => c.methodName == methodName);
+		public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
+
+		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
+		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
+		public void CancelInvoke() => Engine.CancelInvoke(this, null);
+		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
+		public bool IsInvoking() => Engine.IsInvoking(this, null);
+
+		public static void print(object message) => Debug.Log(message);
+	}
+}

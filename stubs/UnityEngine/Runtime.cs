@@ -1,0 +1,251 @@
+// Stand-in for the engine's runtime services: virtual Time, Debug to the console, PlayerPrefs in a
+// file (path from the PLAYERPREFS_PATH setting), Application (Android), Screen, Input (state the
+// host sets), Resources from the game's Resources folder (missing art: blank placeholders), assets
+// and the inspector attributes.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float time { get; private set; }
+		public static float deltaTime { get; private set; }
+		public static float unscaledTime { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
+		public static float realtimeSinceStartup => unscaledTime;
+		public static float timeSinceLevelLoad => time - levelLoadTime;
+		public static float fixedDeltaTime = 0.02f;
+		public static float timeScale = 1f;
+		public static int frameCount { get; internal set; }
+		static float levelLoadTime;
+		internal static void Advance(float dt)
+		{
+			unscaledDeltaTime = dt;
+			unscaledTime += dt;
+			deltaTime = dt * timeScale;
+			time += deltaTime;
+		}
+		internal static void LevelLoaded() => levelLoadTime = time;
+		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = levelLoadTime = 0; timeScale = 1; frameCount = 0; }
+	}
+
+	public enum LogType { Error, Assert, Warning, Log, Exception }
+
+	public static class Debug
+	{
+		public static bool isDebugBuild => false;
+		/// <summary>Every line logged, newest last (the console gets each as it comes).</summary>
+		public static readonly List<string> Lines = new List<string>();
+		static void Write(string prefix, object message)
+		{
+			string s = prefix + (message ?? "Null");
+			lock (Lines) { Lines.Add(s); if (Lines.Count > 5000) Lines.RemoveRange(0, 1000); }
+			Console.WriteLine(s);
+		}
+		public static void Log(object message) => Write("", message);
+		public static void Log(object message, Object context) => Write("", message);
+		public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
+		public static void LogWarning(object message) => Write("Warning: ", message);
+		public static void LogWarning(object message, Object context) => Write("Warning: ", message);
+		public static void LogError(object message) => Write("Error: ", message);
+		public static void LogError(object message, Object context) => Write("Error: ", message);
+		public static void LogErrorFormat(string format, params object[] args) => Write("Error: ", string.Format(format, args));
+		public static void LogException(Exception e) => Write("", e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+	}
+
+	/// <summary>Saved data, kept in one JSON file: PLAYERPREFS_PATH, else playerprefs.json in the working folder.</summary>
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, JsonElement> raw;
+		static Dictionary<string, object> values;
+		static bool dirty;
+		public static string Path => Environment.GetEnvironmentVariable("PLAYERPREFS_PATH") is string p && p != "" ? p : "playerprefs.json";
+
+		static Dictionary<string, object> Values
+		{
+			get
+			{
+				if (values != null) return values;
+				values = new Dictionary<string, object>();
+				if (File.Exists(Path))
+				{
+					raw = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(Path));
+					foreach (var kv in raw)
+						values[kv.Key] = kv.Value.ValueKind == JsonValueKind.String ? kv.Value.GetString()
+							: kv.Value.TryGetInt32(out int i) && !kv.Value.GetRawText().Contains('.') ? (object)i : (object)kv.Value.GetSingle();
+				}
+				AppDomain.CurrentDomain.ProcessExit += (s, e) => Save();
+				return values;
+			}
+		}
+		static void Set(string key, object v) { Values[key] = v; dirty = true; }
+		public static void SetInt(string key, int value) => Set(key, value);
+		public static void SetFloat(string key, float value) => Set(key, value);
+		public static void SetString(string key, string value) => Set(key, value ?? "");
+		public static int GetInt(string key) => GetInt(key, 0);
+		public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+		public static float GetFloat(string key) => GetFloat(key, 0);
+		public static float GetFloat(string key, float defaultValue) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+		public static string GetString(string key) => GetString(key, "");
+		public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+		public static bool HasKey(string key) => Values.ContainsKey(key);
+		public static void DeleteKey(string key) { Values.Remove(key); dirty = true; }
+		public static void DeleteAll() { Values.Clear(); dirty = true; }
+		public static void Save()
+		{
+			if (!dirty || values == null) return;
+			dirty = false;
+			var dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path, JsonSerializer.Serialize(values.ToDictionary(kv => kv.Key, kv => kv.Value is float f ? (object)(double)f : kv.Value)));
+		}
+		/// <summary>Forgets what is in memory, so the next read loads the file again (a new start).</summary>
+		public static void Reload() { Save(); values = null; }
+	}
+
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum SystemLanguage { English = 10, Unknown = 42 }
+
+	public static class Application
+	{
+		public static RuntimePlatform platform => RuntimePlatform.Android;
+		public static bool isEditor => false;
+		public static bool isPlaying => true;
+		public static bool isMobilePlatform => true;
+		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static string version = "1.0";
+		public static string identifier = "com.studio.bubbleshooter";
+		public static string persistentDataPath => System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(PlayerPrefs.Path));
+		public static int targetFrameRate = -1;
+		public static bool runInBackground;
+		public static SystemLanguage systemLanguage => SystemLanguage.English;
+		/// <summary>Every URL opened, in order.</summary>
+		public static readonly List<string> OpenedURLs = new List<string>();
+		public static void OpenURL(string url) { OpenedURLs.Add(url); Debug.Log("OpenURL: " + url); }
+		public static void Quit()
+		{
+			Engine.Broadcast("OnApplicationQuit");
+			PlayerPrefs.Save();
+			Engine.QuitRequested = true;
+		}
+		[Obsolete("use SceneManager.GetActiveScene().name")]
+		public static string loadedLevelName => SceneManagement.SceneManager.GetActiveScene().name;
+		[Obsolete("use SceneManager.GetActiveScene().buildIndex")]
+		public static int loadedLevel => SceneManagement.SceneManager.GetActiveScene().buildIndex;
+	}
+
+	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+
+	public static class Screen
+	{
+		public static int width = 720, height = 1280;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static float dpi = 320;
+	}
+
+	public enum KeyCode { None = 0, Escape = 27, Space = 32, R = 114, Mouse0 = 323 }
+
+	/// <summary>Input state the host sets; a press lasts one frame.</summary>
+	public static class Input
+	{
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), held = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		public static Vector3 mousePosition;
+		public static bool multiTouchEnabled = true;
+		public static int touchCount => 0;
+		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+		public static bool GetKey(KeyCode key) => held.Contains(key);
+		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
+		public static bool GetMouseButtonDown(int button) => down.Contains(KeyCode.Mouse0 + button);
+		public static bool GetMouseButton(int button) => held.Contains(KeyCode.Mouse0 + button);
+		public static bool GetMouseButtonUp(int button) => up.Contains(KeyCode.Mouse0 + button);
+		/// <summary>Host: the key goes down at the next frame.</summary>
+		public static void Press(KeyCode key) { down.Add(key); held.Add(key); }
+		/// <summary>Host: the key comes up at the next frame.</summary>
+		public static void Release(KeyCode key) { held.Remove(key); up.Add(key); }
+		internal static void EndFrame() { down.Clear(); up.Clear(); }
+		internal static void Reset() { down.Clear(); held.Clear(); up.Clear(); mousePosition = Vector3.zero; }
+	}
+
+	public class TextAsset : Object
+	{
+		public string text { get; }
+		public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
+		public TextAsset(string text) => this.text = text;
+	}
+	public class Texture : Object { public int width = 1, height = 1; }
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+	public class Sprite : Object
+	{
+		public Texture2D texture;
+		public Rect rect;
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture?.name };
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot);
+	}
+	public class AudioClip : Object { public float length = 1f; }
+	public class Material : Object { public Color color = Color.white; }
+	public class Font : Object { }
+	public class RuntimeAnimatorController : Object { }
+
+	/// <summary>Loads from the game's Resources folder (next to the program); missing art is a blank placeholder.</summary>
+	public static class Resources
+	{
+		public static string Root = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+		/// <summary>Host: an asset the game's project holds at this path (a prefab with its scripts).</summary>
+		public static void Add(string path, Object asset) => assets[path] = asset;
+		public static Object Load(string path) => Load(path, typeof(Object));
+		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+		public static Object Load(string path, Type type)
+		{
+			if (assets.TryGetValue(path, out var a) && type.IsInstanceOfType(a)) return a;
+			foreach (var ext in new[] { ".txt", ".json", ".xml", ".bytes" })
+			{
+				var file = System.IO.Path.Combine(Root, path + ext);
+				if (File.Exists(file) && type.IsAssignableFrom(typeof(TextAsset)))
+					return assets[path] = new TextAsset(File.ReadAllText(file)) { name = System.IO.Path.GetFileName(path) };
+			}
+			if (type == typeof(TextAsset)) return null;
+			Object blank = type == typeof(Object) || type == typeof(GameObject) ? Prefab(System.IO.Path.GetFileName(path))
+				: type == typeof(Sprite) ? new Sprite { texture = new Texture2D(1, 1) }
+				: (Object)Activator.CreateInstance(type, true);
+			blank.name = System.IO.Path.GetFileName(path);
+			return assets[path] = blank;
+		}
+		/// <summary>A prefab: an object outside every scene, to be instantiated.</summary>
+		public static GameObject Prefab(string name) => new GameObject(name, true);
+		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
+	}
+
+	/// <summary>A web request: there is no network here, so every request ends with an error.</summary>
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		public string url { get; }
+		public WWW(string url) => this.url = url;
+		public override bool keepWaiting => false;
+		public bool isDone => true;
+		public string error => "no network in this build";
+		public string text => "";
+		public Texture2D texture => new Texture2D(8, 8);
+		public void Dispose() { }
+	}
+
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+}

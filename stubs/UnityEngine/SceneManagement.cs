@@ -1,0 +1,64 @@
+// Stand-in for the engine's scene manager. Scenes are not written: a load destroys what isn't kept
+// by DontDestroyOnLoad, makes the scene active and raises sceneLoaded, on which the host builds
+// that scene's objects. A load asked for inside a frame happens when the frame ends.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+	public enum LoadSceneMode { Single, Additive }
+
+	public struct Scene
+	{
+		public string name { get; internal set; }
+		public int buildIndex { get; internal set; }
+		public bool isLoaded => name != null;
+		public bool IsValid() => name != null;
+	}
+
+	public static class SceneManager
+	{
+		/// <summary>Host: the scenes of the build, in build order.</summary>
+		public static readonly List<string> BuildScenes = new List<string>();
+		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+		static Scene active;
+		static (string name, AsyncOperation op)? pending;
+
+		public static int sceneCountInBuildSettings => BuildScenes.Count;
+		public static Scene GetActiveScene() => active;
+		public static void LoadScene(string sceneName) => Request(sceneName, null);
+		public static void LoadScene(int sceneBuildIndex) => Request(BuildScenes[sceneBuildIndex], null);
+		public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName);
+		public static AsyncOperation LoadSceneAsync(string sceneName)
+		{
+			var op = new AsyncOperation();
+			Request(sceneName, op);
+			return op;
+		}
+		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(BuildScenes[sceneBuildIndex]);
+
+		static void Request(string sceneName, AsyncOperation op)
+		{
+			if (!BuildScenes.Contains(sceneName))
+			{
+				Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
+				return;
+			}
+			pending = (sceneName, op);
+			if (!Engine.InFrame) FinishPendingLoad();
+		}
+		internal static void FinishPendingLoad()
+		{
+			if (pending == null) return;
+			var (sceneName, op) = pending.Value;
+			pending = null;
+			Engine.DestroyScene();
+			active = new Scene { name = sceneName, buildIndex = BuildScenes.IndexOf(sceneName) };
+			Time.LevelLoaded();
+			sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+			if (op != null) op.isDone = true;
+		}
+		internal static void Reset() { pending = null; active = default; sceneLoaded = null; }
+	}
+}

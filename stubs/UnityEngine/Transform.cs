@@ -1,0 +1,150 @@
+// Stand-in for the engine's Transform and RectTransform: a hierarchy with local/world position,
+// rotation and scale. Find sees inactive children; a missing child comes back as a new, inactive,
+// empty placeholder child of that name (scenes are not written).
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum Space { World, Self }
+
+	public class Transform : Component, IEnumerable
+	{
+		Transform parentT;
+		internal readonly List<Transform> children = new List<Transform>();
+		Vector3 localPos;
+		Quaternion localRot = Quaternion.identity;
+		Vector3 localScl = Vector3.one;
+		public bool hasChanged;
+
+		public Transform parent { get => parentT; set => SetParent(value, true); }
+		public void SetParent(Transform p) => SetParent(p, true);
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			if (p == null) p = null;
+			if (ReferenceEquals(p, parentT)) return;
+			Vector3 wp = position, ws = lossyScale;
+			Quaternion wr = rotation;
+			bool was = gameObject.activeInHierarchy;
+			parentT?.children.Remove(this);
+			parentT = p;
+			p?.children.Add(this);
+			if (worldPositionStays)
+			{
+				position = wp;
+				rotation = wr;
+				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
+				localScl = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+			}
+			if (was != gameObject.activeInHierarchy) Engine.ActivationChanged(gameObject, !was);
+		}
+		static float Div(float a, float b) => b == 0 ? a : a / b;
+
+		public Vector3 localPosition { get => localPos; set { localPos = value; hasChanged = true; } }
+		public Vector3 position
+		{
+			get => parentT == null ? localPos : parentT.TransformPoint(localPos);
+			set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
+		}
+		public Quaternion localRotation { get => localRot; set { localRot = value; hasChanged = true; } }
+		public Quaternion rotation
+		{
+			get => parentT == null ? localRot : parentT.rotation * localRot;
+			set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+		}
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 localScale { get => localScl; set { localScl = value; hasChanged = true; } }
+		public Vector3 lossyScale => parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
+		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
+		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
+		public Vector3 forward => rotation * Vector3.forward;
+
+		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+		public Vector3 InverseTransformPoint(Vector3 p)
+		{
+			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
+			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
+		}
+		public Vector3 TransformDirection(Vector3 d) => rotation * d;
+
+		public void Translate(Vector3 translation) => Translate(translation, Space.Self);
+		public void Translate(Vector3 translation, Space relativeTo) =>
+			position += relativeTo == Space.World ? translation : rotation * translation;
+		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+		public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
+		public void Rotate(Vector3 eulers, Space relativeTo)
+		{
+			var q = Quaternion.Euler(eulers);
+			if (relativeTo == Space.Self) localRotation = localRot * q;
+			else rotation = q * rotation;
+		}
+		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+		public void Rotate(Vector3 axis, float angle) => localRotation = localRot * Quaternion.AngleAxis(angle, axis);
+		public void LookAt(Transform target) => LookAt(target.position);
+		public void LookAt(Vector3 worldPosition)
+		{
+			Vector3 d = worldPosition - position;
+			if (d != Vector3.zero) rotation = Quaternion.LookRotation(d);
+		}
+
+		public Transform root => parentT == null ? this : parentT.root;
+		public int childCount => children.Count;
+		public Transform GetChild(int index)
+		{
+			if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
+			return children[index];
+		}
+		public bool IsChildOf(Transform p)
+		{
+			for (var t = this; t != null; t = t.parentT) if (ReferenceEquals(t, p)) return true;
+			return false;
+		}
+		public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
+		public void SetSiblingIndex(int index)
+		{
+			if (parentT == null) return;
+			parentT.children.Remove(this);
+			parentT.children.Insert(Mathf.Clamp(index, 0, parentT.children.Count), this);
+		}
+		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+		public void SetAsFirstSibling() => SetSiblingIndex(0);
+		public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
+
+		public Transform Find(string n)
+		{
+			Transform t = this;
+			foreach (var part in n.Split('/'))
+			{
+				Transform next = null;
+				foreach (var c in t.children) if (!c.destroyed && c.name == part) { next = c; break; }
+				if (next == null)
+				{
+					var blank = new GameObject(part);
+					blank.SetActive(false);
+					blank.transform.SetParent(t, false);
+					next = blank.transform;
+				}
+				t = next;
+			}
+			return t;
+		}
+		public Transform FindChild(string n) => Find(n);
+
+		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+	}
+
+	public class RectTransform : Transform
+	{
+		public Vector2 sizeDelta = new Vector2(100, 100);
+		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
+		public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
+		public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
+		public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+		public void SetSizeWithCurrentAnchors(Axis axis, float size)
+		{
+			if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size;
+		}
+		public enum Axis { Horizontal, Vertical }
+	}
+}

@@ -1,0 +1,145 @@
+// Stand-in for the engine's UI components (UnityEngine.UI) and events (UnityEngine.Events): they
+// hold the state the game sets (text, sprite, colour, toggles, sliders), draw nothing, and invoke
+// their listeners as the real ones do.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+	public class UnityEvent
+	{
+		readonly List<UnityAction> listeners = new List<UnityAction>();
+		public void AddListener(UnityAction call) => listeners.Add(call);
+		public void RemoveListener(UnityAction call) => listeners.Remove(call);
+		public void RemoveAllListeners() => listeners.Clear();
+		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+	}
+	public class UnityEvent<T0>
+	{
+		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+		public void AddListener(UnityAction<T0> call) => listeners.Add(call);
+		public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
+		public void RemoveAllListeners() => listeners.Clear();
+		public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
+	}
+}
+
+namespace UnityEngine.EventSystems
+{
+	public class UIBehaviour : MonoBehaviour
+	{
+		public virtual bool IsActive() => isActiveAndEnabled;
+	}
+}
+
+namespace UnityEngine
+{
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public class Canvas : Behaviour { public int sortingOrder; public bool overrideSorting; public Camera worldCamera; }
+	public class CanvasGroup : Component { public float alpha = 1f; public bool interactable = true, blocksRaycasts = true; }
+}
+
+namespace UnityEngine.UI
+{
+	using UnityEngine.Events;
+
+	/// <summary>UI graphics are engine components (the engine adds a blank one on demand), not scripts.</summary>
+	public class Graphic : Behaviour
+	{
+		public Color color = Color.white;
+		public Material material;
+		public bool raycastTarget = true;
+		public RectTransform rectTransform => transform as RectTransform;
+		public virtual bool IsActive() => isActiveAndEnabled;
+		public void SetAllDirty() { }
+		public void SetVerticesDirty() { }
+	}
+	public class MaskableGraphic : Graphic { }
+	public class Text : MaskableGraphic
+	{
+		public string text = "";
+		public int fontSize = 14;
+		public TextAnchor alignment;
+		public FontStyle fontStyle;
+		public Font font;
+	}
+	public class Image : MaskableGraphic
+	{
+		public Sprite sprite, overrideSprite;
+		public float fillAmount = 1f;
+		public bool preserveAspect;
+		public void SetNativeSize() { }
+	}
+	public class RawImage : MaskableGraphic { public Texture texture; public Rect uvRect; }
+
+	public class Selectable : Behaviour
+	{
+		public bool interactable = true;
+		public Graphic targetGraphic;
+		public void Select() { }
+	}
+	public class Button : Selectable
+	{
+		public class ButtonClickedEvent : UnityEvent { }
+		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+	}
+	public class Toggle : Selectable
+	{
+		public class ToggleEvent : UnityEvent<bool> { }
+		public ToggleEvent onValueChanged = new ToggleEvent();
+		bool on;
+		public bool isOn { get => on; set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
+		public void SetIsOnWithoutNotify(bool value) => on = value;
+	}
+	public class Slider : Selectable
+	{
+		public class SliderEvent : UnityEvent<float> { }
+		public SliderEvent onValueChanged = new SliderEvent();
+		public float minValue = 0, maxValue = 1;
+		public bool wholeNumbers;
+		float v;
+		public float value { get => v; set { value = Mathf.Clamp(value, minValue, maxValue); if (v == value) return; v = value; onValueChanged.Invoke(value); } }
+	}
+	public class InputField : Selectable
+	{
+		public class OnChangeEvent : UnityEvent<string> { }
+		public class SubmitEvent : UnityEvent<string> { }
+		public OnChangeEvent onValueChanged = new OnChangeEvent();
+		public SubmitEvent onEndEdit = new SubmitEvent();
+		public Text textComponent;
+		public Graphic placeholder;
+		public int characterLimit;
+		string t = "";
+		public string text { get => t; set { value ??= ""; if (t == value) return; t = value; onValueChanged.Invoke(value); } }
+		public void ActivateInputField() { }
+	}
+
+	public struct UIVertex
+	{
+		public Vector3 position, normal;
+		public Color32 color;
+		public Vector2 uv0;
+		public static UIVertex simpleVert => new UIVertex { color = new Color32(255, 255, 255, 255) };
+	}
+	/// <summary>The vertices of a UI mesh, as a mesh effect sees them.</summary>
+	public class VertexHelper
+	{
+		readonly List<UIVertex> verts = new List<UIVertex>();
+		public VertexHelper() { }
+		public VertexHelper(IEnumerable<UIVertex> vertices) => verts.AddRange(vertices);
+		public int currentVertCount => verts.Count;
+		public void AddVert(UIVertex v) => verts.Add(v);
+		public void PopulateUIVertex(ref UIVertex vertex, int i) => vertex = verts[i];
+		public void SetUIVertex(UIVertex vertex, int i) => verts[i] = vertex;
+		public void GetUIVertexStream(List<UIVertex> stream) { stream.Clear(); stream.AddRange(verts); }
+	}
+	public abstract class BaseMeshEffect : EventSystems.UIBehaviour
+	{
+		public abstract void ModifyMesh(VertexHelper vh);
+	}
+}
