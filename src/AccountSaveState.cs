@@ -1,10 +1,14 @@
 using System.Diagnostics.CodeAnalysis;
 using UtilsLibrary.Attributes;
+using UnityEngine;
 
 public enum AccountSaveState
 {
+    /// <summary>
+    /// None is 0, so a default-initialized field reads as None.
+    /// </summary>
     [Default]
-    None,
+    None = 0,
     Success,
     UpdateRequest_FirstBlock,
     UpdateRequest_NextBlock,

@@ -1503,7 +1503,7 @@ public class AnimationManager : MonoBehaviour {
         if (InitScriptName.InitScript.Gems >= int.Parse(button.transform.Find("star-price2").transform.Find("Price").GetComponent<Text>().text))
         {
             InitScriptName.InitScript.Instance.SpendGems(int.Parse(button.transform.Find("star-price2").transform.Find("Price").GetComponent<Text>().text));
-            GameObject.Find("Canvas").transform.transform.Find("LiveShop").transform.Find("Image").transform.Find("BuyLife1").GetComponent<Button>().interactable = false;
+            GameObject.Find("Canvas").transform.transform.Find("LiveShop").transform.Find("Image").transform.Find("BuyLife1").GetComponent<UnityEngine.UI.Button>().interactable = false;
 
 
             GameObject.Find("Canvas").transform.transform.Find("HeartIcon1").gameObject.SetActive(true);

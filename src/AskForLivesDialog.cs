@@ -24,7 +24,7 @@ public class AskForLivesDialog : MonoBehaviour
     private List<string> _askForLifeIdArray = new List<string>();
 
     [SerializeField]
-    private Button _askForLivesButton;
+    private UnityEngine.UI.Button _askForLivesButton;
 
     private Dictionary<string, Texture> m_avatarMap = new Dictionary<string, Texture>();
     private Color TRANSPARENT = new Color(1, 1, 1, 0);

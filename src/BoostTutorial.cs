@@ -43,7 +43,7 @@ public class BoostTutorial : MonoBehaviour
                 GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("AimBoost").GetComponent<BoostIcon>().checkaim.SetActive(true);
                 GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("AimBoost").GetComponent<BoostIcon>().selectedAim.SetActive(true);
                 BoostVariables.AimBoost = true;
-                GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("AimBoost").GetComponent<Button>().enabled = false;
+                GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("AimBoost").GetComponent<UnityEngine.UI.Button>().enabled = false;
                 GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("AimBoost").gameObject.SetActive(true);
                 // Deactivating this object also stops its running coroutines.
                 this.gameObject.SetActive(false);
@@ -53,14 +53,14 @@ public class BoostTutorial : MonoBehaviour
                 GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("ExtraSwitchBallsBoost").GetComponent<BoostIcon>().selectedSwap.SetActive(true);
                 BoostVariables.ExtraSwitchBallsBoost = true;
                 // The aim button is re-enabled here.
-                GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("AimBoost").GetComponent<Button>().enabled = true;
-                GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("ExtraSwitchBallsBoost").GetComponent<Button>().enabled = true;
+                GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("AimBoost").GetComponent<UnityEngine.UI.Button>().enabled = true;
+                GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("ExtraSwitchBallsBoost").GetComponent<UnityEngine.UI.Button>().enabled = true;
                 GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Boosters").transform.Find("ExtraSwitchBallsBoost").gameObject.SetActive(true);
                 this.gameObject.SetActive(false);
                 break;
         }
         // Runs after either branch, and also when no case matched.
-        GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Next").GetComponent<Button>().enabled = true;
+        GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Next").GetComponent<UnityEngine.UI.Button>().enabled = true;
     }
     IEnumerator TutorialCloseTime()
     {
@@ -76,7 +76,7 @@ public class BoostTutorial : MonoBehaviour
         }
         if(GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Next").gameObject.activeSelf)
         {
-            GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Next").GetComponent<Button>().enabled = true;
+            GameObject.Find("Canvas").transform.Find("MenuPlay").transform.Find("Image").transform.Find("Next").GetComponent<UnityEngine.UI.Button>().enabled = true;
         }
     }
 }

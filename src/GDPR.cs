@@ -40,7 +40,7 @@ public class GDPR : MonoBehaviour
     void Start()
     {
        
-        GameObject.Find("Canvas").transform.Find("GDPR").transform.Find("Image").transform.Find("Accept").gameObject.GetComponent<Button>().onClick.AddListener(() => AcceptConditions());
+        GameObject.Find("Canvas").transform.Find("GDPR").transform.Find("Image").transform.Find("Accept").gameObject.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => AcceptConditions());
         SessionCount = PlayerPrefs.GetInt("Session");
         if (SessionCount == 0 || PlayerPrefs.GetInt("gdpr") == 0)
         {

@@ -22,5 +22,10 @@ public enum GameState
 	Tutorial=10,
     PreTutorial =11,
 	WaitForTarget2=12,
-	PlayingTutorial=13
+	PlayingTutorial=13,
+	Play=14,
+	Generate=15,
+	GameIntro=16,
+	Normal=17,
+	Practice=18
 }

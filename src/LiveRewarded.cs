@@ -4,9 +4,9 @@ using AMR;
 
 public class LiveRewarded : MonoBehaviour {
 
-	public Button buylife;
-	public Button buylife1;
-	public Button buylife2;
+	public UnityEngine.UI.Button buylife;
+	public UnityEngine.UI.Button buylife1;
+	public UnityEngine.UI.Button buylife2;
 	public GameObject starprice;
 	public GameObject starprice2;
 	public GameObject Next;

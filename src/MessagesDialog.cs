@@ -21,10 +21,10 @@ public class MessagesDialog : MonoBehaviour
     [SerializeField] private GameObject _requestBox = null;
     [SerializeField] private GameObject _noMessagesBox = null;
 
-    [SerializeField] private Button _receiveButton = null;
-    [SerializeField] private Button _receiveSendButton = null;
-    [SerializeField] private Button _requestButton = null;
-    [SerializeField] private Button _requestSendButton = null;
+    [SerializeField] private UnityEngine.UI.Button _receiveButton = null;
+    [SerializeField] private UnityEngine.UI.Button _receiveSendButton = null;
+    [SerializeField] private UnityEngine.UI.Button _requestButton = null;
+    [SerializeField] private UnityEngine.UI.Button _requestSendButton = null;
 
     [SerializeField] private Color _haveMessageDisabledColor = Color.black;
     [SerializeField] private Image _haveReceiveMessage = null;

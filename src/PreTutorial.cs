@@ -33,12 +33,12 @@ public class PreTutorial : MonoBehaviour
 		AMR.AMRSDK.loadRewardedVideo();
 		base.StartCoroutine(this.BoostControl());
 		this.LoadLevel();
-		bool enabled = base.GetComponent<Button>().enabled;
+		bool enabled = base.GetComponent<UnityEngine.UI.Button>().enabled;
 		if (enabled)
 		{
 			// The button stays off until PreTutorialClose turns it back on, 2 s after the panel
 			// content appears.
-			base.GetComponent<Button>().enabled = false;
+			base.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 	}
 
@@ -166,7 +166,7 @@ public class PreTutorial : MonoBehaviour
 	{
 		// After 2 s the panel can be tapped. After 2 s more it proceeds on its own.
 		yield return new WaitForSeconds(2f);
-		base.GetComponent<Button>().enabled = true;
+		base.GetComponent<UnityEngine.UI.Button>().enabled = true;
 		yield return new WaitForSeconds(2f);
 		// If the reward button was not pressed, ChangeGameStatus applies. Otherwise the same state
 		// rules are applied here directly.
