@@ -189,5 +189,29 @@ namespace InitScriptName
             PlayerPrefs.Save();
             ReloadBoosts();
         }
+        /// <summary>
+        /// Uses one boost in the level: five more moves, or the loaded ball becomes a colour or a
+        /// fire ball until it is shot.
+        /// </summary>
+        public void SpendBoost(BoostType boostType)
+        {
+            PlayerPrefs.SetInt(boostType.ToString(), PlayerPrefs.GetInt(boostType.ToString()) - 1);
+            PlayerPrefs.Save();
+            ReloadBoosts();
+            if (boostType == BoostType.FiveBallsBoost)
+            {
+                LevelData.LimitAmount += 5;
+            }
+            else if (boostType == BoostType.ColorBallBoost || boostType == BoostType.FireBallBoost)
+            {
+                BoostActivated = true;
+                GameObject loaded = mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy;
+                bool fire = boostType == BoostType.FireBallBoost;
+                loaded.GetComponent<ball>().fireBall = fire;
+                loaded.GetComponent<ball>().colorBall = !fire;
+                loaded.tag = "Ball";
+                Instantiate(Resources.Load(fire ? "Prefabs/Fireball_Go2" : "Prefabs/Colorball_Start"), loaded.transform);
+            }
+        }
     }
 }

@@ -54,7 +54,20 @@ namespace UnityEngine
 	}
 	public class AudioListener : Behaviour { public static float volume = 1f; public static bool pause; }
 
-	public class AnimationClip : Object { public float length = 1f; public bool legacy = true; }
+	public class AnimationEvent
+	{
+		public float time;
+		public string functionName;
+		public string stringParameter;
+	}
+	public class AnimationClip : Object
+	{
+		public float length = 1f;
+		public bool legacy = true;
+		public WrapMode wrapMode;
+		public AnimationEvent[] events = new AnimationEvent[0];
+		public void AddEvent(AnimationEvent e) { Array.Resize(ref events, events.Length + 1); events[events.Length - 1] = e; }
+	}
 	public class AnimationState
 	{
 		public string name;
@@ -62,22 +75,53 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public float length => clip?.length ?? 1f;
 	}
-	/// <summary>Legacy animation: remembers the clip last played.</summary>
+	/// <summary>Legacy animation: remembers the clip last played and sends the clip's events to
+	/// the object's scripts when their time comes (a clip plays on enable if playAutomatically).</summary>
 	public class Animation : Behaviour
 	{
-		public AnimationClip clip = new AnimationClip();
+		static readonly List<Animation> playing = new List<Animation>();
+		public AnimationClip clip;
 		public string lastPlayed;
 		public bool playAutomatically = true;
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState { name = name, clip = new AnimationClip { name = name } };
+		AnimationClip current;
+		float started, elapsed;
+		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState { name = name, clip = clip != null && clip.name == name ? clip : new AnimationClip { name = name } };
+		public void AddClip(AnimationClip c, string newName) { c.name = newName; states[newName] = new AnimationState { name = newName, clip = c }; }
 		public bool Play() => Play(clip?.name ?? "");
-		public bool Play(string animation) { lastPlayed = animation; return true; }
+		public bool Play(string animation)
+		{
+			lastPlayed = animation;
+			current = this[animation].clip;
+			started = Time.time;
+			elapsed = -1;
+			if (!playing.Contains(this)) playing.Add(this);
+			return true;
+		}
 		public void CrossFade(string animation) => Play(animation);
 		public void CrossFade(string animation, float fadeLength) => Play(animation);
-		public void Stop() => lastPlayed = null;
+		public void Stop() { lastPlayed = null; playing.Remove(this); }
 		public bool isPlaying => lastPlayed != null;
 		public bool IsPlaying(string name) => lastPlayed == name;
 		public AnimationClip GetClip(string name) => this[name].clip;
+		internal void Enabled(bool on)
+		{
+			if (!on) Stop();
+			else if (playAutomatically && clip != null) Play(clip.name);
+		}
+		internal static void Tick()
+		{
+			foreach (var a in playing.ToArray())
+			{
+				if (a.destroyed || !a.gameObject.activeInHierarchy) { playing.Remove(a); continue; }
+				float now = Time.time - a.started;
+				foreach (var e in a.current.events)
+					if (e.time > a.elapsed && e.time <= now)
+						a.gameObject.SendMessage(e.functionName, e.stringParameter, SendMessageOptions.DontRequireReceiver);
+				a.elapsed = now;
+				if (now >= a.current.length && a.current.wrapMode != WrapMode.Loop) a.Stop();
+			}
+		}
 	}
 
 	public struct AnimatorStateInfo

@@ -19,6 +19,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static int loading;
 		static readonly List<MonoBehaviour> pendingWake = new List<MonoBehaviour>();
+		static readonly List<Animation> pendingAnims = new List<Animation>();
 		static bool inFrame;
 		internal static bool InFrame => inFrame;
 
@@ -41,6 +42,7 @@ namespace UnityEngine
 				foreach (var mb in Live()) if (!mb.started && mb.awoken && mb.isActiveAndEnabled) { mb.started = true; Message(mb, "Start"); }
 				Physics2D.Simulate();
 				foreach (var mb in Live()) if (mb.started && mb.isActiveAndEnabled) Message(mb, "Update");
+				Animation.Tick();
 				RunInvokes();
 				Resume(c => !(c.wait is WaitForEndOfFrame));
 				foreach (var mb in Live()) if (mb.started && mb.isActiveAndEnabled) Message(mb, "LateUpdate");
@@ -72,6 +74,9 @@ namespace UnityEngine
 				pendingWake.Clear();
 				foreach (var mb in wake)
 					if (!mb.awoken && !mb.destroyed && mb.gameObject.activeInHierarchy) Wake(mb);
+				var anims = pendingAnims.ToArray();
+				pendingAnims.Clear();
+				foreach (var a in anims) if (a.enabled && !a.destroyed && a.gameObject.activeInHierarchy) a.Enabled(true);
 			});
 		}
 		sealed class Scope : IDisposable
@@ -85,7 +90,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
-			objects.Clear(); behaviours.Clear(); pendingWake.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
+			objects.Clear(); behaviours.Clear(); pendingWake.Clear(); pendingAnims.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
 			Exceptions.Clear();
 			QuitRequested = false;
 			loading = 0;
@@ -94,6 +99,8 @@ namespace UnityEngine
 			SceneManagement.SceneManager.Reset();
 		}
 
+		/// <summary>The scene's root objects, active or not.</summary>
+		public static GameObject[] Roots() => objects.Where(o => !o.destroyed && o.transform.parent == null).ToArray();
 		internal static IEnumerable<GameObject> SceneObjects() => objects.Where(o => !o.destroyed).ToArray();
 		static MonoBehaviour[] Live() => behaviours.Where(b => !b.destroyed).ToArray();
 		internal static void Register(GameObject go) => objects.Add(go);
@@ -104,7 +111,13 @@ namespace UnityEngine
 
 		internal static void ComponentAdded(Component c)
 		{
+			if (c is Animation anim)
+			{
+				if (loading > 0) pendingAnims.Add(anim);
+				else if (anim.gameObject.activeInHierarchy) anim.Enabled(true);
+			}
 			if (!(c is MonoBehaviour mb)) return;
+			foreach (var f in SerializedFields(mb.GetType())) if (f.GetValue(mb) == null) f.SetValue(mb, SerializedDefault(f.FieldType, 0));
 			behaviours.Add(mb);
 			if (loading > 0) pendingWake.Add(mb);
 			else if (mb.gameObject.activeInHierarchy) Wake(mb);
@@ -117,7 +130,8 @@ namespace UnityEngine
 		static void WakeObject(GameObject go)
 		{
 			foreach (var c in Subtree(go))
-				if (c is MonoBehaviour mb && !mb.destroyed && mb.gameObject.activeInHierarchy && (!mb.awoken || mb.enabled)) Wake(mb);
+				if (c is Animation a && a.enabled) a.Enabled(true);
+				else if (c is MonoBehaviour mb && !mb.destroyed && mb.gameObject.activeInHierarchy && (!mb.awoken || mb.enabled)) Wake(mb);
 		}
 		static List<Component> Subtree(GameObject go)
 		{
@@ -140,7 +154,8 @@ namespace UnityEngine
 			var comps = Subtree(go);
 			go.active = was;
 			foreach (var c in comps)
-				if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed)
+				if (c is Animation a) a.Enabled(false);
+				else if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed)
 				{
 					coroutines.RemoveAll(x => x.owner == mb);
 					if (mb.enabled) Message(mb, "OnDisable");
@@ -398,6 +413,24 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType))
 						yield return f;
+		}
+		/// <summary>What the engine's deserializer gives a serialized field left null: an empty
+		/// string, array or list, or a new instance of a serializable class.</summary>
+		static object SerializedDefault(Type t, int depth)
+		{
+			if (t == typeof(string)) return "";
+			if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
+			if (depth > 3 || !t.IsClass || t.IsAbstract || typeof(Object).IsAssignableFrom(t) || !t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(Engine).Assembly) return null;
+			var ctor = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			object o;
+			if (ctor != null) o = ctor.Invoke(null);
+			else if (t.GetConstructors().FirstOrDefault(x => x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsArray) is ConstructorInfo p)
+				o = p.Invoke(new object[] { Array.CreateInstance(p.GetParameters()[0].ParameterType.GetElementType(), 0) });
+			else return null;
+			foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.GetValue(o) == null && !f.IsInitOnly && !typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(o, SerializedDefault(f.FieldType, depth + 1));
+			return o;
 		}
 		static void Remap(Component c, Dictionary<Object, Object> map)
 		{

@@ -1,0 +1,71 @@
+// The start: loads the first scene and runs the player loop; each line of standard input is a
+// tap "object-path method [argument]" (sent as GameObject.SendMessage sends it) or one of:
+// wait <seconds>, touch <x> <y> (a press and release at a world point), key <KeyCode>,
+// gui <button label>, type <text>, pause, resume, pref <key>, quit.
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Host
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Scenes.Start();
+            string line;
+            while (!Engine.QuitRequested && (line = Console.In.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line == "" || line.StartsWith("#")) continue;
+                Console.WriteLine("> " + line);
+                Command(line);
+            }
+            Scenes.Quit();
+            return 0;
+        }
+
+        /// <summary>One line of input; the loop runs a frame after it.</summary>
+        public static void Command(string line)
+        {
+            string[] p = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            float F(int i) => float.Parse(p[i], CultureInfo.InvariantCulture);
+            switch (p[0])
+            {
+                case "wait": Engine.Run(F(1)); return;
+                case "touch": Touch(new Vector3(F(1), F(2), 0)); return;
+                case "key":
+                    var key = (KeyCode)Enum.Parse(typeof(KeyCode), p[1]);
+                    Input.Press(key); Engine.Step(); Input.Release(key); break;
+                case "gui": GUILayout.Press(line.Substring(4)); break;
+                case "type": GUILayout.Type(line.Substring(5)); break;
+                case "pause": Engine.Broadcast("OnApplicationPause", true); break;
+                case "resume": Engine.Broadcast("OnApplicationPause", false); break;
+                case "pref": Console.WriteLine(p[1] + " = " + Pref(p[1])); return;
+                case "quit": Application.Quit(); return;
+                default:
+                    GameObject target = GameObject.Find(p[0]);
+                    if (target == null) Console.WriteLine("no active object " + p[0]);
+                    else if (p.Length > 2) target.SendMessage(p[1], p[2]);
+                    else target.SendMessage(p[1]);
+                    break;
+            }
+            Engine.Step();
+        }
+
+        static string Pref(string key) =>
+            PlayerPrefs.GetString(key, null) ?? (PlayerPrefs.GetFloat(key, float.NaN) is float f && !float.IsNaN(f) ? f.ToString(CultureInfo.InvariantCulture) : PlayerPrefs.GetInt(key).ToString());
+
+        /// <summary>A finger down and up at a world point (a short hold, as a tap).</summary>
+        public static void Touch(Vector3 world)
+        {
+            Input.mousePosition = Camera.main.WorldToScreenPoint(world);
+            Input.Press(KeyCode.Mouse0);
+            Engine.Step();
+            Engine.Step();
+            Input.Release(KeyCode.Mouse0);
+            Engine.Step();
+        }
+    }
+}
