@@ -29,6 +29,8 @@ namespace UnityEngine
 		public static float FrameTime = 1f / 60f;
 
 		class InvokeEntry { public MonoBehaviour target; public string method; public float time, repeat; }
+		class LaterEntry { public int frame; public Action action; }
+		static readonly List<LaterEntry> later = new List<LaterEntry>();
 
 		/// <summary>One frame of the player loop.</summary>
 		public static void Step() => Step(FrameTime);
@@ -41,6 +43,7 @@ namespace UnityEngine
 				foreach (var mb in Live()) if (!mb.started && mb.awoken && mb.isActiveAndEnabled) { mb.started = true; Message(mb, "Start"); }
 				Physics2D.Simulate();
 				foreach (var mb in Live()) if (mb.started && mb.isActiveAndEnabled) Message(mb, "Update");
+				RunLater();
 				RunInvokes();
 				Resume(c => !(c.wait is WaitForEndOfFrame));
 				foreach (var mb in Live()) if (mb.started && mb.isActiveAndEnabled) Message(mb, "LateUpdate");
@@ -85,7 +88,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
-			objects.Clear(); behaviours.Clear(); pendingWake.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
+			objects.Clear(); behaviours.Clear(); pendingWake.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); later.Clear();
 			Exceptions.Clear();
 			QuitRequested = false;
 			loading = 0;
@@ -277,6 +280,20 @@ namespace UnityEngine
 			{
 				if (c.done || c.owner.destroyed || !phase(c) || !Ready(c)) continue;
 				Advance(c);
+			}
+		}
+
+		// ---- callbacks of the SDK stand-ins ----
+		/// <summary>Runs the action after Update on a later frame, as a plug-in's callback comes back.</summary>
+		internal static void Later(Action action, int frames = 1) =>
+			later.Add(new LaterEntry { frame = (inFrame ? Time.frameCount : Time.frameCount - 1) + frames, action = action });
+		static void RunLater()
+		{
+			foreach (var l in later.Where(x => x.frame <= Time.frameCount).ToArray())
+			{
+				later.Remove(l);
+				try { l.action(); }
+				catch (Exception e) { LogException(e); }
 			}
 		}
 
