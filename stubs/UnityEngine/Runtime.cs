@@ -249,3 +249,15 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 }
+
+namespace UnityEngine
+{
+	/// <summary>A Java class on the device. There is no Java here: calls do nothing and answer the default.</summary>
+	public class AndroidJavaClass : IDisposable
+	{
+		public AndroidJavaClass(string className) { }
+		public void CallStatic(string methodName, params object[] args) { }
+		public T CallStatic<T>(string methodName, params object[] args) => default;
+		public void Dispose() { }
+	}
+}
