@@ -594,7 +594,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 
             if(ball_IsHittable)
             {
-                if (LevelData.mode == LevelMode.Normal && creatorBall.Instance.GetRow(0).Count<11)
+                if (LevelData.mode == ModeGame.Vertical && creatorBall.Instance.GetRow(0).Count<11)
                 {
                     string bugText = "Top row missing at level: " + (PlayerPrefs.GetInt("lastOpenedLevel") + 1);
                     StartCoroutine(BugReport(bugText));
