@@ -40,6 +40,7 @@ public class ChestGift : MonoBehaviour {
 
     void OnEnable()
     {
+        Instance = this;
         rewardedClaim = false;
         if (AMR.AMRSDK.isRewardedVideoReady())
         {

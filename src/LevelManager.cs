@@ -25,6 +25,8 @@ public class LevelManager : MonoBehaviour {
 
 	public bool FacebookEnable;
 
+	void Awake() { THIS = this; }
+
 	public void MenuPlayEvent()
 	{
 		// Throws if OnMenuPlay has no subscribers.
