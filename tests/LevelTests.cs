@@ -1,0 +1,91 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests
+{
+    // A level made for these tests: a blue top row, a red pair hanging from it and a yellow ball
+    // hanging from the pair only. A ball shot straight up stops under the pair.
+    const string Pair = "MODE 0\nLIMIT 1\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n0 0 0 3 3 0 0 0 0 0\n0 0 0 0 5 0 0 0 0 0 0\n";
+
+    static void StartLevel(int level, string text = null)
+    {
+        if (text != null) Resources.Add("Levels/" + level, new TextAsset(text));
+        Play.Start("game", () =>
+        {
+            PlayerPrefs.SetInt("Launched", 1);
+            PlayerPrefs.SetInt("Gems", 100);
+            PlayerPrefs.SetInt("OpenLevel", level);
+        });
+        Play.Run(4.5f);
+    }
+
+    static void ShootUp(BallColor color)
+    {
+        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(color);
+        Play.Input("touch 0 3");
+        Play.Run(2f);
+    }
+
+    [Fact]
+    public void AShotThatJoinsTheTopRowWinsTheLevel()
+    {
+        StartLevel(1);
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+        ShootUp(BallColor.blue);
+        Assert.Empty(creatorBall.Instance.AllBalls());
+        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
+        Assert.True(Play.Canvas("ProgressBar").GetComponent<Slider>().value > 0);
+        Play.Run(2f);
+        Assert.True(Play.Canvas("MenuComplete").activeSelf);
+        int stars = PlayerPrefs.GetInt("Level.001.StarsCount");
+        Assert.InRange(stars, 1, 3);
+        Assert.Equal(1, PlayerPrefs.GetInt("lastOpenedLevel"));
+        Assert.Equal(mainscript.Score, PlayerPrefs.GetInt("Score1"));
+        Assert.Equal(100 + stars, PlayerPrefs.GetInt("Gems"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void ThreeOfOneColourPopAndWhatHungFromThemFalls()
+    {
+        StartLevel(90, Pair);
+        ShootUp(BallColor.red);
+        Assert.Equal(11, creatorBall.Instance.AllBalls().Count);
+        Assert.Equal(3 * 10 + 20, mainscript.Score);
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TwoOfOneColourStay()
+    {
+        StartLevel(90, Pair);
+        ShootUp(BallColor.green);
+        Assert.Equal(15, creatorBall.Instance.AllBalls().Count);
+        Assert.Equal(0, mainscript.Score);
+    }
+
+    [Fact]
+    public void TheLastMoveWithTheTopLeftEndsInTheOutOfMovesMenuAndTheContinueCostsItsGemsOnce()
+    {
+        StartLevel(90, Pair);
+        ShootUp(BallColor.green);
+        Assert.Equal(0, LevelData.LimitAmount);
+        ShootUp(BallColor.green);
+        Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
+        Play.Run(2f);
+        Assert.True(Play.Canvas("MenuPreGameOver").activeSelf);
+
+        Play.Input("Canvas/MenuPreGameOver Play");
+        Play.Input("Canvas/MenuPreGameOver Play");
+        Play.Run(1f);
+        Assert.Equal(60, PlayerPrefs.GetInt("Gems"));
+        Assert.False(Play.Canvas("MenuPreGameOver").activeSelf);
+        Play.Run(1f);
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+        Assert.NotNull(mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy);
+        Assert.Equal(4, LevelData.LimitAmount);
+        Play.NoErrors();
+    }
+}

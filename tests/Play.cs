@@ -1,0 +1,57 @@
+// Test helper: a fresh start of the program in this process (new saved data, the engine and the
+// stand-ins cleared, the game's statics as at launch), then the host's scenes as the program loads them.
+using System;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+    /// <summary>Starts the program at this scene with these saved values.</summary>
+    public static void Start(string scene = "menu", Action prefs = null)
+    {
+        Engine.Reset();
+        string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+        Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", file);
+        PlayerPrefs.Reload();
+        PlayerPrefs.DeleteAll();
+        Restart();
+        AMR.AMRSDK.Reset();
+        Facebook.Unity.FB.Reset();
+        PlayFab.PlayFabClientAPI.Reset();
+        NotificationManager.Reset();
+        Application.OpenedURLs.Clear();
+        prefs?.Invoke();
+        Host.Scenes.Start(scene);
+    }
+
+    /// <summary>The game's statics as a new process has them.</summary>
+    public static void Restart()
+    {
+        foreach (Type t in typeof(mainscript).Assembly.GetTypes())
+        {
+            if (t.ContainsGenericParameters) continue;
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            if (t.TypeInitializer == null) continue;
+            var init = new DynamicMethod("init", null, null, t, true);
+            ILGenerator il = init.GetILGenerator();
+            il.Emit(OpCodes.Call, t.TypeInitializer);
+            il.Emit(OpCodes.Ret);
+            init.Invoke(null, null);
+        }
+    }
+
+    public static void Run(float seconds) => Engine.Run(seconds);
+
+    public static GameObject Canvas(string path) => GameObject.Find("Canvas").transform.Find(path).gameObject;
+
+    /// <summary>A line of standard input, as the host reads it.</summary>
+    public static void Input(string line) => Host.Program.Command(line);
+
+    public static void NoErrors() => Assert.Empty(Engine.Exceptions);
+}
