@@ -40,8 +40,24 @@ namespace Host
                     case "map": Map(1, 60); break;
                     case "map2": Map(1000, 1300); break;
                 }
+                Tutorials(scene);
+                Progress(scene);
+                LivesAndBoosts(scene);
+                ShopAndAds(scene);
+                Social(scene);
+                SettingsAndLanguage(scene);
+                Debugging(scene);
             }
         }
+
+        // What each part of the game adds to the scenes (Scenes.<part>.cs).
+        static partial void Tutorials(string scene);
+        static partial void Progress(string scene);
+        static partial void LivesAndBoosts(string scene);
+        static partial void ShopAndAds(string scene);
+        static partial void Social(string scene);
+        static partial void SettingsAndLanguage(string scene);
+        static partial void Debugging(string scene);
 
         // ---- building helpers ----
 

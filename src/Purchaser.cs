@@ -31,6 +31,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
         if (THIS == null) THIS = this;
 
         validator = new CrossPlatformValidator(GooglePlayTangle.Data(), AppleTangle.Data(), Application.identifier);
+        InitializePurchasing();
 
         return;
     }
