@@ -526,7 +526,7 @@ public class AnimationManager : MonoBehaviour {
             Starscores.text = starEnd.ToString();
            if (FB.IsLoggedIn)
             {
-                OnMenuComplete();
+                if (OnMenuComplete != null) OnMenuComplete();
             }
 
             if (FB.IsLoggedIn)
@@ -1137,7 +1137,7 @@ public class AnimationManager : MonoBehaviour {
                 GameObject.Find("Canvas").transform.Find("MenuGameOver").gameObject.SetActive(false);
                 if (FB.IsLoggedIn)
                 {
-                    OnMenuComplete();
+                    if (OnMenuComplete != null) OnMenuComplete();
                 }
 
                 break;

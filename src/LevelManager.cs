@@ -67,8 +67,8 @@ public class LevelManager : MonoBehaviour {
 
 	void MapFriendChallange()
 	{
-		// Throws if OnMapFriend has no subscribers.
-		OnMapFriend ();
+		// Raised only when something has subscribed to it.
+		if (OnMapFriend != null) OnMapFriend ();
 
 	}
 
