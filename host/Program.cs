@@ -45,10 +45,15 @@ namespace Host
                 case "pref": Console.WriteLine(p[1] + " = " + Pref(p[1])); return;
                 case "quit": Application.Quit(); return;
                 default:
-                    GameObject target = GameObject.Find(p[0]);
-                    if (target == null) Console.WriteLine("no active object " + p[0]);
-                    else if (p.Length > 2) target.SendMessage(p[1], p[2]);
-                    else target.SendMessage(p[1]);
+                    // The object's path may hold spaces ("Main Camera/Change OnMouseDown").
+                    string[] words = line.Split(' ');
+                    GameObject target = null;
+                    int w = words.Length - 1;
+                    for (; w > 0 && target == null; w--) target = GameObject.Find(string.Join(" ", words, 0, w));
+                    if (target == null) { Console.WriteLine("no active object in: " + line); break; }
+                    w += 2;
+                    if (w < words.Length) target.SendMessage(words[w - 1], string.Join(" ", words, w, words.Length - w));
+                    else target.SendMessage(words[w - 1]);
                     break;
             }
             Engine.Step();

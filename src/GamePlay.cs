@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The state of the level in play. A win saves the stars and best score and opens MenuComplete
-/// (or the level's win tutorial); running out of moves opens MenuPreGameOver.
+/// (or the level's win tutorial); running out of moves opens MenuPreGameOver; the Tutorial state
+/// (after the goal panel) opens the level's tip.
 /// </summary>
 public class GamePlay : MonoBehaviour
 {
@@ -15,12 +16,15 @@ public class GamePlay : MonoBehaviour
         get { return gameStatus; }
         set
         {
-            if (gameStatus == value) return;
+            // A won level stays won: the win tutorials and menus that follow read Win.
+            if (gameStatus == value || gameStatus == GameState.Win) return;
             gameStatus = value;
             if (value == GameState.Win)
                 StartCoroutine(WinAction());
             else if (value == GameState.GameOver)
                 StartCoroutine(LoseAction());
+            else if (value == GameState.Tutorial)
+                GameObject.Find("Canvas").transform.Find("Tutorial").gameObject.SetActive(true);
         }
     }
 
