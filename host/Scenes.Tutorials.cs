@@ -1,4 +1,6 @@
-// The level's tutorials and mascots in the game scene.
+// The level's tutorials, and the mascots and decorations of the level and the map.
+using System.Reflection;
+using Spine.Unity;
 using UnityEngine;
 
 namespace Host
@@ -7,7 +9,28 @@ namespace Host
     {
         static partial void Tutorials(string scene)
         {
+            if (scene == "map" || scene == "map2")
+            {
+                Spine(Add<ChickenAnim>("Decorations/Chicken"));
+                Spine(Add<AnimalAnim>("Decorations/Animal"));
+                Spine(Add<SpineBee>("Decorations/Bee"));
+                Add<AliceAnim>("Decorations/Alice").gameObject.AddComponent<Animation>();
+                var spawner = Add<AnimationSpawner>("Decorations/Spawner");
+                spawner.obj = Resources.Prefab("Sparkle");
+                spawner.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(20, 2);
+                GameObject.Find("Main Camera").AddComponent<CircleCollider2D>();
+                Add<KunaiRotation>("Decorations/Windmill").zSpeed = 90;
+                Add<LookAtTargetin>("Decorations/Owl").target = GameObject.Find("Character").transform;
+            }
             if (scene != "game") return;
+            Spine(Add<Rooster>("Rooster")).FireEffect = Obj("Rooster/FireEffect", false);
+            Spine(Add<Cow>("Cow"));
+            Add<CoHeroAnimation>("Hero");
+            Add<hero>("Cats").cats = new[] { Obj("Cats/0", false), Obj("Cats/1", false), Obj("Cats/2", false), Obj("Cats/3", false), Obj("Cats/4", false), Obj("Cats/5", false), Obj("Cats/6", false), Obj("Cats/7", false), Obj("Cats/8", false) };
+            Add<Background>("Background").pictures = new Sprite[5];
+            Spine(Add<GameOverChick>("Canvas/MenuGameOver/Image/chick_big", true));
+            Obj("Canvas/Quit", false);
+            Spine(Add<HearQuit>("Canvas/Quit/Image/HeartBroken", true));
             var tip = Wire(Add<Tutorial>("Canvas/Tutorial", false));
             tip.pictures = new Sprite[11];
             tip.labels = tip.labelsKOR = tip.labelsCHN = tip.labelsTUR = tip.labelsFRA = tip.labelsSPA = tip.labelsJPA = tip.labelsPOR = Labels("Tip", 11);
@@ -16,6 +39,15 @@ namespace Host
             tip2.labels = Labels("Tip", 24);
             var goal = Wire(Add<EndTarget>("Canvas/EndTarget", false));
             goal.labels = Labels("Goal", 33);
+        }
+
+        /// <summary>A Spine character: its skeleton, each animation named as its field.</summary>
+        static T Spine<T>(T character) where T : Component
+        {
+            character.gameObject.AddComponent<SkeletonAnimation>();
+            foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.FieldType == typeof(string) && f.IsDefined(typeof(SpineAnimation), false)) f.SetValue(character, f.Name);
+            return character;
         }
 
         static string[] Labels(string prefix, int count)

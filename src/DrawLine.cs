@@ -35,7 +35,8 @@ public class DrawLine : MonoBehaviour
     {
         Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         point.z = 0;
-        if (Input.GetMouseButtonDown(0) && CanAim(point)) draw = true;
+        // The line shows from the frame after the press, while the finger stays down.
+        if (!draw && Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0) && CanAim(point)) draw = true;
         if (!draw) return;
         aim = point;
         Vector3 from = mainscript.Instance.BallCatapultPosition;

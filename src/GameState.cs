@@ -23,9 +23,9 @@ public enum GameState
     PreTutorial =11,
 	WaitForTarget2=12,
 	PlayingTutorial=13,
-	Play=14,
-	Generate=15,
-	GameIntro=16,
-	Normal=17,
-	Practice=18
+	Play=Playing,
+	Generate=14,
+	GameIntro=15,
+	Normal=Playing,
+	Practice=16
 }
