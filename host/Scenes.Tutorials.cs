@@ -29,6 +29,11 @@ namespace Host
             Add<hero>("Cats").cats = new[] { Obj("Cats/0", false), Obj("Cats/1", false), Obj("Cats/2", false), Obj("Cats/3", false), Obj("Cats/4", false), Obj("Cats/5", false), Obj("Cats/6", false), Obj("Cats/7", false), Obj("Cats/8", false) };
             Add<Background>("Background").pictures = new Sprite[5];
             Spine(Add<GameOverChick>("Canvas/MenuGameOver/Image/chick_big", true));
+            Add<Perfect>("Canvas/Perfect", false).label = new[] { Obj("Canvas/Perfect/Great", false), Obj("Canvas/Perfect/Perfect", false) };
+            Add<levelcleared>("Canvas/LevelCleared", false);
+            Add<Optimization>("Optimization").gameObject.AddComponent<BoxCollider2D>();
+            Add<RemainLine>("RemainLine");
+            Add<LockLevelRounded>("-Meshes/Center");
             Obj("Canvas/Quit", false);
             Spine(Add<HearQuit>("Canvas/Quit/Image/HeartBroken", true));
             var tip = Wire(Add<Tutorial>("Canvas/Tutorial", false));
