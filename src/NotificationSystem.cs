@@ -11,8 +11,8 @@ using UnityEngine.SceneManagement;
 public class NotificationSystem : MonoBehaviour
 {
     /// <summary>
-    /// Read once in Start and never refreshed, so the game-over check below sees the life count
-    /// from when this component started.
+    /// Read once in Awake and never refreshed, so the game-over check below sees the life count
+    /// from when this component woke.
     /// </summary>
     private int Heart;
     bool activeOnce;
@@ -27,10 +27,10 @@ public class NotificationSystem : MonoBehaviour
     public string body_Reward;
 
     /// <summary>
-    /// Unity calls OnEnable before Start on the first activation, so the once-flags are still false
-    /// during that first OnEnable call.
+    /// Unity calls Awake before OnEnable on the first activation, so the once-flags are already
+    /// true during that first OnEnable call.
     /// </summary>
-    void Start()
+    void Awake()
     {
         Heart = PlayerPrefs.GetInt("Lifes");
         activeOnce = true;

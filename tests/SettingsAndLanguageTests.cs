@@ -1,0 +1,210 @@
+using System;
+using System.Linq;
+using Assets.Plugins.SmartLevelsMap.Scripts;
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class SettingsAndLanguageTests
+{
+    static NotificationManager.Scheduled Reminder(int id) => NotificationManager.Pending.SingleOrDefault(s => s.Id == id);
+    static double HoursLeft(int id) => (Reminder(id).Due - DateTime.Now).TotalHours;
+    static bool Shown(string path) => Play.Canvas(path).activeSelf;
+    static float Volume(string path) => GameObject.Find(path).GetComponent<AudioSource>().volume;
+
+    static void Load(string scene, float seconds = 1f)
+    {
+        SceneManager.LoadScene(scene);
+        Play.Run(seconds);
+    }
+
+    static void OpenSettings()
+    {
+        Play.Canvas("MenuSettings").GetComponent<MenuSettings>().Settings();
+        Play.Run(0.5f);
+    }
+
+    [Fact]
+    public void SoundAndMusicOffAreSavedMutedMarkedAndKeptOnTheNextStart()
+    {
+        Play.Start("map", () => PlayerPrefs.SetString("playfabid", "P7"));
+        Play.Run(1f);
+        OpenSettings();
+        Assert.False(Shown("Settings"));
+        Assert.Equal("V " + Application.version, Play.Canvas("MenuSettings/SettingsContent/Support/Version").GetComponent<Text>().text);
+        Assert.Equal("User Id :  P7", Play.Canvas("MenuSettings/SettingsContent/Support/PlayfabId").GetComponent<Text>().text);
+        Play.Input("Canvas/MenuSettings/SettingsContent/SoundOff SoundOff");
+        Play.Input("Canvas/MenuSettings/SettingsContent/MusicOff MusicOff");
+        Play.Run(0.5f);
+        Assert.Equal(0f, Volume("SoundBase") + Volume("Music(Clone)"));
+        Assert.True(Shown("MenuSettings/SettingsContent/SoundOff/Off") && Shown("MenuSettings/SettingsContent/MusicOff/Offs"));
+        Play.Canvas("MenuSettings").GetComponent<MenuSettings>().Settings();
+        Play.Run(1.5f);
+        Assert.True(Shown("Settings") && !Shown("MenuSettings"));
+
+        var saved = new[] { "Launched", "Sound", "Music" }.Select(k => (k, PlayerPrefs.GetInt(k))).ToArray();
+        Assert.Equal(new[] { 1, 0, 0 }, saved.Select(s => s.Item2));
+        Play.Start("map", () => { foreach (var (k, v) in saved) PlayerPrefs.SetInt(k, v); });
+        Play.Run(1f);
+        Assert.Equal(0f, Volume("SoundBase") + Volume("Music(Clone)"));
+        Load("game", 2f);
+        Assert.Null(GameObject.Find("Sound/Effects"));
+        Assert.False(GameObject.Find("Music").GetComponent<firesound>().fire.activeSelf);
+        Assert.Equal(0f, Volume("SoundBase"));
+        Load("map");
+        OpenSettings();
+        Assert.True(Shown("MenuSettings/SettingsContent/SoundOff/Off") && Shown("MenuSettings/SettingsContent/MusicOff/Offs"));
+        Play.Input("Canvas/MenuSettings/SettingsContent/MusicOff MusicOff");
+        Assert.Equal(1, PlayerPrefs.GetInt("Music"));
+        Assert.True(Volume("Music(Clone)") > 0 && !Shown("MenuSettings/SettingsContent/MusicOff/Offs"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheLinksAndTheCrossPromoOpenTheirPages()
+    {
+        Play.Start("map");
+        Play.Run(1f);
+        Play.Input("FaceMedia OnMouseDown");
+        Play.Input("LikeButton OnMouseDown");
+        Camera.main.GetComponent<MapCamera>().SetPosition(new Vector3(0, 300, 0));
+        Play.Input("LikeButtonTwitter OnMouseDown");
+        Play.Input("Canvas/CrossPromoButton CrossPromoButton");
+        Play.Input("Canvas/CrossPromo OpenCross BubblePopland");
+        Play.Input("Canvas/CrossPromo GoToLink");
+        Play.Input("Canvas/CrossPromoButton OnRateFeedBack");
+        var pages = new[] { "social.example/bubblegame", "twitter.com/examplegamepage", "promo.example/popland", "zendesk.com" };
+        Assert.Equal(pages, Application.OpenedURLs.Select(url => pages.FirstOrDefault(url.Contains)));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheChosenLanguageShowsItsLogoBannersTextsAndPhrases()
+    {
+        Lean.LeanLocalization.Phrases["Turkish"] = new() { ["6 hrs"] = "6 saat" };
+        Play.Start("map");
+        Play.Run(1f);
+        if (UnityEngine.Object.FindObjectOfType<TestLevelGUI>() == null) Host.Scenes.Add<TestLevelGUI>("TestLevelGUI");
+        Play.Input("gui Change Language ()");
+        Play.Input("gui TURKISH");
+        InOutManager.instance.startAnimation(0, 101, 0, 0);
+        Play.Run(0.1f);
+        string hours = InOutManager.instance.lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text;
+        Lean.LeanLocalization.Instance.CurrentLanguage = "English";
+        Assert.Equal("6 saat", hours);
+
+        Load("menu");
+        Assert.True(Shown("Logo/LogoOrg") && Shown("Intro/IntroImage_Turkish") && !Shown("Intro/IntroImage_English"));
+        Assert.Equal("Turkish", PlayerPrefs.GetString("language"));
+        Load("map");
+        Assert.True(Shown("ComingSoon/comingSoonObj0") && Shown("FireDouble/double1") && !Shown("ComingSoon/comingSoonObj6"));
+        LevelUnlockManager.instance.unlockDates[0] = DateTime.Now.AddDays(3).AddHours(1).ToString();
+        Host.Scenes.Add<NewLevelsTimer>("Countdown");
+        Play.Run(0.1f);
+        Assert.Equal("3 Gün", LevelUnlockManager.instance.newLevels.text);
+
+        PlayerPrefs.SetInt("OpenLevel", 12);
+        Load("game", 4.5f);
+        Play.Canvas("Tutorial").SetActive(true);
+        Play.Run(0.1f);
+        Assert.StartsWith("Aynı renkte", Play.Canvas("Tutorial").GetComponent<Tutorial>().label.text);
+        Assert.False(Shown("Tutorial"));
+        Play.NoErrors();
+    }
+
+    // Level 90, one move: a blue top row with a red pair under it.
+    static void GameOver(Action prefs)
+    {
+        Resources.Add("Levels/90", new TextAsset("MODE 0\nLIMIT 1\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n0 0 0 3 3 0 0 0 0 0\n"));
+        Play.Start("game", () => { PlayerPrefs.SetInt("Launched", 1); PlayerPrefs.SetInt("OpenLevel", 90); prefs(); });
+        Play.Run(4.5f);
+        for (int shot = 0; shot < 2; shot++)
+        {
+            mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(BallColor.green);
+            Play.Input("touch 0 3");
+            Play.Run(2f);
+        }
+        Play.Input("Canvas/MenuPreGameOver CloseMenu");
+    }
+
+    static void UnlimitedLives(int hours)
+    {
+        InitScript.Instance.LifesUnlimitedOpen(hours);
+        Load("map");
+    }
+
+    [Fact]
+    public void RemindersComeForALifeBackAndTheEndOfUnlimitedLivesABuyCancelsOneAndThePushStartSendsItsTag()
+    {
+        OneSignal.Reset();
+        Play.Start("menu");
+        Play.Run(1f);
+        Assert.Equal("YOUR_ONESIGNAL_APP_ID", OneSignal.AppId);
+        Assert.Equal(Application.version, OneSignal.Tags["TesterKey"]);
+
+        GameOver(() => { PlayerPrefs.SetInt("Lifes", 0); PlayerPrefs.SetString("GameLanguage", "Turkish"); });
+        Assert.True(Shown("MenuGameOver"));
+        Assert.Equal("Yeni bir can geldi.", Reminder(1).Notification.Title);
+        Assert.InRange(HoursLeft(1), 0.24, 0.25);
+
+        Play.Start("map", () => PlayerPrefs.SetString("GameLanguage", "Turkish"));
+        UnlimitedLives(6);
+        Assert.Equal("Sınırsız canla oynamak için son 1 saat!", Reminder(4).Notification.Body);
+        Assert.InRange(HoursLeft(4), 4.99, 5);
+        Play.Input("Notifications PushAdd");
+        Assert.Equal("Yeni bir can geldi.", Reminder(1).Notification.Title);
+        Assert.InRange(HoursLeft(1) * 60, 0.99, 1);
+        var shop = UnityEngine.Object.FindObjectOfType<Purchaser>() ?? GameObject.Find("Canvas").AddComponent<Purchaser>();
+        Play.Run(0.5f);
+        shop.BuyConsumable("304_exclusive");
+        shop.successPurchase("304_exclusive");
+        Assert.Null(Reminder(4));
+        Assert.Equal(14 * 3600f, InitScript.RestLifeTimer3);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void WithNoLanguageChosenTheScenesOwnLogoImagesBannerAndReminderTextsStay()
+    {
+        Play.Start("menu");
+        Play.Run(1f);
+        Assert.True(Shown("Logo/LogoOrg") && !Shown("Logo/LogoJap") && Shown("Intro/IntroImage_English") && !Shown("Intro/IntroImage_Turkish"));
+        Assert.False(PlayerPrefs.HasKey("language"));
+        Load("map");
+        Assert.True(Shown("ComingSoon/comingSoonObj6"));
+        UnlimitedLives(12);
+        Assert.Equal("Last hour of unlimited lives!", Reminder(4).Notification.Body);
+        GameOver(() => PlayerPrefs.SetInt("Lifes", 0));
+        Assert.Equal("A new life", Reminder(1).Notification.Title);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AReminderCancelledBeforeItIsDueLeavesNothingPendingAndCanBeScheduledAgain()
+    {
+        Play.Start("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 40));
+        Play.Run(1f);
+        Assert.InRange(HoursLeft(3), 23.99, 24);
+        Play.Input("Notifications rewardGameNot_cancel");
+        Assert.Null(Reminder(3));
+        Assert.Equal(0, PlayerPrefs.GetInt("rewardNot"));
+        Load("map");
+        Assert.NotNull(Reminder(3));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheSameReminderIsNotScheduledTwice()
+    {
+        Play.Start("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 40));
+        UnlimitedLives(3);
+        var due = NotificationManager.Pending.Select(s => s.Due).ToList();
+        Assert.Equal(2, due.Count);
+        Load("map");
+        Assert.Equal(due, NotificationManager.Pending.Select(s => s.Due));
+        Assert.Equal(new[] { 5, 5 }, new[] { PlayerPrefs.GetInt("UnlimitedLifeTime_Not"), PlayerPrefs.GetInt("rewardNot") });
+        Play.NoErrors();
+    }
+}
