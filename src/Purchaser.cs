@@ -61,6 +61,14 @@ public class Purchaser : MonoBehaviour, IStoreListener
         builder.AddProduct("304_exclusive", ProductType.Consumable);
         builder.AddProduct("501_removeads", ProductType.Consumable);
         builder.AddProduct("501_removeadsAll", ProductType.NonConsumable);
+        builder.AddProduct("fb_pack1", ProductType.Consumable);
+        builder.AddProduct("fb_pack2", ProductType.Consumable);
+        builder.AddProduct("fb_pack3", ProductType.Consumable);
+        builder.AddProduct("fb_pack4", ProductType.Consumable);
+        builder.AddProduct("fb_pack5", ProductType.Consumable);
+        builder.AddProduct("fb_pack6", ProductType.Consumable);
+        builder.AddProduct("fb_pack_smallcamp", ProductType.Consumable);
+        builder.AddProduct("fb_pack_supercamp", ProductType.Consumable);
 
         builder.AddProduct(kProductIDNonConsumable, ProductType.NonConsumable);
 
@@ -77,10 +85,10 @@ public class Purchaser : MonoBehaviour, IStoreListener
     }
     public void BuyNonConsumable(string pack_name)
     {
-        kProductIDNonConsumable = pack_name;
+        kProductIDConsumable = pack_name;
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
-            BuyProductID(kProductIDNonConsumable);
+            BuyProductID(kProductIDConsumable);
             if (!GameObject.Find("Canvas").transform.Find("PurchaseStatus").gameObject.activeSelf)
                 GameObject.Find("Canvas").transform.Find("PurchaseStatus").gameObject.SetActive(true);
 
@@ -88,7 +96,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
         }
         else
         {
-            BuyProductID(kProductIDNonConsumable);
+            BuyProductID(kProductIDConsumable);
 
             if (!GameObject.Find("Canvas").transform.Find("PurchaseStatus").gameObject.activeSelf)
                 GameObject.Find("Canvas").transform.Find("PurchaseStatus").gameObject.SetActive(true);

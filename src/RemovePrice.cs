@@ -6,12 +6,15 @@ public class RemovePrice : MonoBehaviour
     public Text PriceText;
 
     /// <summary>
-    /// Writes fixed text on every enable. It never reads the store, so the label does not follow
-    /// the store's locale.
+    /// Shows the store price of "501_removeads" on every enable; without an initialized store the
+    /// label keeps its scene text.
     /// </summary>
     private void OnEnable()
     {
-        PriceText.text = "¥6.00";
+        if (Purchaser.m_StoreController != null)
+        {
+            PriceText.text = Purchaser.m_StoreController.products.WithID("501_removeads").metadata.localizedPriceString;
+        }
     }
 
 }

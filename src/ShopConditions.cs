@@ -198,9 +198,9 @@ public class ShopConditions : MonoBehaviour
         }
         // Reached outside the game scene, or with unlimited lives in it. This forces Banner2 on
         // and the others off every frame, overriding the tier banner picked in OnEnable.
-        GameObject.Find("Canvas/GemsShop/Image/Banners/Banner2").gameObject.SetActive(true);
-        GameObject.Find("Canvas/GemsShop/Image/Banners/Banner3").gameObject.SetActive(false);
-        GameObject.Find("Canvas/GemsShop/Image/Banners/Banner4").gameObject.SetActive(false);
-        GameObject.Find("Canvas/GemsShop/Image/Banners/Banner5").gameObject.SetActive(false);
+        GameObject.Find("Canvas").transform.Find("GemsShop/Image/Banners/Banner2").gameObject.SetActive(true);
+        GameObject.Find("Canvas").transform.Find("GemsShop/Image/Banners/Banner3").gameObject.SetActive(false);
+        GameObject.Find("Canvas").transform.Find("GemsShop/Image/Banners/Banner4").gameObject.SetActive(false);
+        GameObject.Find("Canvas").transform.Find("GemsShop/Image/Banners/Banner5").gameObject.SetActive(false);
     }
 }

@@ -252,12 +252,15 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-	/// <summary>A Java class on the device. There is no Java here: calls do nothing and answer the default.</summary>
+	/// <summary>A Java class on the device. There is no Java here: calls are recorded, do nothing and answer the default.</summary>
 	public class AndroidJavaClass : IDisposable
 	{
-		public AndroidJavaClass(string className) { }
-		public void CallStatic(string methodName, params object[] args) { }
-		public T CallStatic<T>(string methodName, params object[] args) => default;
+		/// <summary>Every static call, "class.method(arguments)", oldest first.</summary>
+		public static readonly List<string> Calls = new List<string>();
+		readonly string className;
+		public AndroidJavaClass(string className) => this.className = className;
+		public void CallStatic(string methodName, params object[] args) => Calls.Add(className + "." + methodName + "(" + string.Join(",", args) + ")");
+		public T CallStatic<T>(string methodName, params object[] args) { CallStatic(methodName, args); return default; }
 		public void Dispose() { }
 	}
 }
