@@ -5,8 +5,9 @@ using UnityEngine;
 /// <summary>
 /// The daily lucky wheel's reward clock and prizes (DailyRewardsInterface is its panel). A reward
 /// is available at first and then again from 00:59 of the day after the last claim, when the
-/// panel's countdown ends; the day's spin count "AdsDailyReward" starts again from 0 then. The last
-/// claim's time is saved as "LastRewardTime".
+/// panel's countdown ends; the day's spin count "AdsDailyReward" starts again from 0 then, and the
+/// day's first spin is free again ("FirstDailyReward" 0). The last claim's time is saved as
+/// "LastRewardTime".
 /// </summary>
 public class DailyRewards : MonoBehaviour
 {
@@ -46,10 +47,11 @@ public class DailyRewards : MonoBehaviour
             availableReward = timer >= nextRewardTime ? 1 : 0;
         }
 
-        // A new day's reward: the day's spins are counted again from 0.
+        // A new day's reward: the day's spins are counted again from 0, the first one free.
         if (availableReward > 0 && PlayerPrefs.GetInt("AdsDailyReward") != 0)
         {
             PlayerPrefs.SetInt("AdsDailyReward", 0);
+            PlayerPrefs.SetInt("FirstDailyReward", 0);
             PlayerPrefs.Save();
         }
         Warning.SetActive(availableReward > 0);

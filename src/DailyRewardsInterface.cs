@@ -243,8 +243,8 @@ public class DailyRewardsInterface : MonoBehaviour {
     }
 
     /// <summary>
-    /// The wheel does not spin here. Six seconds after the video starts, the return button appears,
-    /// and pressing it spins as an ad turn.
+    /// The wheel does not spin here. Six seconds after the video starts, the return button appears
+    /// unless the video's reward has turned the wheel by then, and pressing it spins as an ad turn.
     /// </summary>
     public void TurnWheelForAds() {
         if(AMRSDK.isRewardedVideoReady()) {
@@ -295,8 +295,9 @@ public class DailyRewardsInterface : MonoBehaviour {
     }
 
     public IEnumerator ReplacementTurn() {
+        int turns = PlayerPrefs.GetInt("AdsDailyReward");
         yield return new WaitForSeconds(6f);
-        if(!ReturnAdsButton.activeSelf) {
+        if(!ReturnAdsButton.activeSelf && PlayerPrefs.GetInt("AdsDailyReward") == turns) {
             ReturnAdsButton.SetActive(true);
         }
     }
@@ -394,7 +395,7 @@ public class DailyRewardsInterface : MonoBehaviour {
                 StartCoroutine(InOutManager.instance.DailyReward("Fireball", 1));
                 break;
         }
-        // The first claim ever closes the free-spin phase and counts as one ad spin, leaving one
+        // The day's first claim closes the free-spin phase and counts as one ad spin, leaving one
         // ad spin for that day.
         if(PlayerPrefs.GetInt("FirstDailyReward") != 2) {
             PlayerPrefs.SetInt("AdsDailyReward", 1);

@@ -182,10 +182,14 @@ namespace InitScriptName
             }
         }
 
+        /// <summary>
+        /// Spends the price; count is the boost's count after the purchase (the shops pass the
+        /// count held plus one, or the pack size when none is held).
+        /// </summary>
         public void BuyBoost(BoostType boostType, int price, int count)
         {
             SpendGems(price);
-            PlayerPrefs.SetInt(boostType.ToString(), PlayerPrefs.GetInt(boostType.ToString()) + count);
+            PlayerPrefs.SetInt(boostType.ToString(), count);
             PlayerPrefs.Save();
             ReloadBoosts();
         }

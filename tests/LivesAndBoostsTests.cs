@@ -1,0 +1,226 @@
+using System;
+using InitScriptName;
+using UnityEngine;
+using Xunit;
+
+public class LivesAndBoostsTests
+{
+    static void Start(string scene, int gems = 100, int lifes = 5, int level = 5, Action more = null)
+    {
+        Play.Start(scene, () =>
+        {
+            PlayerPrefs.SetInt("Launched", 1);
+            PlayerPrefs.SetInt("Gems", gems);
+            PlayerPrefs.SetInt("Lifes", lifes);
+            PlayerPrefs.SetInt("lastOpenedLevel", level);
+            PlayerPrefs.SetInt("OpenLevel", level + 1);
+            PlayerPrefs.SetInt("FiveBallTutorial", 1);
+            more?.Invoke();
+        });
+        Play.Run(2f);
+    }
+
+    /// <summary>The player leaves the app and comes back this many hours later.</summary>
+    static void Relaunch(string scene, double hours)
+    {
+        Host.Scenes.Quit();
+        Engine.Reset();
+        Play.Restart();
+        PlayerPrefs.Reload();
+        PlayerPrefs.SetString("DateOfExit3", DateTime.Parse(PlayerPrefs.GetString("DateOfExit3")).AddHours(-hours).ToString());
+        Host.Scenes.Start(scene);
+        Play.Run(2f);
+    }
+
+    static int Pref(string key) => PlayerPrefs.GetInt(key);
+    static bool On(string path) => Play.Canvas(path).activeSelf;
+    static GameObject Loaded => mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy;
+
+    static void BuyOnMap(string boost, string also = null)
+    {
+        Play.Input("Canvas/MenuPlay/Image/Boosters/" + boost + " BuyBoost");
+        if (also != null) Play.Input("Canvas/BoostShopSingle " + also);
+        Play.Input("Canvas/BoostShopSingle BuyBoost");
+    }
+
+    [Fact]
+    public void BoostsChosenBeforeALevelAreUsedInItAndTheirCountsSaved()
+    {
+        Start("map", more: () => PlayerPrefs.SetInt("FiveBallsBoost", 1));
+        Play.Canvas("MenuPlay").SetActive(true);
+        Play.Canvas("BoostTutorial").SetActive(true); // as the scene shows it with MenuPlay: a free aim
+        Play.Run(6.5f);
+        Assert.True(BoostVariables.AimBoost);
+        Assert.True(On("MenuPlay/Image/Boosters/AimBoost/checkaim"));
+        BuyOnMap("ColorBallBoost");
+        BuyOnMap("ExtraSwitchBallsBoost", "buyswitchball");
+        Assert.Equal(100 - 9 - 10, Pref("Gems"));
+        Assert.Equal(1, Pref("ColorBallBoost"));
+        Assert.True(BoostVariables.ExtraSwitchBallsBoost);
+
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(12f);
+        Assert.NotNull(mainscript.Instance.boxFirst.GetComponent<Grid>().Busy);
+        int moves = LevelData.LimitAmount;
+        Play.Input("Canvas/5BallsBoost FiveBallsBoost");
+        Assert.Equal(moves + 5, LevelData.LimitAmount);
+        // No fire ball held: the level's shop sells a pack of three and the first is used at once.
+        Play.Input("Canvas/FireBallBoost FireBallBoost");
+        Assert.True(On("BoostShop"));
+        Play.Canvas("BoostShop").GetComponent<BoostShop>().BuyBoost(Play.Canvas("BoostShop/Image/BuyBoost"));
+        Play.Run(1f);
+        Assert.True(Loaded.GetComponent<ball>().fireBall);
+        Play.Input("touch 0 3");
+        Assert.Equal(8.2f, mainscript.Instance.GetComponent<LineRenderer>().GetPosition(1).y, 2);
+        Play.Run(3f);
+        Play.Input("Canvas/ColorBallBoost ColorBallBoost");
+        Assert.True(Loaded.GetComponent<ball>().colorBall);
+        Assert.Equal(0, Pref("ColorBallBoost") + Pref("FiveBallsBoost"));
+        Assert.Equal(2, Pref("FireBallBoost"));
+        Assert.Equal(81 - 35, Pref("Gems"));
+        Play.NoErrors();
+    }
+
+    [Theory]
+    [InlineData(9, true)]
+    [InlineData(8, false)]
+    public void ABoostCostingExactlyTheGemsIsBoughtAndOneGemShortOpensTheGemsShop(int gems, bool bought)
+    {
+        Start("map", gems);
+        Play.Canvas("MenuPlay").SetActive(true);
+        BuyOnMap("ColorBallBoost");
+        Assert.Equal(bought ? 0 : gems, Pref("Gems"));
+        Assert.Equal(bought ? 1 : 0, Pref("ColorBallBoost"));
+        Assert.Equal(!bought, On("GemsShop"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void UncheckingABoostBoughtOnTheMapGivesBackItsGemsAndCount()
+    {
+        Start("map", more: () => PlayerPrefs.SetInt("ColorBallBoost", 1));
+        Play.Canvas("MenuPlay").SetActive(true);
+        BuyOnMap("ColorBallBoost");
+        Assert.Equal(2, Pref("ColorBallBoost"));
+        Assert.Equal(91, Pref("Gems"));
+        Play.Input("Canvas/MenuPlay/Image/Boosters/ColorBallBoost BuyBoost");
+        Assert.Equal(1, Pref("ColorBallBoost"));
+        Assert.Equal(100, Pref("Gems"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void LivesAreSpentOnPlayAndBoughtWithGemsOrByVideo()
+    {
+        Start("map", lifes: 0);
+        var plus = Play.Canvas("Lifes/Image/Plus").GetComponent<UnityEngine.UI.Button>();
+        Assert.True(plus.interactable);
+        Play.Canvas("MenuPlay").SetActive(true);
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(1f);
+        Assert.True(On("LiveShop"));
+        Play.Input("Canvas/LiveShop CloseGiveRewarded");
+        Play.Run(1f);
+        Assert.Equal(1, InitScript.Lifes);
+        Play.Canvas("LiveShop").GetComponent<AnimationManager>().BuyLife(Play.Canvas("LiveShop/Image/BuyLife1"));
+        Play.Run(1f);
+        Assert.Equal(5, InitScript.Lifes);
+        Assert.Equal(75, Pref("Gems"));
+        Assert.False(On("LiveShop"));
+        Assert.False(plus.interactable);
+
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(8f);
+        Assert.Equal(4, InitScript.Lifes);
+        Play.Canvas("MenuGameoverSelectBooster").SetActive(true);
+        Play.Input("Canvas/MenuGameoverSelectBooster Play");
+        Assert.Equal(3, InitScript.Lifes);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void UnlimitedLivesCountDownAcrossRestartsAndEndWithFiveLives()
+    {
+        Start("map", lifes: 2);
+        InitScript.Instance.LifesUnlimitedOpen(2);
+        InitScript.Instance.LifesObjectChange();
+        Play.Run(1f);
+        Assert.StartsWith("01:59:", Play.Canvas("LifesUnlimited/Image/LifesTimerUnlimited").GetComponent<UnityEngine.UI.Text>().text);
+
+        Relaunch("map", 1);
+        Assert.StartsWith("00:59:", Play.Canvas("Lifes/Image/LifesTimer").GetComponent<UnityEngine.UI.Text>().text);
+        Play.Canvas("MenuPlay").SetActive(true);
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(8f);
+        Relaunch("map", 0);
+        Assert.InRange(InitScript.RestLifeTimer3, 3500, 3590);
+        Assert.Equal(2, InitScript.Lifes);
+
+        Relaunch("map", 1);
+        Assert.Equal(0, InitScript.Instance.LifesUnlimited);
+        Assert.Equal(5, InitScript.Lifes);
+        Play.NoErrors();
+    }
+
+    static DailyRewardsInterface Wheel => Play.Canvas("DailyRewardsPopup").GetComponent<DailyRewardsInterface>();
+
+    static void Spin(string turn, int seed = 0)
+    {
+        UnityEngine.Random.InitState(seed);
+        Play.Input("Canvas/DailyRewardsPopup " + turn);
+        Play.Run(5f);
+        Assert.True(Wheel.ClaimButton.activeSelf);
+        Play.Input("Canvas/DailyRewardsPopup ClaimAward");
+        Play.Run(1.5f);
+    }
+
+    static void OpenWheel()
+    {
+        Start("map", level: 20);
+        Play.Input("Canvas/DailyRewardsMap DailyRewardPopup");
+        Assert.True(Wheel.FreeTurnButton.activeSelf);
+    }
+
+    [Fact]
+    public void TheDailyWheelGivesAFreeSpinThenAnAdSpinAndAgainTheNextDay()
+    {
+        OpenWheel();
+        Spin("TurnWheelForFree", 5);
+        Assert.Equal(106, Pref("Gems"));
+        Assert.Contains("to claim your reward", Wheel.txtTimeDue.text);
+        Assert.True(Wheel.AdsTurnButton.activeSelf);
+        Spin("TurnWheelForAds");
+        Assert.True(Wheel.TomorrowCome.activeSelf);
+
+        PlayerPrefs.SetString("LastRewardTime", DateTime.Now.AddDays(-1).ToString());
+        Play.Input("Canvas/DailyRewardsPopup CloseMenu");
+        Play.Input("Canvas/DailyRewardsMap DailyRewardPopup");
+        Assert.True(Wheel.FreeTurnButton.activeSelf);
+        Assert.Equal(0, Pref("AdsDailyReward"));
+        Play.NoErrors();
+    }
+
+    [Theory]
+    [InlineData(6, 0, "Gems", 104)]
+    [InlineData(14, 300, "FireBallBoost", 1)]
+    public void TheWheelsEdgeSectorsGiveTheirPrizes(int seed, float angle, string key, int value)
+    {
+        OpenWheel();
+        Spin("TurnWheelForFree", seed);
+        Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(Wheel.Circle.transform.eulerAngles.z, angle)), 0, 0.1f);
+        Assert.Equal(value, Pref(key));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void ASecondAdSpinOnTheSameDayIsRefused()
+    {
+        OpenWheel();
+        Spin("TurnWheelForFree");
+        Spin("TurnWheelForAds");
+        Play.Run(5f);
+        Assert.False(Wheel.AdsTurnButton.activeSelf || Wheel.ReturnAdsButton.activeSelf);
+        Assert.Equal(2, Pref("AdsDailyReward"));
+        Play.NoErrors();
+    }
+}
