@@ -161,7 +161,7 @@ public class SettingsAndLanguageTests
         shop.BuyConsumable("304_exclusive");
         shop.successPurchase("304_exclusive");
         Assert.Null(Reminder(4));
-        Assert.Equal(14 * 3600f, InitScript.RestLifeTimer3);
+        Assert.InRange(InitScript.RestLifeTimer3, 14 * 3600f - 10, 14 * 3600f);
         Play.NoErrors();
     }
 

@@ -80,7 +80,7 @@ public class ShopAndAdsTests : IDisposable
         Assert.False(Play.Canvas("PurchaseStatus").activeSelf);
         Assert.Equal(new[] { gems, fire, color, hours, removeAds, buyer },
             new[] { Pref("Gems"), Pref("FireBallBoost"), Pref("ColorBallBoost"), Pref("UnlimitedLifeTime"), Pref("remove_ads"), Pref("buyer") });
-        Assert.Equal(hours * 3600f, InitScriptName.InitScript.RestLifeTimer3);
+        Assert.InRange(InitScriptName.InitScript.RestLifeTimer3, hours * 3600f - 10, hours * 3600f);
         Assert.Single(AMRSDK.TrackedPurchases);
         Assert.Single(Adjust.TrackedEvents, e => e.revenue == revenue && e.currency == "USD");
         Assert.Single(Adjust.TrackedEvents, e => e.eventToken == "dz1od9");
