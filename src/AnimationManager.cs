@@ -65,7 +65,7 @@ public class AnimationManager : MonoBehaviour {
             }
             else
             {
-                GameObject.Find("Canvas").transform.transform.Find("MenuPlay").transform.Find("Leadboardoffline").gameObject.SetActive(false);
+                GameObject.Find("Canvas").transform.transform.Find("MenuPlay").transform.Find("Leadboardoffline").gameObject.SetActive(true);
             }
 
             for (int i = 1; i <= 3; i++)
@@ -416,12 +416,6 @@ public class AnimationManager : MonoBehaviour {
                 }
             }
             
-           
-            if (PlayerPrefs.GetInt("OpenLevel") >= PlayerPrefs.GetInt("lastOpenedLevel"))
-            {
-                PlayerPrefs.SetInt("lastOpenedLevel", PlayerPrefs.GetInt("OpenLevel"));
-            }
-            
 
 
         }
@@ -538,7 +532,7 @@ public class AnimationManager : MonoBehaviour {
 
             }
             else {
-                GameObject.Find("Canvas").transform.transform.Find("MenuComplete").transform.Find("Leadboardoffline").gameObject.SetActive(false);
+                GameObject.Find("Canvas").transform.transform.Find("MenuComplete").transform.Find("Leadboardoffline").gameObject.SetActive(true);
             }
         }
     }

@@ -125,7 +125,7 @@ public class RewardTimer : MonoBehaviour
     {
         for(int i=1; i<=10; i++)
         {
-            PlayerPrefs.SetInt("R_Level.00"+i.ToString()+".StarsCount", 0);
+            PlayerPrefs.SetInt(string.Format("R_Level.{0:000}.StarsCount", i), 0);
         }
         PlayerPrefs.SetInt("lastOpenedLevel_rewarded", 0);
     }

@@ -1,0 +1,248 @@
+using System;
+using InitScriptName;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class ProgressTests
+{
+    // Saved values "key=value;...", on top of a player who has started before.
+    static void Start(string scene, string prefs = "")
+    {
+        Play.Start(scene, () =>
+        {
+            foreach (string pair in ("Launched=1;Lifes=5;Session=2;GameLanguage=English;" + prefs).Split(';', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] p = pair.Split('=');
+                if (int.TryParse(p[1], out int i)) PlayerPrefs.SetInt(p[0], i); else PlayerPrefs.SetString(p[0], p[1]);
+            }
+        });
+        Play.Run(1f);
+    }
+
+    static Transform Level(int n) => GameObject.Find("LevelsMap/Levels").transform.Find("Level" + (n <= 9 ? "0" : "") + n);
+    static bool Star(int level, int star) => Level(level).Find("Star" + star).gameObject.activeSelf;
+    static void Tap(string path) => Play.Input(path + " OnMouseDown");
+    static bool On(string path) => Play.Canvas(path).activeSelf;
+    static string Text(string path) => Play.Canvas(path).GetComponent<Text>().text;
+    static int Pref(string key) => PlayerPrefs.GetInt(key);
+    static string Scene => SceneManager.GetActiveScene().name;
+
+    // The level's intro panel tapped away, then a ball of the top row's colour shot straight up:
+    // the row pops and everything below it falls.
+    static void ShootToWin(BallColor color)
+    {
+        Play.Input("Canvas/PreTutorial Stop");
+        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(color);
+        Play.Input("touch 0 3");
+        Play.Run(4f);
+    }
+
+    [Fact]
+    public void TheMapShowsSavedStarsOpensTheNextLevelAndKeepsLaterOnesLocked()
+    {
+        Start("map", "lastOpenedLevel=3;Level.001.StarsCount=3;Level.002.StarsCount=2;Level.003.StarsCount=1;openMenuPlay=1");
+        Assert.True(Star(1, 3) && Star(2, 2) && !Star(2, 3) && Star(3, 1) && !Star(3, 2) && !Star(4, 1));
+        Assert.Equal("4", Level(4).Find("Number").GetComponent<TextMesh>().text);
+        Play.Run(3f);
+        Vector3 next = Level(4).Find("PathPivot").position;
+        Assert.Equal(next, GameObject.Find("Character1").transform.position);
+        Assert.Equal(next.y, Camera.main.transform.position.y);
+        Tap("LevelsMap/Levels/Level06");
+        Assert.False(On("MenuPlay"));
+        Tap("LevelsMap/Levels/Level04");
+        Assert.True(On("MenuPlay"));
+        Assert.Equal(4, Pref("OpenLevel"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheSecondMapServesTheLevelsFromOneThousand()
+    {
+        Start("menu", "lastOpenedLevel=1001");
+        Play.Input("Canvas/PlayMain Play");
+        Play.Run(3f);
+        Assert.Equal("map2", Scene);
+        Tap("LevelsMap/Levels/Level1004");
+        Assert.False(On("MenuPlay"));
+        Tap("LevelsMap/Levels/Level1002");
+        Assert.Equal(1002, Pref("OpenLevel"));
+        Assert.Equal(Level(1002).position.y, Camera.main.transform.position.y);
+        // Scrolled down past its first level, the map gives way to the first map.
+        UnityEngine.Object.FindObjectOfType<MapCamera>().SetPosition(new Vector3(0, -12, 0));
+        Play.Run(0.2f);
+        Assert.Equal("map", Scene);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AStageOpensWhenItsDateHasPassedAndCountsDownBeforeIt()
+    {
+        Start("map", "lastOpenedLevel=4");
+        var unlock = LevelUnlockManager.instance;
+        unlock.level = new[] { 4, 8, 12 };
+        unlock.unlockDates = new[] { DateTime.Now.AddSeconds(-5).ToString(), DateTime.Now.AddHours(5).AddMinutes(1).ToString() };
+        Tap("LevelsMap/Levels/Level05");
+        Assert.False(On("MenuPlay"));
+        Tap("LevelsMap/LevelCross");
+        Assert.Equal(1, Pref("UnlockStage43"));
+        Assert.True(unlock.popup.activeSelf);
+        Play.Input("key Escape");
+        Tap("LevelsMap/Levels/Level05");
+        Assert.True(On("MenuPlay"));
+        Play.Input("key Escape");
+        Tap("LevelsMap/LevelCross");
+        Play.Run(0.5f);
+        Assert.Equal("5 Hours", Text("NewLevels2/Image/Timer"));
+        Assert.Equal("0/24", Text("NewLevels2/TotalStarCount"));
+        // The countdown reaching its date opens the stage.
+        Play.Input("key Escape");
+        unlock.unlockDates[1] = DateTime.Now.AddSeconds(1.5).ToString();
+        Tap("LevelsMap/LevelCross");
+        Play.Run(0.1f);
+        Assert.StartsWith("00:00:0", Text("NewLevels2/Image/Timer"));
+        System.Threading.Thread.Sleep(1600);
+        Play.Run(2f);
+        Assert.Equal(2, Pref("UnlockStage43"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AChestBeforeItsLevelShowsItsGiftAndAfterItGrantsItOnce()
+    {
+        Start("map", "lastOpenedLevel=5");
+        Tap("LevelsMap/Maps/Chest1");
+        Assert.True(On("ChestGift") && !On("Claimscreen"));
+        Assert.Equal("To take your gift, complete level 8.", Text("ChestGift/Image/Label"));
+        Start("map", "lastOpenedLevel=8");
+        Tap("LevelsMap/Maps/Chest1");
+        Play.Input("Canvas/Claimscreen Claim");
+        Play.Input("Canvas/Claimscreen Claim");
+        Assert.Equal(1, Pref("LifesUnlimited"));
+        Assert.Equal(6, Pref("UnlimitedLifeTime"));
+        Assert.Equal(1, Pref("ChestGift"));
+        Play.Run(2f);
+        Assert.True(On("MenuPlay"));
+        SceneManager.LoadScene("map");
+        Play.Run(1f);
+        Assert.Null(GameObject.Find("LevelsMap/Maps/Chest1"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AVideoDoublesAChestsClaim()
+    {
+        Start("map", "lastOpenedLevel=15;ChestGift=1");
+        Tap("LevelsMap/Maps/Chest2");
+        Play.Input("Canvas/Claimscreen RewardedShow");
+        Play.Run(4f);
+        Assert.Equal(2, Pref("ColorBallBoost"));
+        Assert.False(On("Claimscreen"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheRewardGameOpensAtItsLevelAndKeepsItsStarsApart()
+    {
+        Start("map", "lastOpenedLevel=40;OpenLevel=41");
+        Assert.Equal(1, Pref("RG_number"));
+        Play.Input("Canvas/RewardGame/RewardGame OpenRewardGame");
+        Assert.True(On("RewardPopup/headText0"));
+        Play.Input("Canvas/RewardPopup GotoRewardGame");
+        Play.Run(3f);
+        Assert.Equal("mapReward", Scene);
+        Assert.Equal("Game 1", Text("MenuPlay/Image/rewardname"));
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(4.5f);
+        ShootToWin(BallColor.red);
+        Play.Input("Canvas/MenuComplete CloseMenuComplete");
+        Play.Run(3f);
+        Assert.Equal("mapReward", Scene);
+        Assert.True(Star(1, 1));
+        Assert.Equal(0, Pref("Level.001.StarsCount"));
+        Assert.Equal(1, Pref("lastOpenedLevel_rewarded"));
+        Assert.Equal(40, Pref("lastOpenedLevel"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AfterTheTenthRewardLevelTheStepsGiftsAreGrantedAndTheEventEnds()
+    {
+        Start("mapReward", "RewadLevels=5;RG_number=3;lastOpenedLevel=170;lastOpenedLevel_rewarded=10;R_Level.010.StarsCount=2");
+        Play.Run(1f);
+        Assert.Equal("12 hrs", Text("RewardMenuGift/rewardgift11/etiket/Text"));
+        Assert.True(On("RewardMenuGift/rewardgift23"));
+        Play.Input("Canvas/RewardMenuGift Claim");
+        Assert.Equal(12, Pref("UnlimitedLifeTime"));
+        Assert.Equal(1, Pref("FireBallBoost"));
+        Play.Run(5f);
+        Assert.Equal("map", Scene);
+        Assert.Equal(4, Pref("RG_number"));
+        Assert.Equal(0, Pref("R_Level.010.StarsCount"));
+        Play.NoErrors();
+    }
+
+    [Theory, InlineData(37, 2, 0), InlineData(35, 1, 3)]
+    public void TheRewardGameClosesAfter36HoursAndResetsAllTenOfItsStars(int hoursAgo, int game, int stars)
+    {
+        string levels = "";
+        for (int i = 1; i <= 10; i++) levels += string.Format(";R_Level.{0:000}.StarsCount=3", i);
+        Start("map", "lastOpenedLevel=41;RG_number=1;DateOfExit4=" + DateTime.Now.AddHours(-hoursAgo) + levels);
+        Assert.Equal(game, Pref("RG_number"));
+        Assert.Equal(game == 1, On("RewardGame"));
+        for (int i = 1; i <= 10; i++) Assert.Equal(stars, Pref(string.Format("R_Level.{0:000}.StarsCount", i)));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void BackClosesTheOpenPopupOrElseOpensExit()
+    {
+        Start("map", "lastOpenedLevel=3");
+        Tap("LevelsMap/Levels/Level04");
+        Play.Input("key Escape");
+        Assert.False(On("MenuPlay") || On("Exit"));
+        Play.Input("key Escape");
+        Assert.True(On("Exit") && On("Exit/Image/Reward"));
+        Play.Input("key Escape");
+        Assert.False(On("Exit"));
+        Play.NoErrors();
+    }
+
+    [Theory, InlineData(false, 4), InlineData(true, 5)]
+    public void QuittingALevelCostsALifeUnlessLivesAreUnlimited(bool unlimited, int lives)
+    {
+        Start("map", "lastOpenedLevel=3");
+        if (unlimited) InitScript.Instance.LifesUnlimitedOpen(2);
+        Tap("LevelsMap/Levels/Level04");
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(3f);
+        Play.Input("Canvas/Settings Quit");
+        Assert.True(On("Quit/text" + (unlimited ? 1 : 0)));
+        Play.Input("Canvas/Quit Exit");
+        Play.Run(3f);
+        Assert.Equal("map", Scene);
+        Assert.Equal(lives, Pref("Lifes"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AWonLevelsBestScoreShowsOnItsMenuCompleteAndMenuPlay()
+    {
+        Resources.Add("Levels/44", new TextAsset("MODE 0\nLIMIT 5\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n"));
+        Start("game", "OpenLevel=44;lastOpenedLevel=43");
+        Play.Run(3.5f);
+        ShootToWin(BallColor.blue);
+        string best = Pref("Score44").ToString();
+        Assert.NotEqual("0", best);
+        Assert.Equal(best, Text("MenuComplete/Leadboardoffline/Slot/Score"));
+        Play.Input("Canvas/MenuComplete Next");
+        Play.Run(6f);
+        Assert.True(On("MenuPlay"));
+        Assert.Equal(45, Pref("OpenLevel"));
+        Play.Input("key Escape");
+        Tap("LevelsMap/Levels/Level44");
+        Assert.Equal(best, Text("MenuPlay/Leadboardoffline/Slot/Score"));
+        Play.NoErrors();
+    }
+}
