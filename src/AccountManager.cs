@@ -235,6 +235,7 @@ public class AccountManager
                                     case "I'm out of lives, please send me one!":
                                         var request =
                                             LifeRequests.Find(x => x.FacebookInfo.FacebookId == fromId);
+                                        if (request == null) break;
                                         request.RequestType = EMessageMode.Request;
                                         request.RequestId = requestId;
                                         break;
@@ -407,7 +408,7 @@ public class AccountManager
                     string starCountKey = GetStarCountKeyByLevel(levelIndex);
                     int starCount;
                     if (_loginAttempt.UserDataResult.Data.ContainsKey(starCountKey) &&
-                        int.TryParse(_loginAttempt.UserDataResult.Data[starCountKey].Value, out starCount))
+                        int.TryParse(_loginAttempt.UserDataResult.Data[starCountKey].Value, out starCount) && starCount > GetStarCountByLevel(levelIndex))
                     {
                         SetStarCountByLevel(levelIndex, starCount);
                         Debug.Log(ToString() + ".OnSuccessfulLogin(), levelIndex = " + levelIndex.ToString() +
@@ -454,7 +455,7 @@ public class AccountManager
                     int starCount;
 
                     if (_loginAttempt.UserDataResult.Data.ContainsKey(starCountKey) &&
-                        int.TryParse(_loginAttempt.UserDataResult.Data[starCountKey].Value, out starCount))
+                        int.TryParse(_loginAttempt.UserDataResult.Data[starCountKey].Value, out starCount) && starCount > GetStarCountByLevel(levelIndex))
                     {
                         SetStarCountByLevel(levelIndex, starCount);
                         Debug.Log(ToString() + ".OnSuccessfulLogin(), levelIndex = " + levelIndex.ToString() +

@@ -268,8 +268,8 @@ public class FBLoginDeneme : MonoBehaviour
     }
     void LoggedSuccefull()
     {
-        // Only the map scenes show the loading overlay and hand routing to AccountManager.
-        // Elsewhere the login button is just hidden.
+        // Only the map scenes show the loading overlay and hand routing to AccountManager; the
+        // menu hands it the menu's own routing. Elsewhere the login button is just hidden.
         if (Application.loadedLevelName == "map" || Application.loadedLevelName == "map2")
         {
 
@@ -278,6 +278,7 @@ public class FBLoginDeneme : MonoBehaviour
             AccountManager.Instance.Login(startGotoGameCoroutine, startGotoMapCoroutine);
         }
         else { facebookButton.gameObject.SetActive(false); }
+        if (Application.loadedLevelName == "menu") AccountManager.Instance.Login(startGotoGameCoroutine1, startGotoMapCoroutine1);
         // GetInt returns 0 when the key is absent, so a first login takes this branch. 5 is the
         // taken marker.
         if(PlayerPrefs.GetInt("FaceGift")==0)
