@@ -225,7 +225,7 @@ public class PolyTypeObject {
                 case PolyType.String:
                     return typeof(string);
                 case PolyType.Enum:
-                    return enumValue.GetType();
+                    return enumValue.systemType;
                 case PolyType.Integer:
                     return typeof(int);
                 case PolyType.Float:

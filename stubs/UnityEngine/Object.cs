@@ -51,7 +51,8 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target is Component c ? c.gameObject : target as GameObject;
-			if (go != null) go.transform.root.gameObject.dontDestroy = true;
+			if (go != null && go.transform.parent == null) go.dontDestroy = true;
+			else if (go != null) Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
 		}
 
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null, false);

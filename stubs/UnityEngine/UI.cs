@@ -115,7 +115,7 @@ namespace UnityEngine.UI
 		public Graphic placeholder;
 		public int characterLimit;
 		string t = "";
-		public string text { get => t; set { value ??= ""; if (t == value) return; t = value; onValueChanged.Invoke(value); } }
+		public string text { get => t; set { value ??= ""; if (t == value) return; t = value; if (textComponent != null) textComponent.text = value; onValueChanged.Invoke(value); } }
 		public void ActivateInputField() { }
 	}
 

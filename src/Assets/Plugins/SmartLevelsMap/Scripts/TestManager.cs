@@ -471,7 +471,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
             string[] inappList = {"101_small", "102_medium", "103_large", "104_xl", "105_xxl", "106_extra", "107_super",
                                     "201_welcome", "202_harvest", "203_farmer", "204_barn", "205_all",
                                     "301_starter", "302_special", "303_best", "304_exclusive",
-                                    "501_removeads", "502_removeadsAll"};
+                                    "501_removeads", "501_removeadsAll"};
 
             Invoke("CheckInAppCount", 1f);
 
