@@ -36,7 +36,7 @@ namespace Host
             Add<LockLevelRounded>("-Meshes/Center");
             Obj("Canvas/Quit", false);
             Spine(Add<HearQuit>("Canvas/Quit/Image/HeartBroken", true));
-            var tip = Wire(Add<Tutorial>("Canvas/Tutorial", false));
+            var tip = Wire(Menu("Canvas/Tutorial").gameObject.AddComponent<Tutorial>());
             tip.pictures = new Sprite[11];
             tip.labels = tip.labelsKOR = tip.labelsCHN = tip.labelsTUR = tip.labelsFRA = tip.labelsSPA = tip.labelsJPA = tip.labelsPOR = Labels("Tip", 11);
             var tip2 = Wire(Add<Tutorial2>("Canvas/Tutorial2"));

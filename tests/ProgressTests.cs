@@ -33,7 +33,7 @@ public class ProgressTests
     // the row pops and everything below it falls.
     static void ShootToWin(BallColor color)
     {
-        Play.Input("Canvas/PreTutorial Stop");
+        Play.Run(2.5f);
         mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(color);
         Play.Input("touch 0 3");
         Play.Run(4f);

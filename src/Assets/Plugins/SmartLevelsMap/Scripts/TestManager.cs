@@ -502,14 +502,14 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
             else
                 gems = (PlayerPrefs.GetInt("Gems") - gemsTotal) + " fazla";
 
-            UnityEngine.Debug.LogError("Toplam verilen can saat: " + Mathf.CeilToInt(InitScript.RestLifeTimer3) / 3600);
+            UnityEngine.Debug.LogError("Toplam verilen can saat: " + Mathf.CeilToInt(InitScript.RestLifeTimer3 / 3600));
 
-            if (lifeTotal == Mathf.CeilToInt(InitScript.RestLifeTimer3) / 3600)
+            if (lifeTotal == Mathf.CeilToInt(InitScript.RestLifeTimer3 / 3600))
                 life = "OK";
-            else if ((lifeTotal - Mathf.CeilToInt(InitScript.RestLifeTimer3) / 3600) > 0)
-                life = (lifeTotal - Mathf.CeilToInt(InitScript.RestLifeTimer3) / 3600) + " saat eksik";
+            else if ((lifeTotal - Mathf.CeilToInt(InitScript.RestLifeTimer3 / 3600)) > 0)
+                life = (lifeTotal - Mathf.CeilToInt(InitScript.RestLifeTimer3 / 3600)) + " saat eksik";
             else
-                life = (Mathf.CeilToInt(InitScript.RestLifeTimer3) / 3600 - lifeTotal) + " fazla";
+                life = (Mathf.CeilToInt(InitScript.RestLifeTimer3 / 3600) - lifeTotal) + " fazla";
 
 
             if (clBoostTotal == PlayerPrefs.GetInt(BoostType.ColorBallBoost + ""))
