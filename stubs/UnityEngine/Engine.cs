@@ -347,12 +347,27 @@ namespace UnityEngine
 			if (obj.destroyed) return;
 			if (obj is GameObject go)
 			{
-				bool wasActive = go.activeInHierarchy;
-				foreach (var child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
-				foreach (var c in go.components.ToArray()) DestroyComponent(c, wasActive);
+				// As the engine does: every script of the hierarchy hears OnDisable, then OnDestroy,
+				// while the whole hierarchy is still there; then it goes.
+				var all = new List<GameObject>();
+				void Walk(GameObject g) { all.Add(g); foreach (var t in g.transform.children.ToArray()) Walk(t.gameObject); }
+				Walk(go);
+				var active = new HashSet<GameObject>(all.Where(g => g.activeInHierarchy));
+				var scripts = all.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(mb => !mb.destroyed).ToList();
+				foreach (var mb in scripts)
+				{
+					coroutines.RemoveAll(x => x.owner == mb);
+					invokes.RemoveAll(x => x.target == mb);
+					if (active.Contains(mb.gameObject) && mb.enabled && mb.awoken) Message(mb, "OnDisable");
+				}
+				foreach (var mb in scripts) if (mb.awoken) Message(mb, "OnDestroy");
+				foreach (var g in all)
+				{
+					foreach (var c in g.components) { c.destroyed = true; if (c is MonoBehaviour mb) behaviours.Remove(mb); }
+					g.destroyed = true;
+					objects.Remove(g);
+				}
 				go.transform.parent?.children.Remove(go.transform);
-				go.destroyed = true;
-				objects.Remove(go);
 			}
 			else if (obj is Component c && !(c is Transform)) { DestroyComponent(c, c.gameObject.activeInHierarchy); c.gameObject.components.Remove(c); }
 			else obj.destroyed = true;
