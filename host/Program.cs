@@ -14,6 +14,7 @@ namespace Host
         public static int Main(string[] args)
         {
             Scenes.Start();
+            Engine.Step();
             string line;
             while (!Engine.QuitRequested && (line = Console.In.ReadLine()) != null)
             {

@@ -58,4 +58,15 @@ public class StartTests
         Assert.Equal(1, mainscript.Instance.currentLevel);
         Play.NoErrors();
     }
+
+    [Fact]
+    public void AReturningPlayersPlayOpensTheMap()
+    {
+        Play.Start("menu", () => { PlayerPrefs.SetInt("Launched", 1); PlayerPrefs.SetInt("lastOpenedLevel", 5); });
+        Play.Run(1f);
+        Play.Input("Canvas/PlayMain Play");
+        Play.Run(3f);
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+        Play.NoErrors();
+    }
 }
