@@ -212,7 +212,8 @@ public class ShopAndAdsTests : IDisposable
         Assert.Equal(removeAds == 0, FB.AppEvents.Any(e => e.name == "ADS" && (string)e.parameters["Label"] == "AdsShow" && (int)e.parameters["Level_Index"] == 20));
         var stars = FB.AppEvents.Single(e => e.name == "Total_Stars");
         Assert.Equal(new object[] { 7f, 7, 21 }, new object[] { stars.valueToSum, stars.parameters["gems"], stars.parameters["level_index"] });
-        Assert.True(Firebase.Analytics.FirebaseAnalytics.CollectionEnabled);
+        // The game starts Firebase from a background task, as the SDK answers.
+        Assert.True(System.Threading.SpinWait.SpinUntil(() => Firebase.Analytics.FirebaseAnalytics.CollectionEnabled == true, 5000));
         Play.NoErrors();
     }
 
