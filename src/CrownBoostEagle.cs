@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -8,8 +7,8 @@ public class CrownBoostEagle : MonoBehaviour
 {
     public void randomInterval()
     {
-        List<GameObject> balls = creatorBall.Instance.AllBalls().FindAll(b => b.GetComponent<ColorBallScript>().mainColor <= BallColor.yellow);
-        if (balls.Count > 0)
-            mainscript.Instance.Pop(mainscript.Instance.Group(balls[Random.Range(0, balls.Count)]));
+        GameObject ball = creatorBall.Instance.RandomColouredBall();
+        if (ball != null)
+            mainscript.Instance.Pop(mainscript.Instance.Group(ball));
     }
 }

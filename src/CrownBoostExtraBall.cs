@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -9,8 +8,8 @@ public class CrownBoostExtraBall : MonoBehaviour
 {
     public void randomInterval()
     {
-        List<GameObject> balls = creatorBall.Instance.AllBalls().FindAll(b => b.GetComponent<ColorBallScript>().mainColor <= BallColor.yellow);
-        if (balls.Count > 0)
-            balls[Random.Range(0, balls.Count)].GetComponent<ColorBallScript>().SetColor(BallColor.extra2Ball);
+        GameObject ball = creatorBall.Instance.RandomColouredBall();
+        if (ball != null)
+            ball.GetComponent<ColorBallScript>().SetColor(BallColor.extra2Ball);
     }
 }

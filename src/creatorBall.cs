@@ -80,6 +80,15 @@ public class creatorBall : MonoBehaviour
         return list;
     }
 
+    /// <summary>
+    /// A random ball of one of the five colours, or null when none is left.
+    /// </summary>
+    public GameObject RandomColouredBall()
+    {
+        List<GameObject> balls = AllBalls().FindAll(b => b.GetComponent<ColorBallScript>().mainColor <= BallColor.yellow);
+        return balls.Count > 0 ? balls[Random.Range(0, balls.Count)] : null;
+    }
+
     public List<GameObject> GetRow(int row)
     {
         return AllBalls().FindAll(b => b.GetComponent<ball>().row == row);

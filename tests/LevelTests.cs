@@ -88,4 +88,21 @@ public class LevelTests
         Assert.Equal(4, LevelData.LimitAmount);
         Play.NoErrors();
     }
+
+    [Theory]
+    [InlineData(2)]
+    [InlineData(3)]
+    [InlineData(4)]
+    public void ACrownRunPlacesItsBoostWhenTheGoalPanelCloses(int crown)
+    {
+        Play.Start("game", () => { PlayerPrefs.SetInt("OpenLevel", 7); PlayerPrefs.SetInt("crownNumber", crown); });
+        Play.Run(0.5f);
+        int before = creatorBall.Instance.AllBalls().Count;
+        Play.Run(6f);
+        var balls = creatorBall.Instance.AllBalls();
+        if (crown == 2) Assert.Single(balls, b => b.tag == "Bomb");
+        if (crown == 3) Assert.Single(balls, b => b.GetComponent<ColorBallScript>().mainColor == BallColor.extra2Ball);
+        if (crown == 4) Assert.True(balls.Count < before);
+        Play.NoErrors();
+    }
 }
