@@ -57,7 +57,7 @@ namespace Host
         {
             reminders.title = "A new life";
             reminders.body = "Your life is back: come and play!";
-            reminders.title_Unlimited = reminders.title_Reward = "Bubbles";
+            reminders.title_Unlimited = reminders.title_Reward = "Reminder";
             reminders.body_Unlimited = "Last hour of unlimited lives!";
             reminders.body_Reward = "Last day of the reward game!";
         }

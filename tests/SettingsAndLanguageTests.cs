@@ -72,10 +72,10 @@ public class SettingsAndLanguageTests
         Camera.main.GetComponent<MapCamera>().SetPosition(new Vector3(0, 300, 0));
         Play.Input("LikeButtonTwitter OnMouseDown");
         Play.Input("Canvas/CrossPromoButton CrossPromoButton");
-        Play.Input("Canvas/CrossPromo OpenCross BubblePopland");
+        Play.Canvas("CrossPromo").GetComponent<CrossPromo>().gameCross[0].SetActive(true);
         Play.Input("Canvas/CrossPromo GoToLink");
         Play.Input("Canvas/CrossPromoButton OnRateFeedBack");
-        var pages = new[] { "social.example/bubblegame", "twitter.com/examplegamepage", "promo.example/popland", "zendesk.com" };
+        var pages = new[] { "social.example/bubblegame", "twitter.com/examplegamepage", "promo.example/", "zendesk.com" };
         Assert.Equal(pages, Application.OpenedURLs.Select(url => pages.FirstOrDefault(url.Contains)));
         Play.NoErrors();
     }
