@@ -15,9 +15,7 @@ using UnityEngine;
 /// </summary>
 public class NetworkDataManager : IDataManager
 {
-    public const string LAST_OPENED_LEVEL_KEY = "lastOpenedLevel";
     public const string SCORE_KEY_PREFIX = "Score";
-    public const string STARS_KEY_FORMAT = "Level.{0:000}.StarsCount";
     private const string STARS_KEY_PREFIX = "Level.";
     private const string STARS_KEY_SUFFIX = ".StarsCount";
     private const string BOOSTER_KEY_PREFIX = "Booster.";
@@ -34,7 +32,7 @@ public class NetworkDataManager : IDataManager
     {
         // The level the player is on is the one after the last completed level, which is what
         // SaveAttempt writes and AccountManager merges.
-        Save(new Dictionary<string, string> { { LAST_OPENED_LEVEL_KEY, (level - 1).ToString() } });
+        Save(new Dictionary<string, string> { { AccountManager.PLAYER_LAST_OPENED_LEVEL_KEY, (level - 1).ToString() } });
     }
 
     public void GetPlayerLevel(Action<int> Callback)
@@ -43,7 +41,7 @@ public class NetworkDataManager : IDataManager
         {
             int lastOpenedLevel;
             UserDataRecord record;
-            data.TryGetValue(LAST_OPENED_LEVEL_KEY, out record);
+            data.TryGetValue(AccountManager.PLAYER_LAST_OPENED_LEVEL_KEY, out record);
             int.TryParse(record != null ? record.Value : null, out lastOpenedLevel);
             Callback(lastOpenedLevel + 1);
         });
@@ -57,7 +55,7 @@ public class NetworkDataManager : IDataManager
 
     public void SetStars(int Stars, int Level)
     {
-        Save(new Dictionary<string, string> { { string.Format(STARS_KEY_FORMAT, Level), Stars.ToString() } });
+        Save(new Dictionary<string, string> { { string.Format(AccountManager.PLAYER_STAR_COUNT_KEY_FORMAT, Level), Stars.ToString() } });
     }
 
     public void GetStars(Action<Dictionary<string, int>> Callback)

@@ -56,7 +56,7 @@ public class NetworkFriendsManager : IFriendsManager
                 position = 1
             };
             string scoreKey = NetworkDataManager.SCORE_KEY_PREFIX + LevelNumber;
-            string starsKey = string.Format(NetworkDataManager.STARS_KEY_FORMAT, LevelNumber);
+            string starsKey = string.Format(AccountManager.PLAYER_STAR_COUNT_KEY_FORMAT, LevelNumber);
             if (data.ContainsKey(scoreKey))
                 int.TryParse(data[scoreKey].Value, out player.score);
             if (data.ContainsKey(starsKey))
