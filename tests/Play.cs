@@ -11,10 +11,11 @@ using Xunit;
 
 public static class Play
 {
-    /// <summary>Starts the program at this scene with these saved values.</summary>
+    /// <summary>Starts the program at this scene with these saved values, with the same random draws each time.</summary>
     public static void Start(string scene = "menu", Action prefs = null)
     {
         Engine.Reset();
+        UnityEngine.Random.InitState(1);
         string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
         Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", file);
         PlayerPrefs.Reload();
