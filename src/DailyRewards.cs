@@ -18,23 +18,16 @@ public class DailyRewards : MonoBehaviour
     /// <summary>1 while the day's reward can be claimed, else 0.</summary>
     public int availableReward;
     public DateTime lastRewardTime;
-    /// <summary>Now, kept current for the panel's countdown.</summary>
-    public DateTime timer;
+    /// <summary>Now, for the panel's countdown.</summary>
+    public DateTime timer { get { return DateTime.Now; } }
 
     void Awake()
     {
         instance = this;
-        timer = DateTime.Now;
-    }
-
-    void Update()
-    {
-        timer = DateTime.Now;
     }
 
     public void CheckRewards()
     {
-        timer = DateTime.Now;
         string lastClaim = PlayerPrefs.GetString("LastRewardTime");
         if (lastClaim == "")
         {

@@ -135,7 +135,7 @@ public class mainscript : MonoBehaviour
             {
                 List<GameObject> burnt = creatorBall.Instance.Neighbours(touched);
                 burnt.Add(touched);
-                Resolve(burnt);
+                Pop(burnt);
             }
         }
         else
@@ -184,15 +184,7 @@ public class mainscript : MonoBehaviour
                 popped.Add(n);
                 popped.AddRange(creatorBall.Instance.Neighbours(n));
             }
-        Resolve(popped);
-    }
-
-    /// <summary>
-    /// Pops these balls and drops what no longer hangs (the crown eagle's catch).
-    /// </summary>
-    public void Pop(List<GameObject> balls)
-    {
-        Resolve(balls);
+        Pop(popped);
     }
 
     public List<GameObject> Group(GameObject start)
@@ -204,7 +196,11 @@ public class mainscript : MonoBehaviour
         return group;
     }
 
-    void Resolve(List<GameObject> popped)
+    /// <summary>
+    /// Pops these balls (a group, a fire ball's burn, the crown eagle's catch), drops what no
+    /// longer hangs, and hands a cleared level to GamePlay.
+    /// </summary>
+    public void Pop(List<GameObject> popped)
     {
         int points = Remove(popped, popScore);
         // Whatever is not linked to the top (the centre ball in Rounded mode) falls.
