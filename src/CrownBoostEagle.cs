@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The crown's eagle: it carries off a random coloured ball with the group of its colour.
+/// The crown's eagle: it carries off a random colored ball with the group of its color.
 /// </summary>
 public class CrownBoostEagle : MonoBehaviour
 {
     public void randomInterval()
     {
-        GameObject ball = creatorBall.Instance.RandomColouredBall();
+        GameObject ball = creatorBall.Instance.RandomColoredBall();
         if (ball != null)
             mainscript.Instance.Pop(mainscript.Instance.Group(ball));
     }

@@ -38,7 +38,7 @@ public class GamePlay : MonoBehaviour
         bool reward = PlayerPrefs.GetInt("RewadLevels") == 5;
         int level = mainscript.Instance.currentLevel;
         int stars = mainscript.Instance.stars = Mathf.Max(1, mainscript.Instance.StarsFor(mainscript.Score));
-        string key = string.Format(reward ? "R_Level.{0:000}.StarsCount" : "Level.{0:000}.StarsCount", level);
+        string key = LevelsMap.StarsKey(level, reward);
         if (PlayerPrefs.GetInt(key) < stars)
             PlayerPrefs.SetInt(key, stars);
         PlayerPrefs.SetInt("LevelStarsEnd", stars);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace InitScriptName
 {
@@ -159,11 +158,7 @@ namespace InitScriptName
         /// </summary>
         public void LifesObjectChange()
         {
-            Transform canvas = GameObject.Find("Canvas").transform;
-            if (SceneManager.GetActiveScene().name == "game")
-                canvas = canvas.Find("GemsShop");
-            canvas.Find("Lifes").gameObject.SetActive(false);
-            canvas.Find("LifesUnlimited").gameObject.SetActive(true);
+            Purchaser.THIS.OpenLifesUnlimited();
         }
 
         /// <summary>

@@ -1,12 +1,6 @@
 /// <summary>
-/// One row of a level's leaderboard among the player and friends.
+/// One row of a level's leaderboard among the player and friends (IFriendsManager); no member is read.
 /// </summary>
 public class LeadboardPlayerData
 {
-    public string Name;
-    public string FacebookID;
-    public string userID;
-    public int position;
-    public int score;
-    public int stars;
 }

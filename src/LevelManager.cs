@@ -25,7 +25,10 @@ public class LevelManager : MonoBehaviour {
 
 	public bool FacebookEnable;
 
-	void Awake() { THIS = this; }
+	void Awake()
+	{
+		THIS = this;
+	}
 
 	public void MenuPlayEvent()
 	{

@@ -87,7 +87,12 @@ public class LevelsMap : MonoBehaviour
 
     internal static string StarsKey(int number)
     {
-        return string.Format(IsRewardMap() ? "R_Level.{0:000}.StarsCount" : "Level.{0:000}.StarsCount", number);
+        return StarsKey(number, IsRewardMap());
+    }
+
+    internal static string StarsKey(int number, bool reward)
+    {
+        return string.Format((reward ? "R_" : "") + AccountManager.PLAYER_STAR_COUNT_KEY_FORMAT, number);
     }
 
     internal static string ProgressKey()

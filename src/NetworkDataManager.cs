@@ -16,8 +16,6 @@ using UnityEngine;
 public class NetworkDataManager : IDataManager
 {
     public const string SCORE_KEY_PREFIX = "Score";
-    private const string STARS_KEY_PREFIX = "Level.";
-    private const string STARS_KEY_SUFFIX = ".StarsCount";
     private const string BOOSTER_KEY_PREFIX = "Booster.";
     private const string MAP_MINI_GAME_KEY_PREFIX = "MapMiniGame.";
 
@@ -65,7 +63,8 @@ public class NetworkDataManager : IDataManager
         {
             var stars = new Dictionary<string, int>();
             int level;
-            foreach (var pair in Collect(data, STARS_KEY_PREFIX, STARS_KEY_SUFFIX))
+            string[] star = AccountManager.PLAYER_STAR_COUNT_KEY_FORMAT.Split(new[] { "{0:000}" }, StringSplitOptions.None);
+            foreach (var pair in Collect(data, star[0], star[1]))
             {
                 if (int.TryParse(pair.Key, out level))
                     stars[level.ToString()] = pair.Value;

@@ -49,7 +49,7 @@ public class RewardManager : MonoBehaviour
     {
         // The reward levels start again empty at the next reward game.
         for (int i = 1; i <= 10; i++)
-            PlayerPrefs.SetInt(string.Format("R_Level.{0:000}.StarsCount", i), 0);
+            PlayerPrefs.SetInt(LevelsMap.StarsKey(i, true), 0);
         PlayerPrefs.SetInt("lastOpenedLevel_rewarded", 0);
         // An odd RG_number is a reward game going on; the even number after it, one that is over.
         if (PlayerPrefs.GetInt("RG_number") % 2 != 0)

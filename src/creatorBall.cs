@@ -81,9 +81,9 @@ public class creatorBall : MonoBehaviour
     }
 
     /// <summary>
-    /// A random ball of one of the five colours, or null when none is left.
+    /// A random ball of one of the five colors, or null when none is left.
     /// </summary>
-    public GameObject RandomColouredBall()
+    public GameObject RandomColoredBall()
     {
         List<GameObject> balls = AllBalls().FindAll(b => b.GetComponent<ColorBallScript>().mainColor <= BallColor.yellow);
         return balls.Count > 0 ? balls[Random.Range(0, balls.Count)] : null;
@@ -94,7 +94,7 @@ public class creatorBall : MonoBehaviour
         return AllBalls().FindAll(b => b.GetComponent<ball>().row == row);
     }
 
-    public IEnumerable<int[]> NeighbourCells(int row, int col)
+    public IEnumerable<int[]> NeighborCells(int row, int col)
     {
         int shift = row % 2 == 0 ? -1 : 0;
         int[][] around = {
@@ -110,7 +110,7 @@ public class creatorBall : MonoBehaviour
     {
         ball ballScript = b.GetComponent<ball>();
         List<GameObject> list = new List<GameObject>();
-        foreach (int[] cell in NeighbourCells(ballScript.row, ballScript.col))
+        foreach (int[] cell in NeighborCells(ballScript.row, ballScript.col))
         {
             GameObject n = Get(cell[0], cell[1]);
             if (n != null) list.Add(n);
@@ -128,7 +128,7 @@ public class creatorBall : MonoBehaviour
         List<int[]> candidates = new List<int[]>();
         for (int col = 0; col <= LastColumn(0); col++) candidates.Add(new[] { 0, col });
         foreach (GameObject b in AllBalls())
-            foreach (int[] cell in NeighbourCells(b.GetComponent<ball>().row, b.GetComponent<ball>().col))
+            foreach (int[] cell in NeighborCells(b.GetComponent<ball>().row, b.GetComponent<ball>().col))
                 candidates.Add(cell);
         foreach (int[] cell in candidates)
         {
