@@ -26,8 +26,9 @@ namespace Host
             Add<LIFESAddUnlimited>("Canvas/LifesUnlimited/Image/LifesTimerUnlimited");
             Obj("Canvas/LifesUnlimited", false);
             // The life shop: 5 lives for the gems on its button (the hearts' animations give them),
-            // or one by video.
+            // one by video, or asked of friends.
             var live = Menu("Canvas/LiveShop").gameObject.AddComponent<LiveRewarded>();
+            Add<UnityEngine.UI.Button>("Canvas/LiveShop/Image/AskForLives").onClick.AddListener(live.GetComponent<AnimationManager>().ShowAskForLives);
             live.buylife1 = Add<UnityEngine.UI.Button>("Canvas/LiveShop/Image/BuyLife1");
             Wire(live);
             Add<Text>("Canvas/LiveShop/Image/BuyLife1/star-price2/Price").text = "25";

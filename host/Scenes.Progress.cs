@@ -19,6 +19,11 @@ namespace Host
                 Popup("Canvas/Quit");
                 Get<AnimationManager>("Canvas/Quit", false);
                 Wire(Get<quit>("Canvas/Quit", false), 3);
+                // In a reward level the same Quit opens RewardQuit, and a lost one RewardMenuGameOver.
+                Menu("Canvas/RewardQuit");
+                Menu("Canvas/RewardMenuGameOver");
+                // The double-stars video after a win doubles a claim as the chest's video does.
+                Wire(Popup("Canvas/Claimscreen").AddComponent<ChestGift>(), 5);
                 var best = Add<leadboardoffline>("Canvas/MenuComplete/Leadboardoffline", false);
                 best.score = Obj("Canvas/MenuComplete/Leadboardoffline/Slot/Score").GetComponent<Text>();
             }
@@ -52,7 +57,7 @@ namespace Host
             var screen = GameObject.Find("Main Camera").GetComponent<MapScreen>();
             if (main) screen.character.name = "Character1";
             Wire(screen.character.GetComponent<MainIconMove>(), 3);
-            Levels(main ? 1 : 1000, main ? 60 : 1300);
+            Levels(main ? 1 : 1000, main ? 60 : 1005);
             // The camera scrolled past the map's end (map) or start (map2) loads the other map.
             screen.gameObject.AddComponent<MapLoad>();
             screen.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -60,7 +65,7 @@ namespace Host
             load.transform.position = new Vector3(0, main ? 75 : -12, 0);
             load.AddComponent<BoxCollider2D>().isTrigger = true;
             // The sign after the last playable level: the next stage, or when it opens.
-            Add<LevelCrossPromo>("LevelsMap/LevelCross").transform.position = new Vector3(0, main ? 70 : 358, 0);
+            Add<LevelCrossPromo>("LevelsMap/LevelCross").transform.position = new Vector3(0, main ? 70 : 4, 0);
             Add<MapLevelNumber>("LevelsMap/LevelCross/NumberCross");
             Obj("LevelsMap/Maps/ChestSingle", false).tag = "Chest";
             Wire(Popup("Canvas/ChestGift").AddComponent<ChestGift>(), 5);

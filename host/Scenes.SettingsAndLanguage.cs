@@ -23,8 +23,8 @@ namespace Host
                 var push = Add<AutoNotification>("Notifications");
                 push.title = "A new life";
                 push.body = "Your life is back: come and play!";
-                Obj("Canvas/Settings");
                 var settings = Add<MenuSettings>("Canvas/MenuSettings", false);
+                Add<UnityEngine.UI.Button>("Canvas/Settings").onClick.AddListener(settings.Settings);
                 settings.gameObject.AddComponent<AudioSettingsUI>();
                 settings.SetContent = Obj("Canvas/MenuSettings/SettingsContent", false);
                 Wire(settings);
@@ -48,7 +48,7 @@ namespace Host
             Menu("Canvas/MenuSettings/Image/MusicOff", true);
             Add<MuteSound>("Sound").Sound = Obj("Sound/Effects");
             Obj("Sound/Effects").AddComponent<AudioSource>();
-            Wire(Add<firesound>("Music"));
+            Add<firesound>("Music").fire = Add<AudioSource>("Music/fire", false).gameObject;
             Events(Add<SoundParticle>("Particle").gameObject, "Stop", "Hit");
         }
 

@@ -16,7 +16,7 @@ namespace Host
             if (scene == "menu")
             {
                 var gdpr = Add<GDPR>("GDPR");
-                gdpr.GDPRpop = Obj("Canvas/GDPR", false);
+                gdpr.GDPRpop = Popup("Canvas/GDPR");
                 Wire(gdpr);
                 return;
             }

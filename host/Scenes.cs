@@ -38,7 +38,7 @@ namespace Host
                     case "menu": Menu(); break;
                     case "game": Game(); break;
                     case "map": Map(1, 60); break;
-                    case "map2": Map(1000, 1300); break;
+                    case "map2": Map(1000, 1005); break;
                 }
                 Tutorials(scene);
                 Progress(scene);
@@ -188,10 +188,8 @@ namespace Host
             }
             Add<ChestMap>("LevelsMap/Maps/ChestSingle", false);
             var unlock = Add<LevelUnlockManager>("LevelUnlockManager");
-            unlock.level = new int[13];
-            unlock.unlockDates = new string[12];
-            for (int i = 0; i < 13; i++) unlock.level[i] = 1275 + 10 * i;
-            for (int i = 0; i < 12; i++) unlock.unlockDates[i] = new System.DateTime(2020, 1, 1).AddMonths(i).ToString();
+            unlock.level = new[] { 1003, 1005 };
+            unlock.unlockDates = new[] { new System.DateTime(2020, 1, 1).ToString() };
             Wire(unlock);
             Wire(Add<mapCanvasManager>("Canvas/CanvasManager"));
             var play = Menu("Canvas/MenuPlay");
@@ -226,7 +224,8 @@ namespace Host
             main.boxSecond = second.gameObject;
             main.boxFirst = first.gameObject;
             Add<Button>("Main Camera/Change").transform.position = new Vector3(-0.9f, -4.6f, 0);
-            Obj("Music").AddComponent<AudioSource>();
+            // MusicOff in a level sets this one's volume; the music itself plays from its child "fire".
+            Obj("Music").AddComponent<AudioSource>().playOnAwake = false;
             Obj("CanvasMoves");
 
             Add<creatorBall>("-Meshes").ball = ball;
@@ -239,7 +238,6 @@ namespace Host
             var pre = Wire(Add<PreTutorial>("Canvas/PreTutorial"), 9);
             pre.pictures = new Sprite[9];
             Wire(Add<GameTutorial>("Canvas/GameTutorial"), 20);
-            Wire(Add<Tutorial>("Canvas/Tutorial", false));
             Wire(Add<ProgressBarScript>("Canvas/ProgressBar"));
             Wire(Add<TargetIcon>("Canvas/Target")).targets = new Sprite[9];
             var complete = Menu("Canvas/MenuComplete").gameObject;

@@ -89,6 +89,19 @@ public class LevelTests
         Play.NoErrors();
     }
 
+    [Fact]
+    public void AnAnimalsLevelIsWonWhenItsAnimalsFallThoughTheTopRowIsNotCleared()
+    {
+        // Level 20: a blue and red top row, two animals hanging from the blue end.
+        StartLevel(20);
+        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(BallColor.blue);
+        Play.Input("touch -1 3");
+        Play.Run(2f);
+        Assert.Equal(6, creatorBall.Instance.GetRow(0).Count);
+        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
+        Play.NoErrors();
+    }
+
     [Theory]
     [InlineData(2)]
     [InlineData(3)]
