@@ -1,9 +1,9 @@
-// Stand-in for the Facebook SDK for Unity (Facebook.Unity): one local player whose id, name and
-// friends come from a settings file (FB_SETTINGS, else facebook-settings.json in the working folder;
-// no file: id "10000", name "Player", no friends). Init, login, Graph calls for the paths the game
-// uses (/me, pictures, /me/friends, /me/apprequests, deleting a request), app requests between the
-// player and its friends (kept in memory), app events and shares (recorded). Every callback comes on
-// a later frame.
+// Stand-in for the Facebook SDK for Unity (Facebook.Unity): one local player whose id, name,
+// friends and the requests friends sent it come from a settings file (FB_SETTINGS, else
+// facebook-settings.json in the working folder; no file: id "10000", name "Player", no friends).
+// Init, login, Graph calls for the paths the game uses (/me, pictures, /me/friends,
+// /me/apprequests, deleting a request), app requests between the player and its friends (kept in
+// memory), app events and shares (recorded). Every callback comes on a later frame.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -76,6 +76,7 @@ namespace Facebook.Unity
 		static readonly List<AppRequestRecord> requests = new List<AppRequestRecord>();
 		static readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
 		static long nextRequestId = 1000000000;
+		static bool delivered;
 
 		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
@@ -89,7 +90,8 @@ namespace Facebook.Unity
 		public static int Activations;
 		/// <summary>Stand-in knob: the next login is cancelled by the player.</summary>
 		public static bool CancelNextLogin;
-		/// <summary>The settings file: { "id": "10000", "name": "Player", "first_name": "Player", "friends": [ { "id": "10001", "name": "Ann" } ] }.</summary>
+		/// <summary>The settings file: { "id": "10000", "name": "Player", "first_name": "Player", "friends": [ { "id": "10001", "name": "Ann" } ],
+		/// "requests": [ { "from": "10001", "message": "Have this free life!" } ] }.</summary>
 		public static string SettingsPath => Environment.GetEnvironmentVariable("FB_SETTINGS") is string p && p != "" ? p : "facebook-settings.json";
 
 		// ---- the local player and its friends, from the settings file ----
@@ -106,6 +108,16 @@ namespace Facebook.Unity
 				me = Read(root, me);
 				if (root.TryGetProperty("friends", out var list))
 					foreach (var f in list.EnumerateArray()) friends.Add(Read(f, new Person()));
+				// The requests friends have sent the player, delivered once per start (a deleted one stays deleted).
+				if (!delivered && root.TryGetProperty("requests", out var sent))
+				{
+					delivered = true;
+					foreach (var r in sent.EnumerateArray())
+					{
+						string from = r.GetProperty("from").GetString();
+						ReceiveRequest(from, friends.FirstOrDefault(f => f.id == from)?.name, r.GetProperty("message").GetString());
+					}
+				}
 			}
 			return (me, friends);
 		}
@@ -260,6 +272,7 @@ namespace Facebook.Unity
 			AccessToken.CurrentAccessToken = null;
 			requests.Clear(); tokens.Clear(); AppEvents.Clear(); Shares.Clear();
 			Activations = 0;
+			delivered = false;
 			CancelNextLogin = false;
 		}
 	}

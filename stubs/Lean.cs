@@ -1,6 +1,7 @@
-// Stand-in for Lean Localization (namespace Lean): phrase lookup for the current language, from a
-// phrase table built in (English: the phrases the game asks for; a test may add languages). A
-// phrase missing in the current language falls back to its English text, else null.
+// Stand-in for Lean Localization (namespace Lean): phrase lookup for the current language (kept in
+// PlayerPrefs across starts, as Lean saves it), from a phrase table built in (English: the phrases
+// the game asks for; a test may add languages). A phrase missing in the current language falls
+// back to its English text, else null.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -12,7 +13,12 @@ namespace Lean
 		/// <summary>There is no scene object to hold it here: the one instance is made when first asked for.</summary>
 		public static LeanLocalization Instance => instance ?? (instance = new LeanLocalization());
 
-		public string CurrentLanguage { get; set; } = "English";
+		/// <summary>Saved when changed and read back on the next start, as Lean's own save (PlayerPrefs "LeanLocalization.CurrentLanguage").</summary>
+		public string CurrentLanguage
+		{
+			get => UnityEngine.PlayerPrefs.GetString("LeanLocalization.CurrentLanguage", "English");
+			set => UnityEngine.PlayerPrefs.SetString("LeanLocalization.CurrentLanguage", value);
+		}
 
 		/// <summary>Phrases by language, then by phrase name. English: each phrase the game asks for, worded as its name.</summary>
 		public static readonly Dictionary<string, Dictionary<string, string>> Phrases = new Dictionary<string, Dictionary<string, string>>

@@ -103,7 +103,13 @@ namespace UnityEngine
 			dirty = false;
 			var dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Path));
 			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path, JsonSerializer.Serialize(values.ToDictionary(kv => kv.Key, kv => kv.Value is float f ? (object)(double)f : kv.Value)));
+			File.WriteAllText(Path, JsonSerializer.Serialize(values.ToDictionary(kv => kv.Key, kv => kv.Value is float f ? Number(f) : kv.Value)));
+		}
+		/// <summary>A float as a JSON number with a point or exponent, so it is read back as a float (21600 as 21600.0).</summary>
+		static object Number(float f)
+		{
+			string s = ((double)f).ToString("R", CultureInfo.InvariantCulture);
+			return JsonDocument.Parse(s.Contains('.') || s.Contains('E') ? s : s + ".0").RootElement;
 		}
 		/// <summary>Forgets what is in memory, so the next read loads the file again (a new start).</summary>
 		public static void Reload() { Save(); values = null; }
