@@ -1,11 +1,15 @@
 // The start: loads the first scene and runs the player loop; each line of standard input is a
-// tap "object-path method [argument]" (sent as GameObject.SendMessage sends it) or one of:
-// wait <seconds>, touch <x> <y> (a press and release at a world point), key <KeyCode>,
-// gui <button label>, type <text>, pause, resume, pref <key>, quit.
+// tap "object-path method [argument]" (sent as GameObject.SendMessage sends it; an object argument
+// is named by its path) or one of: wait <seconds>, touch <x> <y> (a press and release at a world
+// point), key <KeyCode>, click <path>, gui [button label], type <text>, show <path>, pause, resume,
+// pref <key>, quit. A line that cannot be carried out says why.
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 namespace Host
 {
@@ -21,7 +25,8 @@ namespace Host
                 line = line.Trim();
                 if (line == "" || line.StartsWith("#")) continue;
                 Console.WriteLine("> " + line);
-                Command(line);
+                try { Command(line); }
+                catch (Exception e) { Console.WriteLine("cannot: " + e.Message); }
             }
             Scenes.Quit();
             return 0;
@@ -32,6 +37,7 @@ namespace Host
         {
             string[] p = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             float F(int i) => float.Parse(p[i], CultureInfo.InvariantCulture);
+            if (p[0] != "type") { GUILayout.Type(null); InputField.Focused?.DeactivateInputField(); }
             switch (p[0])
             {
                 case "wait": Engine.Run(F(1)); return;
@@ -39,8 +45,17 @@ namespace Host
                 case "key":
                     var key = (KeyCode)Enum.Parse(typeof(KeyCode), p[1]);
                     Input.Press(key); Engine.Step(); Input.Release(key); break;
+                case "click":
+                    GameObject pressed = GameObject.Find(line.Substring(6)) ?? throw new ArgumentException("no active object at " + line.Substring(6));
+                    foreach (var h in pressed.GetComponents<IPointerClickHandler>()) h.OnPointerClick(new PointerEventData());
+                    break;
+                case "gui" when p.Length == 1: Console.WriteLine(string.Join(" | ", GUILayout.Shown)); return;
                 case "gui": GUILayout.Press(line.Substring(4)); break;
-                case "type": GUILayout.Type(line.Substring(5)); break;
+                case "type": if (InputField.Focused is InputField field) field.text = line.Substring(5); else GUILayout.Type(line.Substring(5)); break;
+                case "show":
+                    GameObject shown = Engine.At(line.Substring(5)) ?? throw new ArgumentException("no object at " + line.Substring(5));
+                    Console.WriteLine((shown.activeInHierarchy ? "active" : "inactive") + string.Concat(shown.GetComponentsInChildren<Text>().Select(t => "\n  " + t.name + ": " + t.text)));
+                    return;
                 case "pause": Engine.Broadcast("OnApplicationPause", true); break;
                 case "resume": Engine.Broadcast("OnApplicationPause", false); break;
                 case "pref": Console.WriteLine(p[1] + " = " + Pref(p[1])); return;

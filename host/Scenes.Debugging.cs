@@ -32,6 +32,7 @@ namespace Host
             Wire(qa, 4);
             qa.input.textComponent = Obj("Canvas/TestManager/input/Text").AddComponent<Text>();
             qa.input.placeholder = Obj("Canvas/TestManager/input/Placeholder").AddComponent<Text>();
+            foreach (Text field in new[] { qa.level, qa.stars }) field.gameObject.AddComponent<InputField>().textComponent = field;
             Obj("Canvas/TestManager/gameInfoGeneric/Text").AddComponent<Text>();
             Add<UserReportingScript>("Canvas/TestManager/bugReport/UserReporting");
         }

@@ -17,6 +17,7 @@ namespace Host
             {
                 var gdpr = Add<GDPR>("GDPR");
                 gdpr.GDPRpop = Obj("Canvas/GDPR", false);
+                Obj("Canvas/GDPR/Image/Accept");
                 Wire(gdpr);
                 return;
             }

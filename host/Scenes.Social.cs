@@ -45,6 +45,10 @@ namespace Host
             var messages = Add<MessagesDialog>("Canvas/MessagesDialog", false);
             typeof(MessagesDialog).GetField("_friendElement", Private).SetValue(messages, row);
             Wire(messages);
+            // The "all" toggles call their dialog, as their scene listeners do.
+            Obj("Canvas/AskForLives/_askForAllToggle").GetComponent<Toggle>().onValueChanged.AddListener(on => ask.OnAskForAllToggleClicked());
+            Obj("Canvas/MessagesDialog/_requestAllToggle").GetComponent<Toggle>().onValueChanged.AddListener(on => messages.OnRequestAllToggleClicked());
+            Obj("Canvas/MessagesDialog/_receiveAllToggle").GetComponent<Toggle>().onValueChanged.AddListener(on => messages.OnReceiveAllToggleClicked());
             var hud = Add<FacebookMessagesHud>("Canvas/MessagesHud");
             typeof(FacebookMessagesHud).GetField("_messagesDialog", Private).SetValue(hud, messages);
             typeof(FacebookMessagesHud).GetField("_askForLivesDialog", Private).SetValue(hud, ask);

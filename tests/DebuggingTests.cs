@@ -16,7 +16,7 @@ public class DebuggingTests
     {
         foreach (char side in "LLLLRRLLRRRRL") Play.Input("Canvas/TestManager " + (side == 'L' ? "LeftButton" : "RightButton"));
         Play.Input("gui " + GUILayout.Shown.Single(label => label.EndsWith(" Test")));
-        Qa.input.text = password;
+        Inputs("click Canvas/TestManager/input", "type " + password);
         Play.Input("Canvas/TestManager ActiveTest");
     }
 
@@ -55,8 +55,7 @@ public class DebuggingTests
         UnlockedOnTheMap();
         foreach (string cheat in new[] { "Add500Gems", "Detract1Lifes", "Detract1Lifes", "Add1Lifes" })
             Play.Input("Canvas/TestManager " + cheat);
-        Qa.level.text = "5";
-        Qa.stars.text = "2";
+        Inputs("click Canvas/TestManager/level", "type 5", "click Canvas/TestManager/stars", "type 2");
         Play.Input("Canvas/TestManager CompleteXLevels");
         Play.Input("Canvas/TestManager OpenNextStage");
         Play.Input("Canvas/TestManager ChangeLanguage Japanese");
@@ -125,8 +124,8 @@ public class DebuggingTests
     {
         Play.Start("map");
         Play.Run(1f);
-        Inputs("gui Show API tests", "type 4", "gui Complete 4 level", "gui Add 500 Gems", "gui Detract 1 Lifes", "gui Open Next Stage");
-        Assert.Equal(3, PlayerPrefs.GetInt("Level.004.StarsCount"));
+        Inputs("gui Show API tests", "type 4", "type 2", "gui Complete 4 level", "gui Add 500 Gems", "gui Detract 1 Lifes", "gui Open Next Stage");
+        Assert.Equal(2, PlayerPrefs.GetInt("Level.004.StarsCount"));
         Assert.False(PlayerPrefs.HasKey("Level.005.StarsCount"));
         Assert.Equal(600, PlayerPrefs.GetInt("Gems"));
         Assert.Equal(4, PlayerPrefs.GetInt("Lifes"));
@@ -146,7 +145,7 @@ public class DebuggingTests
         Assert.Equal(0, LevelData.LimitAmount);
         Play.Run(2f);
         Assert.True(Play.Canvas("MenuPreGameOver").activeSelf);
-        Assert.Contains("16.7 ms (60 fps)", GUILayout.Shown);
+        Assert.Contains("16.7 ms (60 fps)", Play.Output("gui"));
 
         mainscript before = mainscript.Instance;
         Play.Input("key R");

@@ -67,7 +67,7 @@ public class LivesAndBoostsTests
         // No fire ball held: the level's shop sells a pack of three and the first is used at once.
         Play.Input("Canvas/FireBallBoost FireBallBoost");
         Assert.True(On("BoostShop"));
-        Play.Canvas("BoostShop").GetComponent<BoostShop>().BuyBoost(Play.Canvas("BoostShop/Image/BuyBoost"));
+        Play.Input("Canvas/BoostShop BuyBoost Canvas/BoostShop/Image/BuyBoost");
         Play.Run(1f);
         Assert.True(Loaded.GetComponent<ball>().fireBall);
         Play.Input("touch 0 3");
@@ -122,7 +122,7 @@ public class LivesAndBoostsTests
         Play.Input("Canvas/LiveShop CloseGiveRewarded");
         Play.Run(1f);
         Assert.Equal(1, InitScript.Lifes);
-        Play.Canvas("LiveShop").GetComponent<AnimationManager>().BuyLife(Play.Canvas("LiveShop/Image/BuyLife1"));
+        Play.Input("Canvas/LiveShop BuyLife Canvas/LiveShop/Image/BuyLife1");
         Play.Run(1f);
         Assert.Equal(5, InitScript.Lifes);
         Assert.Equal(75, Pref("Gems"));
@@ -145,7 +145,7 @@ public class LivesAndBoostsTests
         InitScript.Instance.LifesUnlimitedOpen(2);
         InitScript.Instance.LifesObjectChange();
         Play.Run(1f);
-        Assert.StartsWith("01:59:", Play.Canvas("LifesUnlimited/Image/LifesTimerUnlimited").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.StartsWith("active\n  LifesTimerUnlimited: 01:59:", Play.Output("show Canvas/LifesUnlimited"));
 
         Relaunch("map", 1);
         Assert.StartsWith("00:59:", Play.Canvas("Lifes/Image/LifesTimer").GetComponent<UnityEngine.UI.Text>().text);

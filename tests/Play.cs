@@ -54,5 +54,16 @@ public static class Play
     /// <summary>A line of standard input, as the host reads it.</summary>
     public static void Input(string line) => Host.Program.Command(line);
 
+    /// <summary>What the host prints for a line of input.</summary>
+    public static string Output(string line)
+    {
+        var printed = new StringWriter();
+        TextWriter before = Console.Out;
+        Console.SetOut(printed);
+        try { Input(line); }
+        finally { Console.SetOut(before); }
+        return printed.ToString();
+    }
+
     public static void NoErrors() => Assert.Empty(Engine.Exceptions);
 }

@@ -224,7 +224,7 @@ public class ShopAndAdsTests : IDisposable
         Play.Run(1f);
         Assert.True(Play.Canvas("GDPR").activeSelf);
         Assert.Equal(0, Pref("gdpr"));
-        Play.Canvas("GDPR/Image/Accept").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Play.Input("click Canvas/GDPR/Image/Accept");
         Assert.Equal(5, Pref("gdpr"));
         Assert.False(Play.Canvas("GDPR").activeSelf);
         Assert.Equal(new[] { null, "1" }, AMRSDK.Starts.Select(c => c.UserConsent));

@@ -83,7 +83,7 @@ public class SocialTests : IDisposable
         Login();
         Play.Canvas("AskForLives").SetActive(true);
         Play.Run(0.5f);
-        foreach (var row in Play.Canvas("AskForLives/_askForParent").GetComponentsInChildren<LifeRequestData>()) row.Toggle.isOn = true;
+        Play.Input("click Canvas/AskForLives/_askForAllToggle");
         Play.Input("Canvas/AskForLives OnSendClicked");
         Play.Run(0.5f);
         Assert.Equal(new[] { "2", "3" }, FB.Requests.Where(r => r.FromId == "1" && r.Message == MessageTypes.REQUEST_LIFE_MESSAGE).Select(r => r.ToId));
@@ -95,7 +95,7 @@ public class SocialTests : IDisposable
         Play.Input("Canvas/MessagesHud OnFacebookMessagesButtonClicked");
         Play.Run(0.5f);
         Assert.Equal("2", Badge);
-        Row("MessagesDialog/_receiveParent").Toggle.isOn = true;
+        Play.Input("click Canvas/MessagesDialog/_receiveParent/FriendRow(Clone)");
         Play.Input("Canvas/MessagesDialog OnAcceptButtonClicked");
         Play.Run(1);
         Assert.Equal(3, PlayerPrefs.GetInt("Lifes"));
@@ -103,7 +103,7 @@ public class SocialTests : IDisposable
         Assert.Equal("1", Badge);
 
         Play.Input("Canvas/MessagesDialog OnRequestButtonClicked");
-        Row("MessagesDialog/_requestParent").Toggle.isOn = true;
+        Play.Input("click Canvas/MessagesDialog/_requestParent/FriendRow(Clone)");
         Play.Input("Canvas/MessagesDialog OnSendButtonClicked");
         Play.Run(0.5f);
         Assert.Contains(FB.Requests, r => r.FromId == "1" && r.ToId == "3" && r.Message == MessageTypes.GIVE_LIFE_MESSAGE);

@@ -219,13 +219,23 @@ namespace UnityEngine
 				if (m.GetParameters().Length == 1)
 				{
 					var pt = m.GetParameters()[0].ParameterType;
-					args = new[] { value is string s && pt != typeof(string) && pt != typeof(object) ? Convert.ChangeType(s, pt, System.Globalization.CultureInfo.InvariantCulture) : value };
+					args = new[] { value is string s && pt != typeof(string) && pt != typeof(object) ? Arg(s, pt) : value };
 				}
 				var r = Call(mb, m, args);
 				if (r is IEnumerator e) StartCoroutine(mb, e);
 			}
 			return any;
 		}
+		/// <summary>The host's text as the parameter's kind: a number, or the object (or its component) at that path.</summary>
+		static object Arg(string s, Type pt)
+		{
+			if (pt != typeof(GameObject) && !typeof(Component).IsAssignableFrom(pt)) return Convert.ChangeType(s, pt, System.Globalization.CultureInfo.InvariantCulture);
+			GameObject go = At(s) ?? throw new ArgumentException("no object at " + s);
+			return pt == typeof(GameObject) ? go : go.GetComponent(pt);
+		}
+		/// <summary>The object at this path from its root (root/child/...), active or not.</summary>
+		public static GameObject At(string path) => SceneObjects().FirstOrDefault(g => PathOf(g.transform) == path);
+		static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 		/// <summary>A Unity message (OnApplicationPause, OnApplicationQuit, ...) to every live script.</summary>
 		public static void Broadcast(string name, object arg = null)
 		{

@@ -1,6 +1,7 @@
 // Stand-in for the engine's UI components (UnityEngine.UI) and events (UnityEngine.Events): they
 // hold the state the game sets (text, sprite, colour, toggles, sliders), draw nothing, and invoke
-// their listeners as the real ones do.
+// their listeners as the real ones do; a click (from the host) presses a button, flips a toggle or
+// focuses an input field, which then takes the host's typed text.
 using System;
 using System.Collections.Generic;
 
@@ -34,6 +35,8 @@ namespace UnityEngine.EventSystems
 	{
 		public virtual bool IsActive() => isActiveAndEnabled;
 	}
+	public class PointerEventData { }
+	public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
 }
 
 namespace UnityEngine
@@ -47,6 +50,7 @@ namespace UnityEngine
 namespace UnityEngine.UI
 {
 	using UnityEngine.Events;
+	using UnityEngine.EventSystems;
 
 	/// <summary>UI graphics are engine components (the engine adds a blank one on demand), not scripts.</summary>
 	public class Graphic : Behaviour
@@ -83,18 +87,20 @@ namespace UnityEngine.UI
 		public Graphic targetGraphic;
 		public void Select() { }
 	}
-	public class Button : Selectable
+	public class Button : Selectable, IPointerClickHandler
 	{
 		public class ButtonClickedEvent : UnityEvent { }
 		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+		public void OnPointerClick(PointerEventData eventData) { if (isActiveAndEnabled && interactable) onClick.Invoke(); }
 	}
-	public class Toggle : Selectable
+	public class Toggle : Selectable, IPointerClickHandler
 	{
 		public class ToggleEvent : UnityEvent<bool> { }
 		public ToggleEvent onValueChanged = new ToggleEvent();
 		bool on;
 		public bool isOn { get => on; set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
 		public void SetIsOnWithoutNotify(bool value) => on = value;
+		public void OnPointerClick(PointerEventData eventData) { if (isActiveAndEnabled && interactable) isOn = !isOn; }
 	}
 	public class Slider : Selectable
 	{
@@ -105,8 +111,14 @@ namespace UnityEngine.UI
 		float v;
 		public float value { get => v; set { value = Mathf.Clamp(value, minValue, maxValue); if (v == value) return; v = value; onValueChanged.Invoke(value); } }
 	}
-	public class InputField : Selectable
+	public class InputField : Selectable, IPointerClickHandler
 	{
+		static InputField focused;
+		public void OnPointerClick(PointerEventData eventData) => ActivateInputField();
+		public void ActivateInputField() => focused = this;
+		public void DeactivateInputField() => focused = null;
+		/// <summary>The field the keyboard types into, if any.</summary>
+		public static InputField Focused => focused != null && focused.isActiveAndEnabled ? focused : null;
 		public class OnChangeEvent : UnityEvent<string> { }
 		public class SubmitEvent : UnityEvent<string> { }
 		public OnChangeEvent onValueChanged = new OnChangeEvent();
@@ -116,7 +128,6 @@ namespace UnityEngine.UI
 		public int characterLimit;
 		string t = "";
 		public string text { get => t; set { value ??= ""; if (t == value) return; t = value; if (textComponent != null) textComponent.text = value; onValueChanged.Invoke(value); } }
-		public void ActivateInputField() { }
 	}
 
 	public struct UIVertex
