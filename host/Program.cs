@@ -68,12 +68,16 @@ namespace Host
                     for (; w > 0 && target == null; w--) target = GameObject.Find(string.Join(" ", words, 0, w));
                     if (target == null) { Console.WriteLine("no active object in: " + line); break; }
                     w += 2;
+                    if (PayBridge.Contains(words[w - 1])) { Console.WriteLine("refused: payments come only from the pay bridge, which in this build never reports one"); return; }
                     if (w < words.Length) target.SendMessage(words[w - 1], string.Join(" ", words, w, words.Length - w));
                     else target.SendMessage(words[w - 1]);
                     break;
             }
             Engine.Step();
         }
+
+        /// <summary>The callbacks only the Java pay bridge sends, after a real payment.</summary>
+        static readonly string[] PayBridge = { "successPurchase", "restorePurchaser", "successCallback" };
 
         static string Pref(string key) =>
             PlayerPrefs.GetString(key, null) ?? (PlayerPrefs.GetFloat(key, float.NaN) is float f && !float.IsNaN(f) ? f.ToString(CultureInfo.InvariantCulture) : PlayerPrefs.GetInt(key).ToString());

@@ -57,9 +57,10 @@ public class ShopAndAdsTests : IDisposable
         Play.NoErrors();
     }
 
-    // A tap on a pack goes to the pay bridge, which answers nothing (unpaid): the status stays up and
-    // nothing is granted. Then the test alone confirms the payment through the game's own success
-    // entry, as the pay bridge would send it: the pack's contents, as Purchaser lists them, once.
+    // A tap on a pack goes to the pay bridge, which answers nothing (unpaid), and the host refuses to
+    // send the bridge's success: the status stays up and nothing is granted. Then the test alone
+    // confirms the payment through the game's own success entry, as the pay bridge would send it:
+    // the pack's contents, as Purchaser lists them, once.
     [Theory]
     [InlineData("105_xxl", 3000, 0, 0, 4, 5, 3, 39.99)]
     [InlineData("205_all", 14000, 4, 4, 12, 0, 0, 99.99)]
@@ -73,9 +74,10 @@ public class ShopAndAdsTests : IDisposable
         Play.Run(2f);
         Assert.EndsWith("PayUtils.doPayment(" + pack + ")", AndroidJavaClass.Calls.Last());
         Assert.True(Play.Canvas("PurchaseStatus/StatusTextObject0").activeInHierarchy);
+        Play.Input("Canvas successPurchase " + pack);
         Assert.Equal(0, Pref("Gems") + Pref("remove_ads") + Pref("buyer") + Pref("LifesUnlimited"));
 
-        Play.Input("Canvas successPurchase " + pack);
+        Purchaser.THIS.successPurchase(pack);
         Play.Run(4f);
         Assert.False(Play.Canvas("PurchaseStatus").activeSelf);
         Assert.Equal(new[] { gems, fire, color, hours, removeAds, buyer },
