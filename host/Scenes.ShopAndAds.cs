@@ -17,6 +17,7 @@ namespace Host
             {
                 var gdpr = Add<GDPR>("GDPR");
                 gdpr.GDPRpop = Popup("Canvas/GDPR");
+                Obj("Canvas/GDPR/Image/Accept");
                 Wire(gdpr);
                 return;
             }
