@@ -10,7 +10,7 @@ using UnityEngine;
 
 namespace com.adjust.sdk
 {
-	public enum AdjustEnvironment { Sandbox, Production }
+	public enum AdjustEnvironment { Sandbox }
 
 	public class Adjust : MonoBehaviour
 	{

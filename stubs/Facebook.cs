@@ -3,7 +3,7 @@
 // facebook-settings.json in the working folder; no file: id "10000", name "Player", no friends).
 // Init, login, Graph calls for the paths the game uses (/me, pictures, /me/friends,
 // /me/apprequests, deleting a request), app requests between the player and its friends (kept in
-// memory), app events and shares (recorded). Every callback comes on a later frame.
+// memory), app events (recorded). Every callback comes on a later frame.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,8 +17,8 @@ namespace Facebook.Unity
 	public delegate void InitDelegate();
 	public delegate void HideUnityDelegate(bool isUnityShown);
 	public delegate void FacebookDelegate<T>(T result) where T : IResult;
-	public enum HttpMethod { GET, POST, DELETE }
-	public enum OGActionType { SEND, ASKFOR, TURN }
+	public enum HttpMethod { GET, DELETE }
+	public enum OGActionType { SEND, ASKFOR }
 
 	public interface IResult
 	{
@@ -68,8 +68,7 @@ namespace Facebook.Unity
 		/// <summary>An app request as the Graph API keeps it; Id is "{RequestID}_{recipient id}".</summary>
 		public class AppRequestRecord
 		{
-			public string Id, RequestId, FromId, FromName, ToId, ToName, Message, Data, Title, ObjectId;
-			public OGActionType? ActionType;
+			public string Id, RequestId, FromId, FromName, ToId, ToName, Message, Data;
 			public DateTime Created;
 		}
 
@@ -84,10 +83,6 @@ namespace Facebook.Unity
 		public static IReadOnlyList<AppRequestRecord> Requests => requests;
 		/// <summary>Every LogAppEvent call.</summary>
 		public static readonly List<(string name, float? valueToSum, Dictionary<string, object> parameters)> AppEvents = new List<(string, float?, Dictionary<string, object>)>();
-		/// <summary>Every ShareLink call.</summary>
-		public static readonly List<(Uri contentURL, string title, string description, Uri photoURL)> Shares = new List<(Uri, string, string, Uri)>();
-		/// <summary>How many times ActivateApp was called.</summary>
-		public static int Activations;
 		/// <summary>Stand-in knob: the next login is cancelled by the player.</summary>
 		public static bool CancelNextLogin;
 		/// <summary>The settings file: { "id": "10000", "name": "Player", "first_name": "Player", "friends": [ { "id": "10001", "name": "Ann" } ],
@@ -147,7 +142,7 @@ namespace Facebook.Unity
 		// ---- init and login ----
 		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null) =>
 			Engine.Later(() => { IsInitialized = true; onInitComplete?.Invoke(); });
-		public static void ActivateApp() => Activations++;
+		public static void ActivateApp() => LogAppEvent("fb_mobile_activate_app");
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) => LogIn(permissions, callback);
 		public static void LogInWithPublishPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) => LogIn(permissions, callback);
@@ -212,10 +207,10 @@ namespace Facebook.Unity
 
 		// ---- app requests ----
 		public static void AppRequest(string message, OGActionType actionType, string objectId, IEnumerable<string> to, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null) =>
-			SendRequest(message, actionType, objectId, to, data, title, callback);
+			SendRequest(message, to, data, callback);
 		public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null, int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null) =>
-			SendRequest(message, null, null, to, data, title, callback);
-		static void SendRequest(string message, OGActionType? actionType, string objectId, IEnumerable<string> to, string data, string title, FacebookDelegate<IAppRequestResult> callback)
+			SendRequest(message, to, data, callback);
+		static void SendRequest(string message, IEnumerable<string> to, string data, FacebookDelegate<IAppRequestResult> callback)
 		{
 			var ids = to?.ToList() ?? new List<string>();
 			Answer<IAppRequestResult>(callback, () =>
@@ -232,7 +227,7 @@ namespace Facebook.Unity
 					requests.Add(new AppRequestRecord
 					{
 						Id = requestId + "_" + id, RequestId = requestId, FromId = me.id, FromName = me.name, ToId = id, ToName = friends.First(f => f.id == id).name,
-						Message = message, Data = data, Title = title, ObjectId = objectId, ActionType = actionType, Created = DateTime.UtcNow,
+						Message = message, Data = data, Created = DateTime.UtcNow,
 					});
 				var r = Result.Of(new Dictionary<string, object> { ["request"] = requestId, ["to"] = string.Join(",", ids) });
 				r.RequestID = requestId;
@@ -259,19 +254,15 @@ namespace Facebook.Unity
 			AppEvents.Add((logEvent, valueToSum, parameters));
 			Debug.Log("FB app event: " + logEvent + (valueToSum.HasValue ? " " + valueToSum.Value : ""));
 		}
-		public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
-		{
-			Shares.Add((contentURL, contentTitle, contentDescription, photoURL));
-			Answer<IShareResult>(callback, () => Result.Of(new Dictionary<string, object> { ["postId"] = Me.id + "_" + Shares.Count }));
-		}
+		public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null) =>
+			Answer<IShareResult>(callback, () => Result.Of(new Dictionary<string, object> { ["postId"] = Me.id + "_" + nextRequestId++ }));
 
 		/// <summary>Stand-in only: not initialized, logged out, no requests or records (tests start from nothing).</summary>
 		public static void Reset()
 		{
 			IsInitialized = false;
 			AccessToken.CurrentAccessToken = null;
-			requests.Clear(); tokens.Clear(); AppEvents.Clear(); Shares.Clear();
-			Activations = 0;
+			requests.Clear(); tokens.Clear(); AppEvents.Clear();
 			delivered = false;
 			CancelNextLogin = false;
 		}

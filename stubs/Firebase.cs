@@ -1,7 +1,6 @@
 // Stand-in for the Firebase SDK for Unity (Firebase, Firebase.Analytics): the dependency check
-// answers Available; what the game sets on Firebase Analytics is kept for tests to read.
+// answers Available; Firebase Analytics keeps whether collection is on and logs the rest it is given.
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Firebase
@@ -25,22 +24,13 @@ namespace Firebase.Analytics
 
 		/// <summary>The last value given to SetAnalyticsCollectionEnabled (null: never called).</summary>
 		public static bool? CollectionEnabled { get; private set; }
-		/// <summary>User properties set, by name.</summary>
-		public static readonly Dictionary<string, string> UserProperties = new Dictionary<string, string>();
-		public static TimeSpan? MinimumSessionDuration { get; private set; }
-		public static TimeSpan? SessionTimeoutDuration { get; private set; }
 
 		public static void SetAnalyticsCollectionEnabled(bool enabled) => CollectionEnabled = enabled;
-		public static void SetUserProperty(string name, string property) { lock (UserProperties) UserProperties[name] = property; }
-		public static void SetMinimumSessionDuration(TimeSpan timeSpan) => MinimumSessionDuration = timeSpan;
-		public static void SetSessionTimeoutDuration(TimeSpan timeSpan) => SessionTimeoutDuration = timeSpan;
+		public static void SetUserProperty(string name, string property) => UnityEngine.Debug.Log("Firebase user property " + name + ": " + property);
+		public static void SetMinimumSessionDuration(TimeSpan timeSpan) => UnityEngine.Debug.Log("Firebase minimum session: " + timeSpan);
+		public static void SetSessionTimeoutDuration(TimeSpan timeSpan) => UnityEngine.Debug.Log("Firebase session timeout: " + timeSpan);
 
 		/// <summary>Stand-in only: forgets what was set.</summary>
-		public static void Reset()
-		{
-			CollectionEnabled = null;
-			lock (UserProperties) UserProperties.Clear();
-			MinimumSessionDuration = SessionTimeoutDuration = null;
-		}
+		public static void Reset() => CollectionEnabled = null;
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Android local-notification plug-in (global Notification, NotificationManager):
 // notifications are scheduled on the real clock (as Android's alarms are), replaced by id, cancelled
-// by id; a due one is moved to Shown and written to the log when the schedule is next looked at.
+// by id; a due one is shown in the log when the schedule is next looked at.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,41 +29,34 @@ public static class NotificationManager
 		public int Id;
 		public Notification Notification;
 		public DateTime Due;
-		/// <summary>The call's last argument, kept as given (the game always passes -1).</summary>
-		public int Interval;
 	}
 
-	static readonly List<Scheduled> pending = new List<Scheduled>(), shown = new List<Scheduled>();
+	static readonly List<Scheduled> pending = new List<Scheduled>();
 	/// <summary>Notifications not yet due, by due time.</summary>
 	public static IReadOnlyList<Scheduled> Pending { get { ShowDue(); return pending.OrderBy(s => s.Due).ToList(); } }
-	/// <summary>Notifications that came due and were shown, oldest first (a cancel takes one off).</summary>
-	public static IReadOnlyList<Scheduled> Shown { get { ShowDue(); return shown.ToList(); } }
 
 	/// <summary>Shows the notification after delayMs; one with the same id is replaced.</summary>
 	public static void ShowNotification(int id, Notification notification, int delayMs, int interval)
 	{
 		ShowDue();
 		pending.RemoveAll(s => s.Id == id);
-		pending.Add(new Scheduled { Id = id, Notification = notification, Due = DateTime.Now.AddMilliseconds(delayMs), Interval = interval });
+		pending.Add(new Scheduled { Id = id, Notification = notification, Due = DateTime.Now.AddMilliseconds(delayMs) });
 	}
-	/// <summary>Takes the notification off the schedule (and off the shown ones).</summary>
+	/// <summary>Takes the notification off the schedule.</summary>
 	public static void Cancel(int id)
 	{
 		ShowDue();
 		pending.RemoveAll(s => s.Id == id);
-		shown.RemoveAll(s => s.Id == id);
 	}
 	static void ShowDue()
 	{
 		foreach (var s in pending.Where(s => s.Due <= DateTime.Now).OrderBy(s => s.Due).ToList())
 		{
 			pending.Remove(s);
-			shown.RemoveAll(x => x.Id == s.Id);
-			shown.Add(s);
 			Debug.Log("Notification " + s.Id + " shown: " + s.Notification.Title + " - " + s.Notification.Body);
 		}
 	}
 
-	/// <summary>Stand-in only: nothing scheduled or shown.</summary>
-	public static void Reset() { pending.Clear(); shown.Clear(); }
+	/// <summary>Stand-in only: nothing scheduled.</summary>
+	public static void Reset() => pending.Clear();
 }

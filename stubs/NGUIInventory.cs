@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class InvBaseItem
 {
-	public enum Slot { None, Weapon, Shield, Body, Shoulders, Bracers, Boots, Trinket }
+	public enum Slot { None, Weapon, Shield }
 	public int id;
 	public string name;
 	public Slot slot = Slot.None;
@@ -16,10 +16,10 @@ public class InvBaseItem
 
 public class InvGameItem
 {
-	public enum Quality { Broken, Cursed, Damaged, Worn, Sturdy, Polished, Improved, Crafted, Superior, Enchanted, Epic, Legendary }
+	public enum Quality { }
 	public int id { get; }
 	public InvBaseItem baseItem { get; }
-	public Quality quality = Quality.Sturdy;
+	public Quality quality;
 	public int itemLevel = 1;
 	public InvGameItem(int id, InvBaseItem baseItem) { this.id = id; this.baseItem = baseItem; }
 }
@@ -36,8 +36,6 @@ public class InvDatabase
 public class InvEquipment : MonoBehaviour
 {
 	readonly Dictionary<InvBaseItem.Slot, InvGameItem> slots = new Dictionary<InvBaseItem.Slot, InvGameItem>();
-	/// <summary>The items worn, one per slot.</summary>
-	public IReadOnlyDictionary<InvBaseItem.Slot, InvGameItem> equippedItems => slots;
 
 	/// <summary>Puts the item in its slot; returns the item it replaced (an item with no slot is returned as is).</summary>
 	public InvGameItem Equip(InvGameItem item)

@@ -11,7 +11,7 @@ using System.Text.Json;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
+	public enum ProductType { Consumable, NonConsumable }
 	public enum InitializationFailureReason { NoProductsAvailable }
 	public enum PurchaseFailureReason { PaymentDeclined }
 	public enum PurchaseProcessingResult { Complete }
@@ -130,7 +130,7 @@ namespace UnityEngine.Purchasing.Security
 		DateTime purchaseDate { get; }
 		string transactionID { get; }
 	}
-	public enum GooglePurchaseState { Purchased }
+	public enum GooglePurchaseState { }
 	public class GooglePlayReceipt : IPurchaseReceipt
 	{
 		public string productID { get; }

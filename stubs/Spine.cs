@@ -12,9 +12,7 @@ namespace Spine
 	/// <summary>An animation set on a track (AnimationName stands in for the runtime's Animation object).</summary>
 	public class TrackEntry
 	{
-		public int TrackIndex { get; internal set; }
 		public string AnimationName { get; internal set; }
-		public bool Loop { get; internal set; }
 		public float TimeScale { get; set; } = 1f;
 	}
 
@@ -27,7 +25,7 @@ namespace Spine
 		public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
 		{
 			if (animationName == null) throw new ArgumentNullException(nameof(animationName));
-			var entry = new TrackEntry { TrackIndex = trackIndex, AnimationName = animationName, Loop = loop };
+			var entry = new TrackEntry { AnimationName = animationName };
 			tracks[trackIndex] = entry;
 			History.Add(entry);
 			return entry;

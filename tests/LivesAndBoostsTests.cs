@@ -207,7 +207,7 @@ public class LivesAndBoostsTests
     {
         OpenWheel();
         Spin("TurnWheelForFree", seed);
-        Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(Wheel.Circle.transform.eulerAngles.z, angle)), 0, 0.1f);
+        Assert.InRange((Wheel.Circle.transform.eulerAngles.z - angle + 360.1f) % 360, 0, 0.2f);
         Assert.Equal(value, Pref(key));
         Play.NoErrors();
     }

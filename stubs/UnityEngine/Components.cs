@@ -1,5 +1,5 @@
-// Stand-in for the engine's built-in components. Nothing is drawn or heard: each records what was
-// last played or set, so a test can read it back. Camera maps screen to world for an orthographic
+// Stand-in for the engine's built-in components. Nothing is drawn or heard: each keeps what the game
+// sets. Camera maps screen to world for an orthographic
 // view; Physics2D finds overlapping 2D colliders and sends the trigger messages.
 using System;
 using System.Collections.Generic;
@@ -17,10 +17,7 @@ namespace UnityEngine
 				return go == null ? null : go.GetComponent<Camera>();
 			}
 		}
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
-		public Color backgroundColor;
 		public float aspect => (float)Screen.width / Screen.height;
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
@@ -34,25 +31,14 @@ namespace UnityEngine
 			var c = transform.position;
 			return new Vector3(((p.x - c.x) / w + 1) / 2 * Screen.width, ((p.y - c.y) / h + 1) / 2 * Screen.height, p.z - c.z);
 		}
-		public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake = true;
-		public bool isPlaying { get; private set; }
-		/// <summary>The clip of the last PlayOneShot.</summary>
-		public AudioClip lastOneShot;
-		public int oneShots;
-		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
-		public void Pause() => isPlaying = false;
-		public void PlayOneShot(AudioClip c) { lastOneShot = c; oneShots++; }
-		public void PlayOneShot(AudioClip c, float volumeScale) => PlayOneShot(c);
+		public float volume = 1f;
+		public bool playOnAwake = true;
+		public void PlayOneShot(AudioClip c) { }
 	}
-	public class AudioListener : Behaviour { public static float volume = 1f; public static bool pause; }
 
 	public class AnimationEvent
 	{
@@ -63,47 +49,28 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length = 1f;
-		public bool legacy = true;
 		public WrapMode wrapMode;
 		public AnimationEvent[] events = new AnimationEvent[0];
 		public void AddEvent(AnimationEvent e) { Array.Resize(ref events, events.Length + 1); events[events.Length - 1] = e; }
 	}
-	public class AnimationState
-	{
-		public string name;
-		public float speed = 1f, time, normalizedTime;
-		public AnimationClip clip;
-		public float length => clip?.length ?? 1f;
-	}
-	/// <summary>Legacy animation: remembers the clip last played and sends the clip's events to
-	/// the object's scripts when their time comes (a clip plays on enable if playAutomatically).</summary>
+	/// <summary>Legacy animation: plays a clip and sends the clip's events to the object's scripts
+	/// when their time comes (a clip plays on enable if playAutomatically).</summary>
 	public class Animation : Behaviour
 	{
 		static readonly List<Animation> playing = new List<Animation>();
 		public AnimationClip clip;
-		public string lastPlayed;
 		public bool playAutomatically = true;
-		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		AnimationClip current;
 		float started, elapsed;
-		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState { name = name, clip = clip != null && clip.name == name ? clip : new AnimationClip { name = name } };
-		public void AddClip(AnimationClip c, string newName) { c.name = newName; states[newName] = new AnimationState { name = newName, clip = c }; }
-		public bool Play() => Play(clip?.name ?? "");
 		public bool Play(string animation)
 		{
-			lastPlayed = animation;
-			current = this[animation].clip;
+			current = clip != null && clip.name == animation ? clip : new AnimationClip { name = animation };
 			started = Time.time;
 			elapsed = -1;
 			if (!playing.Contains(this)) playing.Add(this);
 			return true;
 		}
-		public void CrossFade(string animation) => Play(animation);
-		public void CrossFade(string animation, float fadeLength) => Play(animation);
-		public void Stop() { lastPlayed = null; playing.Remove(this); }
-		public bool isPlaying => lastPlayed != null;
-		public bool IsPlaying(string name) => lastPlayed == name;
-		public AnimationClip GetClip(string name) => this[name].clip;
+		public void Stop() => playing.Remove(this);
 		internal void Enabled(bool on)
 		{
 			if (!on) Stop();
@@ -124,30 +91,14 @@ namespace UnityEngine
 		}
 	}
 
-	public struct AnimatorStateInfo
-	{
-		internal string state;
-		public float normalizedTime, length;
-		public bool IsName(string name) => state == name;
-	}
-	/// <summary>Animator: remembers the state last asked for and the parameters set.</summary>
+	public struct AnimatorStateInfo { }
+	/// <summary>Animator: remembers the state last asked for.</summary>
 	public class Animator : Behaviour
 	{
 		public string state;
-		public float speed = 1f;
-		public RuntimeAnimatorController runtimeAnimatorController;
-		public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public void Play(string stateName) { state = stateName; }
-		public void Play(string stateName, int layer) => Play(stateName);
-		public void Play(string stateName, int layer, float normalizedTime) => Play(stateName);
 		public void CrossFade(string stateName, float transitionDuration) => Play(stateName);
-		public void SetTrigger(string name) => parameters[name] = true;
-		public void ResetTrigger(string name) => parameters.Remove(name);
-		public void SetBool(string name, bool value) => parameters[name] = value;
-		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-		public void SetInteger(string name, int value) => parameters[name] = value;
-		public void SetFloat(string name, float value) => parameters[name] = value;
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { state = state, length = 1f };
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo();
 	}
 
 	public class Renderer : Component
@@ -155,40 +106,25 @@ namespace UnityEngine
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
-		public Material material = new Material();
-		public bool isVisible => enabled;
 	}
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-		public Color color = Color.white;
-		public bool flipX, flipY;
 	}
-	public class MeshRenderer : Renderer { }
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] points = new Vector3[2];
 		public int positionCount { get => points.Length; set => Array.Resize(ref points, value); }
-		public float startWidth, endWidth;
-		public Color startColor, endColor;
 		public void SetPosition(int index, Vector3 position) { if (index >= points.Length) positionCount = index + 1; points[index] = position; }
 		public Vector3 GetPosition(int index) => points[index];
 	}
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Color color = Color.white;
-		public int fontSize;
-	}
-	public class ParticleSystem : Component
-	{
-		public bool isPlaying { get; private set; }
-		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
 	}
 
 	// ---- 2D physics: overlap tests only, for the trigger messages ----
-	public class Collider : Component { public bool enabled = true, isTrigger; }
+	public class Collider : Component { }
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
@@ -213,21 +149,13 @@ namespace UnityEngine
 		internal float WorldRadius => radius * Math.Abs(transform.lossyScale.x);
 		internal override bool Overlaps(Vector2 p, float r) => Vector2.Distance(p, Center) <= r + WorldRadius;
 	}
-	public class Rigidbody2D : Component
-	{
-		public Vector2 velocity;
-		public float gravityScale = 1f;
-		public bool isKinematic;
-	}
 	public class Collision2D
 	{
 		public Collider2D collider;
 		public GameObject gameObject => collider?.gameObject;
-		public Transform transform => collider?.transform;
 	}
 	public struct LayerMask
 	{
-		public int value;
 		static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 		public static int NameToLayer(string layerName)
 		{
@@ -235,8 +163,6 @@ namespace UnityEngine
 			if (i < 0) { names.Add(layerName); i = names.Count - 1; }
 			return i;
 		}
-		public static implicit operator int(LayerMask m) => m.value;
-		public static implicit operator LayerMask(int v) => new LayerMask { value = v };
 	}
 
 	public static class Physics2D
@@ -245,10 +171,8 @@ namespace UnityEngine
 
 		static Collider2D[] All() => Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToArray();
 
-		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) => OverlapCircleAll(point, radius, -1);
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask) =>
 			All().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && c.Overlaps(point, radius)).ToArray();
-		public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask = -1) => OverlapCircleAll(point, radius, layerMask).FirstOrDefault();
 
 		static bool Overlap(Collider2D a, Collider2D b) =>
 			b is CircleCollider2D cb ? a.Overlaps(cb.Center, cb.WorldRadius) : a is CircleCollider2D ca ? b.Overlaps(ca.Center, ca.WorldRadius) : a.Overlaps(b.Center, 0.01f);

@@ -29,7 +29,7 @@ namespace UnityEngine
 		public static bool QuitRequested;
 		public static float FrameTime = 1f / 60f;
 
-		class InvokeEntry { public MonoBehaviour target; public string method; public float time, repeat; }
+		class InvokeEntry { public MonoBehaviour target; public string method; public float time; }
 		class LaterEntry { public int frame; public Action action; }
 		static readonly List<LaterEntry> later = new List<LaterEntry>();
 
@@ -243,7 +243,7 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName = null)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!mb.gameObject.activeInHierarchy)
@@ -251,7 +251,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { owner = mb, root = routine, methodName = methodName };
+			var c = new Coroutine { owner = mb };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Advance(c);
@@ -281,7 +281,6 @@ namespace UnityEngine
 				c.wait = y;
 				c.since = inFrame ? Time.frameCount : Time.frameCount - 1;
 				if (y is WaitForSeconds w) c.until = Time.time + w.seconds;
-				if (y is WaitForSecondsRealtime r) c.until = Time.realtimeSinceStartup + r.seconds;
 				return;
 			}
 		}
@@ -292,7 +291,6 @@ namespace UnityEngine
 			{
 				case null: return c.since < Time.frameCount;
 				case WaitForSeconds _: return Time.time >= c.until;
-				case WaitForSecondsRealtime _: return Time.realtimeSinceStartup >= c.until;
 				case WaitForEndOfFrame _: return true;
 				case Coroutine other: return other.done;
 				case AsyncOperation op: return op.isDone;
@@ -323,19 +321,17 @@ namespace UnityEngine
 		}
 
 		// ---- Invoke ----
-		internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat) =>
-			invokes.Add(new InvokeEntry { target = mb, method = method, time = Time.time + time, repeat = repeat });
+		internal static void AddInvoke(MonoBehaviour mb, string method, float time) =>
+			invokes.Add(new InvokeEntry { target = mb, method = method, time = Time.time + time });
 		internal static void CancelInvoke(MonoBehaviour mb, string method) =>
-			invokes.RemoveAll(i => i.target == mb && (method == null || i.method == method));
-		internal static bool IsInvoking(MonoBehaviour mb, string method) =>
-			invokes.Any(i => i.target == mb && (method == null || i.method == method));
+			invokes.RemoveAll(i => i.target == mb && i.method == method);
 		static void RunInvokes()
 		{
 			foreach (var i in invokes.Where(x => x.time <= Time.time).OrderBy(x => x.time).ToArray())
 			{
 				if (!invokes.Contains(i)) continue;
-				if (i.repeat > 0) i.time += i.repeat; else invokes.Remove(i);
-				if (i.target.destroyed) { invokes.Remove(i); continue; }
+				invokes.Remove(i);
+				if (i.target.destroyed) continue;
 				var m = FindMethod(i.target.GetType(), i.method, 0);
 				if (m == null) Debug.LogError("Trying to Invoke method: " + i.target.GetType().Name + "." + i.method + " couldn't be called.");
 				else Call(i.target, m, null);
@@ -501,8 +497,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal IEnumerator root;
-		internal string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object wait;
 		internal int since;
@@ -510,9 +504,7 @@ namespace UnityEngine
 		internal bool done;
 	}
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) => this.seconds = seconds; }
-	public sealed class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float time) => seconds = time; }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -523,8 +515,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress => isDone ? 1f : 0f;
-		public bool allowSceneActivation = true;
 	}
 	public class UnityException : Exception { public UnityException(string message) : base(message) { } }
 }

@@ -25,7 +25,6 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public static void Label(Rect position, string text) => GUILayout.Label(text);
 		public static void Label(Rect position, string text, GUIStyle style) => GUILayout.Label(text);
 	}
 
@@ -54,7 +53,6 @@ namespace UnityEngine
 			drawn.Add(text);
 			return pressed.Remove(text);
 		}
-		public static string TextField(string text, params GUILayoutOption[] options) => TextField(text, -1, options);
 		public static string TextField(string text, int maxLength, params GUILayoutOption[] options) => field < typed.Count ? typed[field++] : text;
 	}
 }

@@ -9,7 +9,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Object
@@ -18,10 +17,8 @@ namespace UnityEngine
 		int id = ++nextId;
 		internal bool destroyed;
 		string objectName = "";
-		public HideFlags hideFlags;
 
 		public virtual string name { get => objectName; set => objectName = value ?? ""; }
-		public int GetInstanceID() => id;
 
 		static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 		public static bool operator ==(Object a, Object b)
@@ -56,14 +53,10 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null, false);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent, null, null, false);
-		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object => (T)Engine.Clone(original, parent, null, null, instantiateInWorldSpace);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, null, position, rotation, true);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, parent, position, rotation, true);
 		public static Object Instantiate(Object original) => Engine.Clone(original, null, null, null, false);
 		public static Object Instantiate(Object original, Transform parent) => Engine.Clone(original, parent, null, null, false);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, null, position, rotation, true);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Engine.Clone(original, parent, position, rotation, true);
 
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
@@ -95,10 +88,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
-		public GameObject(string name, params Type[] components) : this(name, false)
-		{
-			foreach (var t in components) AddComponent(t);
-		}
 		internal GameObject(string name, bool asAsset)
 		{
 			this.name = name;
@@ -112,8 +101,6 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !asset && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public bool isStatic;
-		public SceneManagement.Scene scene => SceneManagement.SceneManager.GetActiveScene();
 
 		public void SetActive(bool value)
 		{
@@ -123,7 +110,6 @@ namespace UnityEngine
 			if (before != activeInHierarchy) Engine.ActivationChanged(this, !before);
 		}
 
-		public bool CompareTag(string t) => tag == t;
 
 		public Component GetComponent(Type type)
 		{
@@ -149,15 +135,6 @@ namespace UnityEngine
 			list.AddRange(go.components.Where(c => !c.destroyed).OfType<T>());
 			foreach (Transform child in go.transform) Collect(child.gameObject, includeInactive, list);
 		}
-		public T GetComponentInParent<T>()
-		{
-			for (var t = transform; t != null; t = t.parent)
-			{
-				var c = t.gameObject.components.Where(x => !x.destroyed).OfType<T>().FirstOrDefault();
-				if (c != null) return c;
-			}
-			return default;
-		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type type)
@@ -171,16 +148,10 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.DontRequireReceiver)
-		{
-			Engine.Send(this, methodName, value);
-			foreach (Transform child in transform) child.gameObject.BroadcastMessage(methodName, value, options);
 		}
 
 		public static GameObject Find(string name)
@@ -201,7 +172,6 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 	}
 
@@ -213,20 +183,9 @@ namespace UnityEngine
 		public Transform transform => owner?.transform;
 		public override string name { get => owner?.name; set => owner.name = value; }
 		public string tag { get => owner.tag; set => owner.tag = value; }
-		public bool CompareTag(string t) => owner.tag == t;
-		public Component GetComponent(Type type) => owner.GetComponent(type);
 		public T GetComponent<T>() => owner.GetComponent<T>();
-		public Component GetComponent(string type) => owner.GetComponent(type);
-		public T[] GetComponents<T>() => owner.GetComponents<T>();
-		public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
-		public T GetComponentInChildren<T>(bool includeInactive) => owner.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => owner.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => owner.GetComponentInParent<T>();
-		public void SendMessage(string methodName) => owner.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => owner.SendMessage(methodName, value, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.DontRequireReceiver) => owner.BroadcastMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component
@@ -248,7 +207,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
-		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
@@ -257,19 +215,12 @@ namespace UnityEngine
 			var m = Engine.FindMethod(GetType(), methodName, value == null ? 0 : 1);
 			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			var routine = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value });
-			return Engine.StartCoroutine(this, routine, methodName);
+			return Engine.StartCoroutine(this, routine);
 		}
-		public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
-		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.root == routine);
-		public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, c => c.methodName == methodName);
 		public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
 
-		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
+		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time);
 		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
-		public bool IsInvoking() => Engine.IsInvoking(this, null);
 
 		public static void print(object message) => Debug.Log(message);
 	}

@@ -17,12 +17,8 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float realtimeSinceStartup => unscaledTime;
-		public static float timeSinceLevelLoad => time - levelLoadTime;
-		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
 		public static int frameCount { get; internal set; }
-		static float levelLoadTime;
 		internal static void Advance(float dt)
 		{
 			unscaledDeltaTime = dt;
@@ -30,33 +26,16 @@ namespace UnityEngine
 			deltaTime = dt * timeScale;
 			time += deltaTime;
 		}
-		internal static void LevelLoaded() => levelLoadTime = time;
-		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = levelLoadTime = 0; timeScale = 1; frameCount = 0; }
+		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; }
 	}
-
-	public enum LogType { Error, Assert, Warning, Log, Exception }
 
 	public static class Debug
 	{
-		public static bool isDebugBuild => false;
-		/// <summary>Every line logged, newest last (the console gets each as it comes).</summary>
-		public static readonly List<string> Lines = new List<string>();
-		static void Write(string prefix, object message)
-		{
-			string s = prefix + (message ?? "Null");
-			lock (Lines) { Lines.Add(s); if (Lines.Count > 5000) Lines.RemoveRange(0, 1000); }
-			Console.WriteLine(s);
-		}
+		static void Write(string prefix, object message) => Console.WriteLine(prefix + (message ?? "Null"));
 		public static void Log(object message) => Write("", message);
-		public static void Log(object message, Object context) => Write("", message);
-		public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
 		public static void LogWarning(object message) => Write("Warning: ", message);
-		public static void LogWarning(object message, Object context) => Write("Warning: ", message);
 		public static void LogError(object message) => Write("Error: ", message);
-		public static void LogError(object message, Object context) => Write("Error: ", message);
-		public static void LogErrorFormat(string format, params object[] args) => Write("Error: ", string.Format(format, args));
 		public static void LogException(Exception e) => Write("", e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
 	/// <summary>Saved data, kept in one JSON file: PLAYERPREFS_PATH, else playerprefs.json in the working folder.</summary>
@@ -115,23 +94,15 @@ namespace UnityEngine
 		public static void Reload() { Save(); values = null; }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage { English = 10, Unknown = 42 }
+	public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11 }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork = 2 }
 
 	public static class Application
 	{
 		public static RuntimePlatform platform => RuntimePlatform.Android;
-		public static bool isEditor => false;
-		public static bool isPlaying => true;
-		public static bool isMobilePlatform => true;
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string version = "1.0";
 		public static string identifier = "com.studio.bubbleshooter";
-		public static string persistentDataPath => System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(PlayerPrefs.Path));
-		public static int targetFrameRate = -1;
-		public static bool runInBackground;
-		public static SystemLanguage systemLanguage => SystemLanguage.English;
 		/// <summary>Every URL opened, in order.</summary>
 		public static readonly List<string> OpenedURLs = new List<string>();
 		public static void OpenURL(string url) { OpenedURLs.Add(url); Debug.Log("OpenURL: " + url); }
@@ -143,8 +114,6 @@ namespace UnityEngine
 		}
 		[Obsolete("use SceneManager.GetActiveScene().name")]
 		public static string loadedLevelName => SceneManagement.SceneManager.GetActiveScene().name;
-		[Obsolete("use SceneManager.GetActiveScene().buildIndex")]
-		public static int loadedLevel => SceneManagement.SceneManager.GetActiveScene().buildIndex;
 	}
 
 	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
@@ -153,10 +122,9 @@ namespace UnityEngine
 	{
 		public static int width = 720, height = 1280;
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
-		public static float dpi = 320;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, R = 114, Mouse0 = 323 }
+	public enum KeyCode { Escape = 27, R = 114, Mouse0 = 323 }
 
 	/// <summary>Input state the host sets; a press lasts one frame.</summary>
 	public static class Input
@@ -164,10 +132,7 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), held = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		public static Vector3 mousePosition;
 		public static bool multiTouchEnabled = true;
-		public static int touchCount => 0;
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-		public static bool GetKey(KeyCode key) => held.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 		public static bool GetMouseButtonDown(int button) => down.Contains(KeyCode.Mouse0 + button);
 		public static bool GetMouseButton(int button) => held.Contains(KeyCode.Mouse0 + button);
 		public static bool GetMouseButtonUp(int button) => up.Contains(KeyCode.Mouse0 + button);
@@ -182,7 +147,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; }
-		public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
 		public TextAsset(string text) => this.text = text;
 	}
 	public class Texture : Object { public int width = 1, height = 1; }
@@ -197,10 +161,7 @@ namespace UnityEngine
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture?.name };
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot);
 	}
-	public class AudioClip : Object { public float length = 1f; }
-	public class Material : Object { public Color color = Color.white; }
-	public class Font : Object { }
-	public class RuntimeAnimatorController : Object { }
+	public class AudioClip : Object { }
 
 	/// <summary>Loads from the game's Resources folder (next to the program); missing art is a blank placeholder.</summary>
 	public static class Resources
@@ -229,7 +190,6 @@ namespace UnityEngine
 		}
 		/// <summary>A prefab: an object outside every scene, to be instantiated.</summary>
 		public static GameObject Prefab(string name) => new GameObject(name, true);
-		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
 	}
 
 	/// <summary>A web request: there is no network here, so every request ends with an error.</summary>
@@ -238,22 +198,13 @@ namespace UnityEngine
 		public string url { get; }
 		public WWW(string url) => this.url = url;
 		public override bool keepWaiting => false;
-		public bool isDone => true;
-		public string error => "no network in this build";
-		public string text => "";
 		public Texture2D texture => new Texture2D(8, 8);
 		public void Dispose() { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 }
 
 namespace UnityEngine

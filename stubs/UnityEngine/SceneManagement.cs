@@ -7,14 +7,12 @@ using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
 	public struct Scene
 	{
 		public string name { get; internal set; }
 		public int buildIndex { get; internal set; }
-		public bool isLoaded => name != null;
-		public bool IsValid() => name != null;
 	}
 
 	public static class SceneManager
@@ -25,18 +23,15 @@ namespace UnityEngine.SceneManagement
 		static Scene active;
 		static (string name, AsyncOperation op)? pending;
 
-		public static int sceneCountInBuildSettings => BuildScenes.Count;
 		public static Scene GetActiveScene() => active;
 		public static void LoadScene(string sceneName) => Request(sceneName, null);
 		public static void LoadScene(int sceneBuildIndex) => Request(BuildScenes[sceneBuildIndex], null);
-		public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadScene(sceneName);
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{
 			var op = new AsyncOperation();
 			Request(sceneName, op);
 			return op;
 		}
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(BuildScenes[sceneBuildIndex]);
 
 		static void Request(string sceneName, AsyncOperation op)
 		{
@@ -55,7 +50,6 @@ namespace UnityEngine.SceneManagement
 			pending = null;
 			Engine.DestroyScene();
 			active = new Scene { name = sceneName, buildIndex = BuildScenes.IndexOf(sceneName) };
-			Time.LevelLoaded();
 			sceneLoaded?.Invoke(active, LoadSceneMode.Single);
 			if (op != null) op.isDone = true;
 		}

@@ -15,7 +15,6 @@ namespace UnityEngine
 		Vector3 localPos;
 		Quaternion localRot = Quaternion.identity;
 		Vector3 localScl = Vector3.one;
-		public bool hasChanged;
 
 		public Transform parent { get => parentT; set => SetParent(value, true); }
 		public void SetParent(Transform p) => SetParent(p, true);
@@ -40,25 +39,21 @@ namespace UnityEngine
 		}
 		static float Div(float a, float b) => b == 0 ? a : a / b;
 
-		public Vector3 localPosition { get => localPos; set { localPos = value; hasChanged = true; } }
+		public Vector3 localPosition { get => localPos; set => localPos = value; }
 		public Vector3 position
 		{
 			get => parentT == null ? localPos : parentT.TransformPoint(localPos);
 			set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
 		}
-		public Quaternion localRotation { get => localRot; set { localRot = value; hasChanged = true; } }
+		public Quaternion localRotation { get => localRot; set => localRot = value; }
 		public Quaternion rotation
 		{
 			get => parentT == null ? localRot : parentT.rotation * localRot;
 			set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-		public Vector3 localScale { get => localScl; set { localScl = value; hasChanged = true; } }
+		public Vector3 localScale { get => localScl; set => localScl = value; }
 		public Vector3 lossyScale => parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
-		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-		public Vector3 forward => rotation * Vector3.forward;
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -66,12 +61,7 @@ namespace UnityEngine
 			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
 			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
 		}
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
 
-		public void Translate(Vector3 translation) => Translate(translation, Space.Self);
-		public void Translate(Vector3 translation, Space relativeTo) =>
-			position += relativeTo == Space.World ? translation : rotation * translation;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 		public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
 		public void Rotate(Vector3 eulers, Space relativeTo)
 		{
@@ -80,7 +70,6 @@ namespace UnityEngine
 			else rotation = q * rotation;
 		}
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-		public void Rotate(Vector3 axis, float angle) => localRotation = localRot * Quaternion.AngleAxis(angle, axis);
 		public void LookAt(Transform target) => LookAt(target.position);
 		public void LookAt(Vector3 worldPosition)
 		{
@@ -88,19 +77,12 @@ namespace UnityEngine
 			if (d != Vector3.zero) rotation = Quaternion.LookRotation(d);
 		}
 
-		public Transform root => parentT == null ? this : parentT.root;
 		public int childCount => children.Count;
 		public Transform GetChild(int index)
 		{
 			if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
 			return children[index];
 		}
-		public bool IsChildOf(Transform p)
-		{
-			for (var t = this; t != null; t = t.parentT) if (ReferenceEquals(t, p)) return true;
-			return false;
-		}
-		public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
 		public void SetSiblingIndex(int index)
 		{
 			if (parentT == null) return;
@@ -108,8 +90,6 @@ namespace UnityEngine
 			parentT.children.Insert(Mathf.Clamp(index, 0, parentT.children.Count), this);
 		}
 		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
-		public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
 
 		public Transform Find(string n)
 		{
@@ -129,7 +109,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string n) => Find(n);
 
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 	}
@@ -137,14 +116,7 @@ namespace UnityEngine
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta = new Vector2(100, 100);
-		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
-		public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
+		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f);
 		public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size;
-		}
-		public enum Axis { Horizontal, Vertical }
 	}
 }

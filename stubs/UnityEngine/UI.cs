@@ -15,16 +15,12 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void RemoveListener(UnityAction call) => listeners.Remove(call);
-		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 	}
 	public class UnityEvent<T0>
 	{
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-		public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
 	}
 }
@@ -41,10 +37,7 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public class Canvas : Behaviour { public int sortingOrder; public bool overrideSorting; public Camera worldCamera; }
-	public class CanvasGroup : Component { public float alpha = 1f; public bool interactable = true, blocksRaycasts = true; }
+	public enum TextAnchor { UpperLeft }
 }
 
 namespace UnityEngine.UI
@@ -56,36 +49,25 @@ namespace UnityEngine.UI
 	public class Graphic : Behaviour
 	{
 		public Color color = Color.white;
-		public Material material;
-		public bool raycastTarget = true;
 		public RectTransform rectTransform => transform as RectTransform;
 		public virtual bool IsActive() => isActiveAndEnabled;
-		public void SetAllDirty() { }
-		public void SetVerticesDirty() { }
 	}
 	public class MaskableGraphic : Graphic { }
 	public class Text : MaskableGraphic
 	{
 		public string text = "";
-		public int fontSize = 14;
-		public TextAnchor alignment;
-		public FontStyle fontStyle;
-		public Font font;
 	}
 	public class Image : MaskableGraphic
 	{
-		public Sprite sprite, overrideSprite;
+		public Sprite sprite;
 		public float fillAmount = 1f;
-		public bool preserveAspect;
-		public void SetNativeSize() { }
 	}
-	public class RawImage : MaskableGraphic { public Texture texture; public Rect uvRect; }
+	public class RawImage : MaskableGraphic { public Texture texture; }
 
 	public class Selectable : Behaviour
 	{
 		public bool interactable = true;
 		public Graphic targetGraphic;
-		public void Select() { }
 	}
 	public class Button : Selectable, IPointerClickHandler
 	{
@@ -99,7 +81,6 @@ namespace UnityEngine.UI
 		public ToggleEvent onValueChanged = new ToggleEvent();
 		bool on;
 		public bool isOn { get => on; set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
-		public void SetIsOnWithoutNotify(bool value) => on = value;
 		public void OnPointerClick(PointerEventData eventData) { if (isActiveAndEnabled && interactable) isOn = !isOn; }
 	}
 	public class Slider : Selectable
@@ -107,7 +88,6 @@ namespace UnityEngine.UI
 		public class SliderEvent : UnityEvent<float> { }
 		public SliderEvent onValueChanged = new SliderEvent();
 		public float minValue = 0, maxValue = 1;
-		public bool wholeNumbers;
 		float v;
 		public float value { get => v; set { value = Mathf.Clamp(value, minValue, maxValue); if (v == value) return; v = value; onValueChanged.Invoke(value); } }
 	}
@@ -120,29 +100,22 @@ namespace UnityEngine.UI
 		/// <summary>The field the keyboard types into, if any.</summary>
 		public static InputField Focused => focused != null && focused.isActiveAndEnabled ? focused : null;
 		public class OnChangeEvent : UnityEvent<string> { }
-		public class SubmitEvent : UnityEvent<string> { }
 		public OnChangeEvent onValueChanged = new OnChangeEvent();
-		public SubmitEvent onEndEdit = new SubmitEvent();
 		public Text textComponent;
 		public Graphic placeholder;
-		public int characterLimit;
 		string t = "";
 		public string text { get => t; set { value ??= ""; if (t == value) return; t = value; if (textComponent != null) textComponent.text = value; onValueChanged.Invoke(value); } }
 	}
 
 	public struct UIVertex
 	{
-		public Vector3 position, normal;
+		public Vector3 position;
 		public Color32 color;
-		public Vector2 uv0;
-		public static UIVertex simpleVert => new UIVertex { color = new Color32(255, 255, 255, 255) };
 	}
 	/// <summary>The vertices of a UI mesh, as a mesh effect sees them.</summary>
 	public class VertexHelper
 	{
 		readonly List<UIVertex> verts = new List<UIVertex>();
-		public VertexHelper() { }
-		public VertexHelper(IEnumerable<UIVertex> vertices) => verts.AddRange(vertices);
 		public int currentVertCount => verts.Count;
 		public void AddVert(UIVertex v) => verts.Add(v);
 		public void PopulateUIVertex(ref UIVertex vertex, int i) => vertex = verts[i];
