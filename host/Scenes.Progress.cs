@@ -57,7 +57,6 @@ namespace Host
             var screen = GameObject.Find("Main Camera").GetComponent<MapScreen>();
             if (main) screen.character.name = "Character1";
             Wire(screen.character.GetComponent<MainIconMove>(), 3);
-            Levels(main ? 1 : 1000, main ? 60 : 1005);
             // The camera scrolled past the map's end (map) or start (map2) loads the other map.
             screen.gameObject.AddComponent<MapLoad>();
             screen.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -94,28 +93,13 @@ namespace Host
             foreach (var g in gifts.rewardgift1.Concat(gifts.rewardgift2)) g.transform.SetParent(popup.transform, false);
         }
 
-        /// <summary>The level pins' number labels.</summary>
-        static void Levels(int first, int last)
-        {
-            for (int n = first; n <= last; n++)
-                Add<MapLevelNumber>("LevelsMap/Levels/Level" + (n <= 9 ? "0" : "") + n + "/Number");
-        }
-
         // ---- mapReward: the reward game's 10 levels ----
         static void RewardMap()
         {
             Common();
             GameObject.Find("Main Camera").AddComponent<MapCamera>();
             Add<LevelsMap>("LevelsMap");
-            for (int n = 1; n <= 10; n++)
-            {
-                var level = Add<MapLevel>("LevelsMap/Levels/Level" + (n <= 9 ? "0" : "") + n);
-                level.Number = n;
-                level.transform.position = new Vector3((n % 2) * 1.5f - 0.75f, n * 1.2f - 4f, 0);
-                level.gameObject.AddComponent<BoxCollider2D>();
-                Obj("LevelsMap/Levels/" + level.name + "/PathPivot");
-            }
-            Levels(1, 10);
+            Pins(1, 10, -2.8f);
             Obj("LevelsMap/Levels/Level11/PathPivot").transform.position = new Vector3(0, 9.2f, 0);
             Add<RewardIconMove>("Character");
             Obj("Canvas/MenuPlay", false).tag = "UI";

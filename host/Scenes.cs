@@ -2,10 +2,8 @@
 // components and the serialized fields their jobs read. Objects the scripts only look up by
 // Transform.Find come from the engine's blank placeholders.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 namespace Host
 {
@@ -13,13 +11,12 @@ namespace Host
     {
         public static readonly string[] Names = { "menu", "map", "map2", "mapReward", "game" };
 
-        /// <summary>Registers the scenes and prefabs and loads the first scene.</summary>
+        /// <summary>Registers the scenes and loads the first scene.</summary>
         public static void Start(string first = "menu")
         {
             SceneManager.BuildScenes.Clear();
             SceneManager.BuildScenes.AddRange(Names);
             SceneManager.sceneLoaded += (scene, mode) => Build(scene.name);
-            Prefabs();
             SceneManager.LoadScene(first);
         }
 
@@ -125,11 +122,6 @@ namespace Host
             return t == typeof(Transform) ? go.transform : (object)go.GetComponent(t);
         }
 
-        // ---- prefabs ----
-        static void Prefabs()
-        {
-        }
-
         // ---- what every scene holds ----
         static void Common()
         {
@@ -178,14 +170,7 @@ namespace Host
             screen.character.AddComponent<MainIconMove>();
             Wire(screen);
             Add<LevelsMap>("LevelsMap");
-            for (int n = first; n <= last; n++)
-            {
-                var level = Add<MapLevel>("LevelsMap/Levels/Level" + (n <= 9 ? "0" : "") + n);
-                level.Number = n;
-                level.transform.position = new Vector3((n % 2) * 1.5f - 0.75f, (n - first) * 1.2f - 4f, 0);
-                level.gameObject.AddComponent<BoxCollider2D>();
-                Obj(level.name.Insert(0, "LevelsMap/Levels/") + "/PathPivot");
-            }
+            Pins(first, last, -4f);
             Add<ChestMap>("LevelsMap/Maps/ChestSingle", false);
             var unlock = Add<LevelUnlockManager>("LevelUnlockManager");
             unlock.level = new[] { 1003, 1005 };
@@ -202,6 +187,21 @@ namespace Host
             Wire(Add<InOutManager>("Canvas/InOutManager"));
             Add<ToastMessage>("ToastMessage");
             Obj("Canvas/Target", false);
+        }
+
+        /// <summary>The level pins, 1.2 apart upwards from y, each with its path pivot and number label.</summary>
+        static void Pins(int first, int last, float y)
+        {
+            for (int n = first; n <= last; n++)
+            {
+                string path = "LevelsMap/Levels/Level" + (n <= 9 ? "0" : "") + n;
+                var level = Add<MapLevel>(path);
+                level.Number = n;
+                level.transform.position = new Vector3((n % 2) * 1.5f - 0.75f, (n - first) * 1.2f + y, 0);
+                level.gameObject.AddComponent<BoxCollider2D>();
+                Obj(path + "/PathPivot");
+                Add<MapLevelNumber>(path + "/Number");
+            }
         }
 
         // ---- game: the level in play ----

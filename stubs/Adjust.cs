@@ -1,7 +1,6 @@
 // Stand-in for the Adjust SDK for Unity (com.adjust.sdk): trackEvent is recorded for tests; the
 // AdjustUtils helpers and the small SimpleJSON types that the game's AdjustSessionSuccess/Failure
 // files call, with the parsing handed to System.Text.Json. The game defines those two classes.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Encodings.Web;

@@ -1,7 +1,6 @@
 // Stand-in for the engine's scene manager. Scenes are not written: a load destroys what isn't kept
 // by DontDestroyOnLoad, makes the scene active and raises sceneLoaded, on which the host builds
 // that scene's objects. A load asked for inside a frame happens when the frame ends.
-using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 

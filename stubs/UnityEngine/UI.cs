@@ -2,7 +2,6 @@
 // hold the state the game sets (text, sprite, colour, toggles, sliders), draw nothing, and invoke
 // their listeners as the real ones do; a click (from the host) presses a button, flips a toggle or
 // focuses an input field, which then takes the host's typed text.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
