@@ -121,6 +121,8 @@ public class AnimationManager : MonoBehaviour {
             SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.swish[0]);
         }
 
+        if (this.name == "MenuPlay" && (PlayerPrefs.GetInt("BoostTutorial") == 0 || PlayerPrefs.GetInt("BoostTutorial") == 2))
+            GameObject.Find("Canvas").transform.Find("BoostTutorial").gameObject.SetActive(true);
         if (this.name == "CrossPromoButtonNew")
         {
             int crossPromo = UnityEngine.Random.Range(0, 4);
@@ -208,6 +210,7 @@ public class AnimationManager : MonoBehaviour {
 
     public void ShowAskForLives()
     {
+        GameObject.Find("Canvas").transform.Find("AskForLives").gameObject.SetActive(true);
     }
 
     public void LevelFinishedAnalytics()

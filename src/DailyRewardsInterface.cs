@@ -243,8 +243,8 @@ public class DailyRewardsInterface : MonoBehaviour {
     }
 
     /// <summary>
-    /// The wheel does not spin here. Six seconds after the video starts, the return button appears
-    /// unless the video's reward has turned the wheel by then, and pressing it spins as an ad turn.
+    /// The wheel does not spin here. Six seconds after the video starts, the return button appears,
+    /// and pressing it spins as an ad turn.
     /// </summary>
     public void TurnWheelForAds() {
         if(AMRSDK.isRewardedVideoReady()) {
@@ -295,9 +295,8 @@ public class DailyRewardsInterface : MonoBehaviour {
     }
 
     public IEnumerator ReplacementTurn() {
-        int turns = PlayerPrefs.GetInt("AdsDailyReward");
         yield return new WaitForSeconds(6f);
-        if(!ReturnAdsButton.activeSelf && PlayerPrefs.GetInt("AdsDailyReward") == turns) {
+        if(!ReturnAdsButton.activeSelf) {
             ReturnAdsButton.SetActive(true);
         }
     }

@@ -44,7 +44,6 @@ public class DrawLine : MonoBehaviour
         line.enabled = true;
         line.SetPosition(0, from);
         line.SetPosition(1, from + (aim - from).normalized * (BoostVariables.AimBoost ? aimBoostLength : length));
-        if (Input.GetMouseButtonUp(0)) mainscript.Instance.Shoot(aim);
     }
 
     void LateUpdate()
@@ -53,6 +52,7 @@ public class DrawLine : MonoBehaviour
         {
             draw = false;
             GetComponent<LineRenderer>().enabled = false;
+            mainscript.Instance.Shoot(aim);
         }
     }
 }

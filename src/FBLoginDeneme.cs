@@ -106,12 +106,6 @@ public class FBLoginDeneme : MonoBehaviour
 
             }
         }
-        if (FB.IsLoggedIn)
-        {
-            // Marks the gift as taken for any player already logged in, so LoggedSuccefull grants
-            // nothing later.
-            PlayerPrefs.SetInt("FaceGift", 5);
-        }
     }
 
     public void InitFB()
@@ -253,9 +247,6 @@ public class FBLoginDeneme : MonoBehaviour
         }
         else if (!string.IsNullOrEmpty(result.RawResult))
         {
-            // LoggedSuccefull runs now and again 2 seconds later, so everything in it executes
-            // twice per successful login.
-            Invoke("LoggedSuccefull", 2);
             Status = "Success - Check log for details";
             LastResponse = "Success Response:\n" + result.RawResult;
             LoggedSuccefull();
@@ -283,14 +274,12 @@ public class FBLoginDeneme : MonoBehaviour
         // taken marker.
         if(PlayerPrefs.GetInt("FaceGift")==0)
         {
-            // In the menu no gems are granted, yet the flag below is still set, so the gift is
-            // used up without a reward.
             if(Application.loadedLevelName != "menu")
             {
                 InOutManager.instance.startAnimation(20, 0, 0, 0);
                 InitScript.Instance.AddGems(20);
+                PlayerPrefs.SetInt("FaceGift", 5);
             }
-            PlayerPrefs.SetInt("FaceGift", 5);
         }
         // Requires a current access token. With none, these reads throw.
         userID = AccessToken.CurrentAccessToken.UserId;

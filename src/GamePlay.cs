@@ -35,6 +35,7 @@ public class GamePlay : MonoBehaviour
 
     IEnumerator WinAction()
     {
+        BoostVariables.resetBoostsGame();
         bool reward = PlayerPrefs.GetInt("RewadLevels") == 5;
         int level = mainscript.Instance.currentLevel;
         int stars = mainscript.Instance.stars = Mathf.Max(1, mainscript.Instance.StarsFor(mainscript.Score));

@@ -19,7 +19,9 @@ namespace InitScriptName
         public static Sprite profilePic;
         public static bool waitedPurchaseGems;
 
-        public static string DateOfExit2 = "", DateOfExit3 = "", DateOfExit4 = "";
+        public static string DateOfExit2 { get { return PlayerPrefs.GetString("DateOfExit2"); } set { PlayerPrefs.SetString("DateOfExit2", value); } }
+        public static string DateOfExit3 { get { return PlayerPrefs.GetString("DateOfExit3"); } set { PlayerPrefs.SetString("DateOfExit3", value); } }
+        public static string DateOfExit4 { get { return PlayerPrefs.GetString("DateOfExit4"); } set { PlayerPrefs.SetString("DateOfExit4", value); } }
         public static float RestLifeTimer2, RestLifeTimer3, RestLifeTimer4;
         public static DateTime DateOfRestLife2, DateOfRestLife3, DateOfRestLife4;
 
@@ -62,9 +64,6 @@ namespace InitScriptName
             sound = PlayerPrefs.GetInt("Sound") == 1;
             music = PlayerPrefs.GetInt("Music") == 1;
             ReloadBoosts();
-            if (DateOfExit2 == "") DateOfExit2 = PlayerPrefs.GetString("DateOfExit2");
-            if (DateOfExit3 == "") DateOfExit3 = PlayerPrefs.GetString("DateOfExit3");
-            if (DateOfExit4 == "") DateOfExit4 = PlayerPrefs.GetString("DateOfExit4");
             if (RestLifeTimer2 == 0) RestLifeTimer2 = PlayerPrefs.GetFloat("RestLifeTimer2");
             if (RestLifeTimer3 == 0) RestLifeTimer3 = PlayerPrefs.GetFloat("RestLifeTimer3");
             if (RestLifeTimer4 == 0) RestLifeTimer4 = PlayerPrefs.GetFloat("RestLifeTimer4");
@@ -82,9 +81,6 @@ namespace InitScriptName
 
         void SaveTimers()
         {
-            PlayerPrefs.SetString("DateOfExit2", DateOfExit2);
-            PlayerPrefs.SetString("DateOfExit3", DateOfExit3);
-            PlayerPrefs.SetString("DateOfExit4", DateOfExit4);
             PlayerPrefs.SetFloat("RestLifeTimer2", RestLifeTimer2);
             PlayerPrefs.SetFloat("RestLifeTimer3", RestLifeTimer3);
             PlayerPrefs.SetFloat("RestLifeTimer4", RestLifeTimer4);

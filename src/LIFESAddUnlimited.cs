@@ -186,8 +186,7 @@ public class LIFESAddUnlimited : MonoBehaviour
     }
 
     /// <summary>
-    /// Subtracts tick seconds and stamps the time counted up to. A timer at or below 0 is first
-    /// refilled with the full length.
+    /// Subtracts tick seconds. A timer at or below 0 is first refilled with the full length.
     /// </summary>
     private void TimeCount(float tick)
     {
@@ -197,7 +196,6 @@ public class LIFESAddUnlimited : MonoBehaviour
         }
 
         InitScript.RestLifeTimer3 -= tick;
-        InitScript.DateOfExit3 = System.DateTime.Now.ToString();
 
         // Ends at 1 second rather than 0, and only while LifesUnlimited is 1, so this reset runs
         // once.
@@ -388,6 +386,12 @@ public class LIFESAddUnlimited : MonoBehaviour
     {
         startTimer2 = false;
         LifeTime();
+    }
+
+    // The countdown stops here (a scene change or a panel swap): the time counted so far is stamped.
+    void OnDisable()
+    {
+        InitScript.DateOfExit3 = System.DateTime.Now.ToString();
     }
 
     /// <summary>

@@ -51,6 +51,7 @@ public class LevelsMap : MonoBehaviour
     public static void GoToLevel(int number)
     {
         PlayerPrefs.SetInt(IsRewardMap() ? "OpenLevel_reward" : "OpenLevel", number);
+        PlayerPrefs.SetInt("LevelStars", PlayerPrefs.GetInt(StarsKey(number)));
         PlayerPrefs.Save();
         GameObject.Find("Canvas").transform.Find("MenuPlay").gameObject.SetActive(true);
     }

@@ -17,6 +17,7 @@ public class RewardManager : MonoBehaviour
     static readonly int[] fireBalls = { 0, 1, 2, 0, 0, 1, 2, 1, 2, 2, 0, 2, 0, 3, 0, 3, 2, 2, 2, 2, 0, 3, 0, 0, 3, 2, 3 };
     // InOutManager's life codes 98..106 stand for these hours.
     static readonly int[] lifeCodeHours = { 1, 2, 4, 6, 8, 12, 24, 3, 10 };
+    bool claimed;
 
     /// <summary>
     /// The claim button: the gifts are granted and saved, then InOutManager flies them in
@@ -24,6 +25,8 @@ public class RewardManager : MonoBehaviour
     /// </summary>
     public void Claim()
     {
+        if (claimed) return;
+        claimed = true;
         SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.click);
         int step = (PlayerPrefs.GetInt("RG_number") - 1) / 2;
         if (hours[step] > 0)

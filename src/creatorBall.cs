@@ -44,6 +44,7 @@ public class creatorBall : MonoBehaviour
                 BallColor color = kind == (int)BallColor.random ? (BallColor)Random.Range(1, 6) : (BallColor)kind;
                 b.GetComponent<ColorBallScript>().SetColor(color);
                 b.GetComponent<ball>().isTarget = color >= BallColor.centerball && color != BallColor.Bomb;
+                if (color == BallColor.centerball) new GameObject("Picture").transform.SetParent(b.transform, false);
                 Place(b, row, col);
             }
     }

@@ -68,7 +68,7 @@ public class mainscript : MonoBehaviour
     {
         GameState status = GamePlay.Instance.GameStatus;
         Transform canvas = GameObject.Find("Canvas").transform;
-        if (status == GameState.WaitAfterClose || status == GameState.WaitAfterClose2)
+        if ((status == GameState.WaitAfterClose || status == GameState.WaitAfterClose2) && !canvas.Find("Text5").gameObject.activeSelf)
             GamePlay.Instance.GameStatus = GameState.Playing;
         // A tutorial state with no tutorial left on screen goes back to play.
         if ((status == GameState.GameTutorial || status == GameState.Tutorial) && !canvas.Find("GameTutorial").gameObject.activeSelf
@@ -218,7 +218,7 @@ public class mainscript : MonoBehaviour
         }
         stars = StarsFor(Score);
         bool won = LevelData.mode == ModeGame.Vertical ? creatorBall.Instance.GetRow(0).Count == 0 : TotalTargets > 0 && Targets() == 0;
-        if (won || creatorBall.Instance.AllBalls().Count == 0)
+        if (won || creatorBall.Instance.AllBalls().TrueForAll(b => b.tag == "centerball"))
             GamePlay.Instance.GameStatus = GameState.Win;
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the Admost mediation SDK (AMR): a load makes an ad ready and calls the ready
-// callback on a later frame; showing a rewarded video calls show, complete and dismiss on the
-// following frames, an interstitial show then dismiss. Starts (with their GDPR flags), the test
+// callback on a later frame; a rewarded video calls show on the next frame, plays for VideoLength
+// seconds of game time, then calls complete and dismiss; an interstitial calls show then dismiss. Starts (with their GDPR flags), the test
 // suite, the Adjust id, pause/resume calls and tracked purchases are recorded for tests.
 using System;
 using System.Collections.Generic;
@@ -42,6 +42,8 @@ namespace AMR
 		public static bool SkipNextRewardedVideo;
 		/// <summary>Stand-in knob: the next rewarded video fails to show (fail callback only).</summary>
 		public static bool FailNextRewardedVideo;
+		/// <summary>How long a rewarded video plays before it completes, in seconds of game time.</summary>
+		public const float VideoLength = 15f;
 
 		public static void startWithConfig(AMRSdkConfig config) { started = true; Starts.Add(config.Copy()); }
 		public static bool initialized() => started;
@@ -77,8 +79,10 @@ namespace AMR
 			SkipNextRewardedVideo = false;
 			RewardedVideosShown++;
 			Engine.Later(() => onVideoShow?.Invoke(), 1);
-			if (!skip) Engine.Later(() => onVideoComplete?.Invoke(), 2);
-			Engine.Later(() => onVideoDismiss?.Invoke(), skip ? 2 : 3);
+			if (skip) { Engine.Later(() => onVideoDismiss?.Invoke(), 2); return; }
+			float end = Time.unscaledTime + VideoLength;
+			void Playing() { if (Time.unscaledTime < end) Engine.Later(Playing); else { onVideoComplete?.Invoke(); Engine.Later(() => onVideoDismiss?.Invoke()); } }
+			Engine.Later(Playing, 2);
 		}
 
 		public static void loadInterstitial()

@@ -67,7 +67,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void TheLastMoveWithTheTopLeftEndsInTheOutOfMovesMenuAndTheContinueCostsItsGemsOnce()
+    public void TheLastMoveWithTheTopLeftEndsInTheOutOfMovesMenuAndThePaidContinuePlaysOn()
     {
         StartLevel(90, Pair);
         ShootUp(BallColor.green);
@@ -79,13 +79,21 @@ public class LevelTests
 
         Play.Input("Canvas/MenuPreGameOver Play");
         Play.Input("Canvas/MenuPreGameOver Play");
-        Play.Run(1f);
+        Play.Run(2f);
         Assert.Equal(60, PlayerPrefs.GetInt("Gems"));
+        ShootUp(BallColor.violet);
+        Assert.Equal(17, creatorBall.Instance.AllBalls().Count);
+        Assert.Equal(3, LevelData.LimitAmount);
         Assert.False(Play.Canvas("MenuPreGameOver").activeSelf);
-        Play.Run(1f);
-        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
-        Assert.NotNull(mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy);
-        Assert.Equal(4, LevelData.LimitAmount);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void ARoundedLevelIsWonWhenTheRingAroundItsCentreIsCleared()
+    {
+        StartLevel(1000);
+        ShootUp(BallColor.blue);
+        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
         Play.NoErrors();
     }
 

@@ -15,6 +15,7 @@ public class LivesAndBoostsTests
             PlayerPrefs.SetInt("lastOpenedLevel", level);
             PlayerPrefs.SetInt("OpenLevel", level + 1);
             PlayerPrefs.SetInt("FiveBallTutorial", 1);
+            PlayerPrefs.SetInt("BoostTutorial", 4);
             more?.Invoke();
         });
         Play.Run(2f);
@@ -23,12 +24,7 @@ public class LivesAndBoostsTests
     /// <summary>The player leaves the app and comes back this many hours later.</summary>
     static void Relaunch(string scene, double hours)
     {
-        Host.Scenes.Quit();
-        Engine.Reset();
-        Play.Restart();
-        PlayerPrefs.Reload();
-        PlayerPrefs.SetString("DateOfExit3", DateTime.Parse(PlayerPrefs.GetString("DateOfExit3")).AddHours(-hours).ToString());
-        Host.Scenes.Start(scene);
+        Play.Relaunch(scene, () => PlayerPrefs.SetString("DateOfExit3", DateTime.Parse(PlayerPrefs.GetString("DateOfExit3")).AddHours(-hours).ToString()));
         Play.Run(2f);
     }
 
@@ -46,9 +42,8 @@ public class LivesAndBoostsTests
     [Fact]
     public void BoostsChosenBeforeALevelAreUsedInItAndTheirCountsSaved()
     {
-        Start("map", more: () => PlayerPrefs.SetInt("FiveBallsBoost", 1));
+        Start("map", more: () => { PlayerPrefs.SetInt("FiveBallsBoost", 1); PlayerPrefs.SetInt("BoostTutorial", 0); });
         Play.Canvas("MenuPlay").SetActive(true);
-        Play.Canvas("BoostTutorial").SetActive(true); // as the scene shows it with MenuPlay: a free aim
         Play.Run(6.5f);
         Assert.True(BoostVariables.AimBoost);
         Assert.True(On("MenuPlay/Image/Boosters/AimBoost/checkaim"));
@@ -110,6 +105,34 @@ public class LivesAndBoostsTests
     }
 
     [Fact]
+    public void TheAimAndExtraSwitchBoughtForALevelAreNotLeftSelectedAfterItsWin()
+    {
+        Start("map", level: 0);
+        Play.Input("LevelsMap/Levels/Level01 OnMouseDown");
+        BuyOnMap("AimBoost", "buyaim");
+        BuyOnMap("ExtraSwitchBallsBoost", "buyswitchball");
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(12f);
+        Play.Input("touch 0 3");
+        Play.Run(2f);
+        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
+        Assert.False(BoostVariables.AimBoost || BoostVariables.ExtraSwitchBallsBoost);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheBoostTutorialOpensWithMenuPlayAtItsFirstStageAndNotOnceItIsDone()
+    {
+        Start("map", more: () => PlayerPrefs.SetInt("BoostTutorial", 0));
+        Play.Input("LevelsMap/Levels/Level06 OnMouseDown");
+        Assert.True(On("BoostTutorial/AimBoost"));
+        Start("map");
+        Play.Input("LevelsMap/Levels/Level06 OnMouseDown");
+        Assert.True(On("MenuPlay") && !On("BoostTutorial"));
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void LivesAreSpentOnPlayAndBoughtWithGemsOrByVideo()
     {
         Start("map", lifes: 0);
@@ -120,7 +143,7 @@ public class LivesAndBoostsTests
         Play.Run(1f);
         Assert.True(On("LiveShop"));
         Play.Input("Canvas/LiveShop CloseGiveRewarded");
-        Play.Run(1f);
+        Play.Run(18f);
         Assert.Equal(1, InitScript.Lifes);
         Play.Canvas("LiveShop").GetComponent<AnimationManager>().BuyLife(Play.Canvas("LiveShop/Image/BuyLife1"));
         Play.Run(1f);
@@ -168,7 +191,7 @@ public class LivesAndBoostsTests
     {
         UnityEngine.Random.InitState(seed);
         Play.Input("Canvas/DailyRewardsPopup " + turn);
-        Play.Run(5f);
+        Play.Run(20f);
         Assert.True(Wheel.ClaimButton.activeSelf);
         Play.Input("Canvas/DailyRewardsPopup ClaimAward");
         Play.Run(1.5f);

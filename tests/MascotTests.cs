@@ -18,6 +18,7 @@ public class MascotTests
 
         Play.Input("touch 0 3");
         Assert.Contains("hitA", Played("Rooster"));
+        Assert.Equal("hitB", Now("Rooster"));
         Assert.Contains("Aim", Played("Cow"));
         Assert.Equal("nisan", GameObject.Find("Hero").GetComponent<Animator>().state);
 

@@ -47,6 +47,17 @@ public static class Play
         }
     }
 
+    /// <summary>The player quits and starts the program again at this scene, with these saved values changed.</summary>
+    public static void Relaunch(string scene, Action prefs = null)
+    {
+        Host.Scenes.Quit();
+        Engine.Reset();
+        Restart();
+        PlayerPrefs.Reload();
+        prefs?.Invoke();
+        Host.Scenes.Start(scene);
+    }
+
     public static void Run(float seconds) => Engine.Run(seconds);
 
     public static GameObject Canvas(string path) => GameObject.Find("Canvas").transform.Find(path).gameObject;

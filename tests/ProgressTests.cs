@@ -8,11 +8,14 @@ using Xunit;
 public class ProgressTests
 {
     // Saved values "key=value;...", on top of a player who has started before.
+    // Level 44: one blue row, won by one blue shot.
+    const string OneRow = "MODE 0\nLIMIT 5\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n";
+
     static void Start(string scene, string prefs = "")
     {
         Play.Start(scene, () =>
         {
-            foreach (string pair in ("Launched=1;Lifes=5;Session=2;GameLanguage=English;" + prefs).Split(';', StringSplitOptions.RemoveEmptyEntries))
+            foreach (string pair in ("Launched=1;Lifes=5;Session=2;GameLanguage=English;BoostTutorial=4;" + prefs).Split(';', StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] p = pair.Split('=');
                 if (int.TryParse(p[1], out int i)) PlayerPrefs.SetInt(p[0], i); else PlayerPrefs.SetString(p[0], p[1]);
@@ -136,7 +139,7 @@ public class ProgressTests
         Start("map", "lastOpenedLevel=15;ChestGift=1");
         Tap("LevelsMap/Maps/Chest2");
         Play.Input("Canvas/Claimscreen RewardedShow");
-        Play.Run(4f);
+        Play.Run(19f);
         Assert.Equal(2, Pref("ColorBallBoost"));
         Assert.False(On("Claimscreen"));
         Play.NoErrors();
@@ -174,6 +177,7 @@ public class ProgressTests
         Assert.Equal("12 hrs", Text("RewardMenuGift/rewardgift11/etiket/Text"));
         Assert.True(On("RewardMenuGift/rewardgift23"));
         Play.Input("Canvas/RewardMenuGift Claim");
+        Play.Input("Canvas/RewardMenuGift Claim");
         Assert.Equal(12, Pref("UnlimitedLifeTime"));
         Assert.Equal(1, Pref("FireBallBoost"));
         Play.Run(5f);
@@ -192,6 +196,17 @@ public class ProgressTests
         Assert.Equal(game, Pref("RG_number"));
         Assert.Equal(game == 1, On("RewardGame"));
         for (int i = 1; i <= 10; i++) Assert.Equal(stars, Pref(string.Format("R_Level.{0:000}.StarsCount", i)));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheRewardGamesTimeLeftStaysAfterAQuitAndARestart()
+    {
+        Start("map", "lastOpenedLevel=41;RG_number=1;DateOfExit4=" + DateTime.Now.AddHours(-35));
+        Play.Relaunch("map");
+        Play.Run(1f);
+        Assert.Equal(1, Pref("RG_number"));
+        Assert.StartsWith("00:59:", Text("RewardGame/RewardGame/time/Timer"));
         Play.NoErrors();
     }
 
@@ -227,9 +242,23 @@ public class ProgressTests
     }
 
     [Fact]
+    public void AReplayedLevelPaysNoStarsItWasPaidBefore()
+    {
+        Resources.Add("Levels/44", new TextAsset(OneRow));
+        Start("map", "lastOpenedLevel=44;Level.044.StarsCount=3;Gems=100");
+        Tap("LevelsMap/Levels/Level44");
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Run(4.5f);
+        ShootToWin(BallColor.blue);
+        Assert.True(On("MenuComplete"));
+        Assert.Equal(100, Pref("Gems"));
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void AWonLevelsBestScoreShowsOnItsMenuCompleteAndMenuPlay()
     {
-        Resources.Add("Levels/44", new TextAsset("MODE 0\nLIMIT 5\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n"));
+        Resources.Add("Levels/44", new TextAsset(OneRow));
         Start("game", "OpenLevel=44;lastOpenedLevel=43");
         Play.Run(3.5f);
         ShootToWin(BallColor.blue);

@@ -124,7 +124,7 @@ public class SettingsAndLanguageTests
         {
             mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(BallColor.green);
             Play.Input("touch 0 3");
-            Play.Run(2f);
+            Play.Run(2.5f);
         }
         Play.Input("Canvas/MenuPreGameOver CloseMenu");
     }

@@ -146,8 +146,9 @@ public class ShopAndAdsTests : IDisposable
     {
         OutOfMoves();
         Play.Input("Canvas/MenuPreGameOver ShowRewarded");
+        Play.Run(14f);
         Assert.Equal(0, Pref("Gems"));
-        Play.Run(2f);
+        Play.Run(4f);
         Assert.Equal(1, Pref("Gems"));
         Assert.Equal(0, Pref("RewardedVideoAwards"));
         Assert.Contains(Adjust.TrackedEvents, e => e.eventToken == "m9fsgc");
@@ -189,7 +190,7 @@ public class ShopAndAdsTests : IDisposable
         Play.Run(2f);
         PlayerPrefs.SetInt("RewardedVideoAwards", award);
         AMRSDK.showRewardedVideo();
-        Play.Run(3f);
+        Play.Run(17f);
         Assert.Equal(new object[] { gems, lives, scene }, new object[] { Pref("Gems"), Pref("Lifes"), SceneManager.GetActiveScene().name });
         if (award == 3) Assert.Single(creatorBall.Instance.AllBalls(), b => b.tag == "Bomb");
         Play.NoErrors();

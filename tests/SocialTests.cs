@@ -26,6 +26,7 @@ public class SocialTests : IDisposable
             PlayerPrefs.SetInt("Lifes", 2);
             PlayerPrefs.SetInt("lastOpenedLevel", 3);
             PlayerPrefs.SetInt("Level.001.StarsCount", 3);
+            PlayerPrefs.SetInt("BoostTutorial", 4);
             prefs?.Invoke();
         });
         Play.Run(1);
@@ -78,10 +79,12 @@ public class SocialTests : IDisposable
     [Fact]
     public void FriendsAreAskedForLivesAndTheInboxAcceptsAGiftAndSendsALife()
     {
-        // A player whose new account brings no lives (FirstPlay3 taken), with 2 lives.
-        Start("map", () => PlayerPrefs.SetInt("FirstPlay3", 5));
+        // A player whose new account brings no lives (FirstPlay3 taken), with none left: Play opens the life shop.
+        Start("map", () => { PlayerPrefs.SetInt("FirstPlay3", 5); PlayerPrefs.SetInt("Lifes", 0); });
         Login();
-        Play.Canvas("AskForLives").SetActive(true);
+        Play.Input("LevelsMap/Levels/Level04 OnMouseDown");
+        Play.Input("Canvas/MenuPlay Play");
+        Play.Input("Canvas/LiveShop ShowAskForLives");
         Play.Run(0.5f);
         foreach (var row in Play.Canvas("AskForLives/_askForParent").GetComponentsInChildren<LifeRequestData>()) row.Toggle.isOn = true;
         Play.Input("Canvas/AskForLives OnSendClicked");
@@ -98,7 +101,7 @@ public class SocialTests : IDisposable
         Row("MessagesDialog/_receiveParent").Toggle.isOn = true;
         Play.Input("Canvas/MessagesDialog OnAcceptButtonClicked");
         Play.Run(1);
-        Assert.Equal(3, PlayerPrefs.GetInt("Lifes"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Lifes"));
         Assert.DoesNotContain(FB.Requests, r => r.Id == gift);
         Assert.Equal("1", Badge);
 
@@ -113,16 +116,21 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
-    public void AFirstLoginGetsTheNewAccountGiftAndAReturningOneMergesOnlyHigherCloudValues()
+    public void AFirstLoginRunsOnceGetsTheNewAccountGiftAndAReturningOneMergesOnlyHigherCloudValues()
     {
         Start("menu");
+        int logins = 0;
+        NetworkManager.OnLoginEvent += () => logins++;
         Login("Canvas/Login");
+        Assert.Equal(1, logins);
         Assert.Equal(105, PlayerPrefs.GetInt("Gems"));
         Assert.Equal(5, PlayerPrefs.GetInt("Lifes"));
         Assert.Equal("105", Cloud("Gems"));
         Play.Input("Canvas/PlayMain Play");
         Play.Run(6);
         Assert.Equal("map", SceneManager.GetActiveScene().name);
+        Login(); // the login gift, kept from the menu's login
+        Assert.Equal(125, PlayerPrefs.GetInt("Gems"));
         Play.NoErrors();
 
         // The same player on a second device, which has played further in some ways and not in others.

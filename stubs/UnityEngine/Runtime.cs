@@ -132,6 +132,8 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Engine.Broadcast("OnApplicationQuit");
+			// As the engine quits: the scene's objects hear OnDisable and OnDestroy, then the saved data is written.
+			foreach (var go in Engine.Roots()) Engine.DestroyNow(go);
 			PlayerPrefs.Save();
 			Engine.QuitRequested = true;
 		}
