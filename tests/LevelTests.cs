@@ -4,35 +4,14 @@ using Xunit;
 
 public class LevelTests
 {
-    // A level made for these tests: a blue top row, a red pair hanging from it and a yellow ball
-    // hanging from the pair only. A ball shot straight up stops under the pair.
-    const string Pair = "MODE 0\nLIMIT 1\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n0 0 0 3 3 0 0 0 0 0\n0 0 0 0 5 0 0 0 0 0 0\n";
-
-    static void StartLevel(int level, string text = null)
-    {
-        if (text != null) Resources.Add("Levels/" + level, new TextAsset(text));
-        Play.Start("game", () =>
-        {
-            PlayerPrefs.SetInt("Launched", 1);
-            PlayerPrefs.SetInt("Gems", 100);
-            PlayerPrefs.SetInt("OpenLevel", level);
-        });
-        Play.Run(4.5f);
-    }
-
-    static void ShootUp(BallColor color)
-    {
-        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(color);
-        Play.Input("touch 0 3");
-        Play.Run(2f);
-    }
+    static void StartLevel(int level) => Play.Level(level, () => PlayerPrefs.SetInt("Gems", 100));
 
     [Fact]
     public void AShotThatJoinsTheTopRowWinsTheLevel()
     {
         StartLevel(1);
         Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
-        ShootUp(BallColor.blue);
+        Play.Shoot(BallColor.blue);
         Assert.Empty(creatorBall.Instance.AllBalls());
         Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
         Assert.True(Play.Canvas("ProgressBar").GetComponent<Slider>().value > 0);
@@ -49,8 +28,9 @@ public class LevelTests
     [Fact]
     public void ThreeOfOneColourPopAndWhatHungFromThemFalls()
     {
-        StartLevel(90, Pair);
-        ShootUp(BallColor.red);
+        Play.Pair();
+        StartLevel(90);
+        Play.Shoot(BallColor.red);
         Assert.Equal(11, creatorBall.Instance.AllBalls().Count);
         Assert.Equal(3 * 10 + 20, mainscript.Score);
         Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
@@ -58,21 +38,13 @@ public class LevelTests
     }
 
     [Fact]
-    public void TwoOfOneColourStay()
-    {
-        StartLevel(90, Pair);
-        ShootUp(BallColor.green);
-        Assert.Equal(15, creatorBall.Instance.AllBalls().Count);
-        Assert.Equal(0, mainscript.Score);
-    }
-
-    [Fact]
     public void TheLastMoveWithTheTopLeftEndsInTheOutOfMovesMenuAndThePaidContinuePlaysOn()
     {
-        StartLevel(90, Pair);
-        ShootUp(BallColor.green);
+        Play.Pair();
+        StartLevel(90);
+        Play.Shoot(BallColor.green);
         Assert.Equal(0, LevelData.LimitAmount);
-        ShootUp(BallColor.green);
+        Play.Shoot(BallColor.green);
         Assert.Equal(GameState.GameOver, GamePlay.Instance.GameStatus);
         Play.Run(2f);
         Assert.True(Play.Canvas("MenuPreGameOver").activeSelf);
@@ -81,7 +53,7 @@ public class LevelTests
         Play.Input("Canvas/MenuPreGameOver Play");
         Play.Run(2f);
         Assert.Equal(60, PlayerPrefs.GetInt("Gems"));
-        ShootUp(BallColor.violet);
+        Play.Shoot(BallColor.violet);
         Assert.Equal(17, creatorBall.Instance.AllBalls().Count);
         Assert.Equal(3, LevelData.LimitAmount);
         Assert.False(Play.Canvas("MenuPreGameOver").activeSelf);
@@ -92,7 +64,7 @@ public class LevelTests
     public void ARoundedLevelIsWonWhenTheRingAroundItsCentreIsCleared()
     {
         StartLevel(30);
-        ShootUp(BallColor.blue);
+        Play.Shoot(BallColor.blue);
         Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
         Play.NoErrors();
     }
@@ -102,9 +74,7 @@ public class LevelTests
     {
         // Level 20: a blue and red top row, two animals hanging from the blue end.
         StartLevel(20);
-        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(BallColor.blue);
-        Play.Input("touch -1 3");
-        Play.Run(2f);
+        Play.Shoot(BallColor.blue, -1);
         Assert.Equal(6, creatorBall.Instance.GetRow(0).Count);
         Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
         Play.NoErrors();

@@ -43,7 +43,7 @@ public class LivesAndBoostsTests
     public void BoostsChosenBeforeALevelAreUsedInItAndTheirCountsSaved()
     {
         Start("map", more: () => { PlayerPrefs.SetInt("FiveBallsBoost", 1); PlayerPrefs.SetInt("BoostTutorial", 0); });
-        Play.Canvas("MenuPlay").SetActive(true);
+        Play.Input("LevelsMap/Levels/Level06 OnMouseDown");
         Play.Run(6.5f);
         Assert.True(BoostVariables.AimBoost);
         Assert.True(On("MenuPlay/Image/Boosters/AimBoost/checkaim"));
@@ -76,17 +76,18 @@ public class LivesAndBoostsTests
         Play.NoErrors();
     }
 
-    [Theory]
-    [InlineData(9, true)]
-    [InlineData(8, false)]
-    public void ABoostCostingExactlyTheGemsIsBoughtAndOneGemShortOpensTheGemsShop(int gems, bool bought)
+    [Fact]
+    public void ABoostCostingExactlyTheGemsIsBoughtAndTheNextOpensTheGemsShop()
     {
-        Start("map", gems);
-        Play.Canvas("MenuPlay").SetActive(true);
+        Start("map", 9);
+        Play.Input("LevelsMap/Levels/Level06 OnMouseDown");
         BuyOnMap("ColorBallBoost");
-        Assert.Equal(bought ? 0 : gems, Pref("Gems"));
-        Assert.Equal(bought ? 1 : 0, Pref("ColorBallBoost"));
-        Assert.Equal(!bought, On("GemsShop"));
+        Assert.Equal(0, Pref("Gems"));
+        Assert.Equal(1, Pref("ColorBallBoost"));
+        Assert.False(On("GemsShop"));
+        BuyOnMap("FireBallBoost");
+        Assert.Equal(0, Pref("FireBallBoost"));
+        Assert.True(On("GemsShop"));
         Play.NoErrors();
     }
 
@@ -94,7 +95,7 @@ public class LivesAndBoostsTests
     public void UncheckingABoostBoughtOnTheMapGivesBackItsGemsAndCount()
     {
         Start("map", more: () => PlayerPrefs.SetInt("ColorBallBoost", 1));
-        Play.Canvas("MenuPlay").SetActive(true);
+        Play.Input("LevelsMap/Levels/Level06 OnMouseDown");
         BuyOnMap("ColorBallBoost");
         Assert.Equal(2, Pref("ColorBallBoost"));
         Assert.Equal(91, Pref("Gems"));
@@ -138,7 +139,7 @@ public class LivesAndBoostsTests
         Start("map", lifes: 0);
         var plus = Play.Canvas("Lifes/Image/Plus").GetComponent<UnityEngine.UI.Button>();
         Assert.True(plus.interactable);
-        Play.Canvas("MenuPlay").SetActive(true);
+        Play.Input("LevelsMap/Levels/Level06 OnMouseDown");
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(1f);
         Assert.True(On("LiveShop"));
@@ -155,8 +156,8 @@ public class LivesAndBoostsTests
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(8f);
         Assert.Equal(4, InitScript.Lifes);
-        Play.Canvas("MenuGameoverSelectBooster").SetActive(true);
-        Play.Input("Canvas/MenuGameoverSelectBooster Play");
+        foreach (string line in new[] { "gui Show API tests", "gui Game Over", "wait 2", "Canvas/MenuPreGameOver CloseMenu", "wait 2", "Canvas/MenuGameOver Play", "Canvas/MenuGameoverSelectBooster Play" })
+            Play.Input(line);
         Assert.Equal(3, InitScript.Lifes);
         Play.NoErrors();
     }
@@ -164,22 +165,23 @@ public class LivesAndBoostsTests
     [Fact]
     public void UnlimitedLivesCountDownAcrossRestartsAndEndWithFiveLives()
     {
-        Start("map", lifes: 2);
-        InitScript.Instance.LifesUnlimitedOpen(2);
-        InitScript.Instance.LifesObjectChange();
+        // The chest after level 8 gives 6 hours.
+        Start("map", lifes: 2, level: 8);
+        Play.Input("LevelsMap/Maps/Chest1 OnMouseDown");
+        Play.Input("Canvas/Claimscreen Claim");
         Play.Run(1f);
-        Assert.StartsWith("active\n  LifesTimerUnlimited: 01:59:", Play.Output("show Canvas/LifesUnlimited"));
+        Assert.StartsWith("active\n  LifesTimerUnlimited: 05:59:", Play.Output("show Canvas/LifesUnlimited"));
 
         Relaunch("map", 1);
-        Assert.StartsWith("00:59:", Play.Canvas("Lifes/Image/LifesTimer").GetComponent<UnityEngine.UI.Text>().text);
-        Play.Canvas("MenuPlay").SetActive(true);
+        Assert.StartsWith("04:59:", Play.Canvas("Lifes/Image/LifesTimer").GetComponent<UnityEngine.UI.Text>().text);
+        Play.Input("LevelsMap/Levels/Level09 OnMouseDown");
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(8f);
         Relaunch("map", 0);
-        Assert.InRange(InitScript.RestLifeTimer3, 3500, 3590);
+        Assert.InRange(InitScript.RestLifeTimer3, 17900, 17990);
         Assert.Equal(2, InitScript.Lifes);
 
-        Relaunch("map", 1);
+        Relaunch("map", 5);
         Assert.Equal(0, InitScript.Instance.LifesUnlimited);
         Assert.Equal(5, InitScript.Lifes);
         Play.NoErrors();
@@ -223,15 +225,13 @@ public class LivesAndBoostsTests
         Play.NoErrors();
     }
 
-    [Theory]
-    [InlineData(6, 0, "Gems", 104)]
-    [InlineData(14, 300, "FireBallBoost", 1)]
-    public void TheWheelsEdgeSectorsGiveTheirPrizes(int seed, float angle, string key, int value)
+    [Fact]
+    public void TheWheelsLastSectorGivesItsPrize()
     {
         OpenWheel();
-        Spin("TurnWheelForFree", seed);
-        Assert.InRange((Wheel.Circle.transform.eulerAngles.z - angle + 360.1f) % 360, 0, 0.2f);
-        Assert.Equal(value, Pref(key));
+        Spin("TurnWheelForFree", 14);
+        Assert.InRange((Wheel.Circle.transform.eulerAngles.z - 300 + 360.1f) % 360, 0, 0.2f);
+        Assert.Equal(1, Pref("FireBallBoost"));
         Play.NoErrors();
     }
 

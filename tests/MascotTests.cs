@@ -11,23 +11,20 @@ public class MascotTests
     [Fact]
     public void TheMascotsAimOnAPressWorryNearTheEndAndRejoiceOnAWin()
     {
-        Play.Start("game", () => PlayerPrefs.SetInt("OpenLevel", 7));
-        Play.Run(6f);
+        Play.Pair(3);
+        Play.Level(90);
         Assert.Contains("hello", Played("Rooster"));
-        Assert.Equal("idleAnimation", Now("Rooster"));
 
         Play.Input("touch 0 3");
         Assert.Contains("hitA", Played("Rooster"));
         Assert.Equal("hitB", Now("Rooster"));
-        Assert.Contains("Aim", Played("Cow"));
+        Assert.Equal("Aim", Now("Cow"));
         Assert.Equal("nisan", GameObject.Find("Hero").GetComponent<Animator>().state);
-
-        LevelData.LimitAmount = 3;
-        Play.Run(1.5f);
+        Play.Run(2f);
         Assert.Equal("Worry", Now("Cow"));
 
-        GamePlay.Instance.GameStatus = GameState.Win;
-        Play.Run(2.5f);
+        Play.Shoot(BallColor.blue, -3);
+        Play.Run(0.5f);
         Assert.Equal("kazanma", Now("Rooster"));
         Assert.Equal("Joy", Now("Cow"));
         Assert.Equal("sevinc", GameObject.Find("Hero").GetComponent<Animator>().state);

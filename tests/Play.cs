@@ -76,5 +76,24 @@ public static class Play
         return printed.ToString();
     }
 
+    /// <summary>A returning player's start in this level, run until its goal panel has gone.</summary>
+    public static void Level(int level, Action prefs = null)
+    {
+        Start("game", () => { PlayerPrefs.SetInt("Launched", 1); PlayerPrefs.SetInt("OpenLevel", level); prefs?.Invoke(); });
+        Run(4.5f);
+    }
+
+    /// <summary>Level 90, made for the tests, with these moves: a blue top row, a red pair hanging from it and
+    /// a yellow ball hanging from the pair only. A ball shot straight up stops under the pair.</summary>
+    public static void Pair(int moves = 1) => Resources.Add("Levels/90", new TextAsset("MODE 0\nLIMIT " + moves + "\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n0 0 0 3 3 0 0 0 0 0\n0 0 0 0 5 0 0 0 0 0 0\n"));
+
+    /// <summary>The loaded ball, made this colour, shot at (x, 3), and the loop run while it flies.</summary>
+    public static void Shoot(BallColor color, int x = 0)
+    {
+        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(color);
+        Input("touch " + x + " 3");
+        Run(2f);
+    }
+
     public static void NoErrors() => Assert.Empty(Engine.Exceptions);
 }

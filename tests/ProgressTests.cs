@@ -8,9 +8,6 @@ using Xunit;
 public class ProgressTests
 {
     // Saved values "key=value;...", on top of a player who has started before.
-    // Level 44: one blue row, won by one blue shot.
-    const string OneRow = "MODE 0\nLIMIT 5\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n";
-
     static void Start(string scene, string prefs = "")
     {
         Play.Start(scene, () =>
@@ -31,16 +28,6 @@ public class ProgressTests
     static string Text(string path) => Play.Canvas(path).GetComponent<Text>().text;
     static int Pref(string key) => PlayerPrefs.GetInt(key);
     static string Scene => SceneManager.GetActiveScene().name;
-
-    // The level's intro panel tapped away, then a ball of the top row's colour shot straight up:
-    // the row pops and everything below it falls.
-    static void ShootToWin(BallColor color)
-    {
-        Play.Run(2.5f);
-        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(color);
-        Play.Input("touch 0 3");
-        Play.Run(4f);
-    }
 
     [Fact]
     public void TheMapShowsSavedStarsOpensTheNextLevelAndKeepsLaterOnesLocked()
@@ -157,8 +144,9 @@ public class ProgressTests
         Assert.Equal("mapReward", Scene);
         Assert.Equal("Game 1", Text("MenuPlay/Image/rewardname"));
         Play.Input("Canvas/MenuPlay Play");
-        Play.Run(4.5f);
-        ShootToWin(BallColor.red);
+        Play.Run(7f);
+        Play.Shoot(BallColor.red);
+        Play.Run(2f);
         Play.Input("Canvas/MenuComplete CloseMenuComplete");
         Play.Run(3f);
         Assert.Equal("mapReward", Scene);
@@ -244,12 +232,12 @@ public class ProgressTests
     [Fact]
     public void AReplayedLevelPaysNoStarsItWasPaidBefore()
     {
-        Resources.Add("Levels/44", new TextAsset(OneRow));
         Start("map", "lastOpenedLevel=44;Level.044.StarsCount=3;Gems=100");
         Tap("LevelsMap/Levels/Level44");
         Play.Input("Canvas/MenuPlay Play");
-        Play.Run(4.5f);
-        ShootToWin(BallColor.blue);
+        Play.Run(7f);
+        Play.Shoot(BallColor.violet); // level 44: violet, with a gap up its middle
+        Play.Run(2f);
         Assert.True(On("MenuComplete"));
         Assert.Equal(100, Pref("Gems"));
         Play.NoErrors();
@@ -258,10 +246,10 @@ public class ProgressTests
     [Fact]
     public void AWonLevelsBestScoreShowsOnItsMenuCompleteAndMenuPlay()
     {
-        Resources.Add("Levels/44", new TextAsset(OneRow));
         Start("game", "OpenLevel=44;lastOpenedLevel=43");
-        Play.Run(3.5f);
-        ShootToWin(BallColor.blue);
+        Play.Run(6f);
+        Play.Shoot(BallColor.violet);
+        Play.Run(2f);
         string best = Pref("Score44").ToString();
         Assert.NotEqual("0", best);
         Assert.Equal(best, Text("MenuComplete/Leadboardoffline/Slot/Score"));

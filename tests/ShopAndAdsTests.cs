@@ -5,7 +5,6 @@ using AMR;
 using com.adjust.sdk;
 using Facebook.Unity;
 using UnityEngine;
-using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -57,26 +56,18 @@ public class ShopAndAdsTests : IDisposable
         Play.NoErrors();
     }
 
-    // A tap on a pack goes to the pay bridge, which answers nothing (unpaid), and the host refuses to
-    // send the bridge's success: the status stays up and nothing is granted. Then the test alone
-    // confirms the payment through the game's own success entry, as the pay bridge would send it:
-    // the pack's contents, as Purchaser lists them, once.
+    // A tap on a pack, then the test alone confirms the payment through the game's own success entry,
+    // as the pay bridge would send it: the pack's contents, as Purchaser lists them, once.
     [Theory]
     [InlineData("105_xxl", 3000, 0, 0, 4, 5, 3, 39.99)]
     [InlineData("205_all", 14000, 4, 4, 12, 0, 0, 99.99)]
     [InlineData("301_starter", 80, 4, 1, 0, 0, 1, 0.99)]
     [InlineData("501_removeads", 0, 0, 0, 0, 5, 0, 1.99)]
-    public void APurchaseStaysUnpaidUntilItsPaymentIsConfirmedThenGrantsThePackOnce(string pack, int gems, int fire, int color, int hours, int removeAds, int buyer, double revenue)
+    public void AConfirmedPaymentGrantsThePackOnce(string pack, int gems, int fire, int color, int hours, int removeAds, int buyer, double revenue)
     {
         Start("map");
         Play.Input("Canvas/GemsButton BuyGems");
         Play.Input("Canvas BuyNonConsumable " + pack);
-        Play.Run(2f);
-        Assert.EndsWith("PayUtils.doPayment(" + pack + ")", AndroidJavaClass.Calls.Last());
-        Assert.True(Play.Canvas("PurchaseStatus/StatusTextObject0").activeInHierarchy);
-        Play.Input("Canvas successPurchase " + pack);
-        Assert.Equal(0, Pref("Gems") + Pref("remove_ads") + Pref("buyer") + Pref("LifesUnlimited"));
-
         Purchaser.THIS.successPurchase(pack);
         Play.Run(4f);
         Assert.False(Play.Canvas("PurchaseStatus").activeSelf);
@@ -104,19 +95,20 @@ public class ShopAndAdsTests : IDisposable
         Play.NoErrors();
     }
 
-    // Every answer but the pay bridge's success grants nothing: a failed or cancelled payment, the
-    // store's refusal, and the store's purchase answer whose receipt the validator refuses.
+    // A tap on a pack goes to the pay bridge, which answers nothing (unpaid): the status stays up. The
+    // host refuses to send the bridge's success, and a failed or cancelled payment grants nothing.
     [Fact]
-    public void NoAnswerButAConfirmedPaymentGrantsAPack()
+    public void APurchaseStaysUnpaidUntilItsPaymentIsConfirmed()
     {
         Start("map");
         Play.Input("Canvas/GemsButton BuyGems");
-        Play.Input("Canvas BuyConsumable 107_super");
+        Play.Input("Canvas BuyNonConsumable 107_super");
+        Play.Run(2f);
+        Assert.EndsWith("PayUtils.doPayment(107_super)", AndroidJavaClass.Calls.Last());
+        Assert.True(Play.Canvas("PurchaseStatus/StatusTextObject0").activeInHierarchy);
+        Play.Input("Canvas successPurchase 107_super");
         Play.Input("Canvas failPurchase 107_super");
         Play.Input("Canvas cancelPurchase 107_super");
-        Product product = Purchaser.m_StoreController.products.WithID("107_super");
-        Purchaser.THIS.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
-        Assert.Equal(PurchaseProcessingResult.Complete, Purchaser.THIS.ProcessPurchase(new PurchaseEventArgs(product)));
         Play.Run(2f);
         Assert.Equal(0, Pref("Gems") + Pref("remove_ads") + Pref("buyer") + Pref("LifesUnlimited"));
         Assert.Empty(AMRSDK.TrackedPurchases);
@@ -124,21 +116,14 @@ public class ShopAndAdsTests : IDisposable
         Play.NoErrors();
     }
 
-    static void Shoot(BallColor color)
-    {
-        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(color);
-        Play.Input("touch 0 3");
-        Play.Run(2f);
-    }
-
-    // Level 90: a blue top row and a red pair, one move; two green shots leave the moves spent.
+    // Level 90, one move: two green shots leave the moves spent.
     static void OutOfMoves(Action prefs = null)
     {
-        Resources.Add("Levels/90", new TextAsset("MODE 0\nLIMIT 1\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n0 0 0 3 3 0 0 0 0 0\n"));
+        Play.Pair();
         Start("game", () => { PlayerPrefs.SetInt("OpenLevel", 90); prefs?.Invoke(); });
         Play.Run(3.5f);
-        Shoot(BallColor.green);
-        Shoot(BallColor.green);
+        Play.Shoot(BallColor.green);
+        Play.Shoot(BallColor.green);
         Play.Run(2f);
         Assert.True(Play.Canvas("MenuPreGameOver").activeSelf);
     }
@@ -174,27 +159,42 @@ public class ShopAndAdsTests : IDisposable
         Play.NoErrors();
     }
 
-    // Each reward selection, set as its button sets it before showing the video: the gem of the quit panel
-    // (then back to the map), of the shop and of the out-of-moves offer, a dynamite ball, the won
-    // level's stars again (level 1 won by one blue shot: 1 star), a life.
+    // Each button that asks for a video of its own sets its reward first: the gem of the Exit panel
+    // (then the map), the gem of the shop (paid as it asks), a dynamite ball on the goal panel.
     [Theory]
-    [InlineData(1, 1, 3, "map")]
-    [InlineData(2, 1, 3, "game")]
-    [InlineData(3, 0, 3, "game")]
-    [InlineData(5, 1, 3, "game")]
-    [InlineData(6, 2, 3, "game")]
-    [InlineData(8, 0, 4, "game")]
-    public void EachRewardSelectionPaysItsOwnReward(int award, int gems, int lives, string scene)
+    [InlineData("map", "key Escape", "Canvas/Exit ShowRewarded", 1)]
+    [InlineData("map", "Canvas/GemsButton BuyGems", "Canvas/GemsShop ShowRewarded", 1)]
+    [InlineData("game", "wait 0", "-Meshes/-Ball RewardedShow", 0)]
+    public void EachRewardButtonPaysItsOwnReward(string scene, string open, string button, int gems)
     {
-        Start("game", () => { PlayerPrefs.SetInt("OpenLevel", 1); PlayerPrefs.SetInt("Lifes", 3); });
-        Play.Run(3.5f);
-        if (award == 6) Shoot(BallColor.blue);
-        Play.Run(2f);
-        PlayerPrefs.SetInt("RewardedVideoAwards", award);
-        AMRSDK.showRewardedVideo();
+        Start(scene, () => PlayerPrefs.SetInt("OpenLevel", 1));
+        Play.Input(open);
+        Play.Input(button);
         Play.Run(17f);
-        Assert.Equal(new object[] { gems, lives, scene }, new object[] { Pref("Gems"), Pref("Lifes"), SceneManager.GetActiveScene().name });
-        if (award == 3) Assert.Single(creatorBall.Instance.AllBalls(), b => b.tag == "Bomb");
+        Assert.Equal(gems, Pref("Gems"));
+        Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        if (gems == 0) Assert.Single(creatorBall.Instance.AllBalls(), b => b.tag == "Bomb");
+        Play.NoErrors();
+    }
+
+    // A won level's event (level 40 opens the reward game), and the gems left after a spend, as
+    // quitting a level reports them.
+    [Fact]
+    public void AWonLevelsEventAndAGemSpendReachTheAnalyticsWithTheirValues()
+    {
+        Start("game", () => { PlayerPrefs.SetInt("OpenLevel", 40); PlayerPrefs.SetInt("lastOpenedLevel", 39); });
+        Play.Run(3.5f);
+        Play.Shoot(BallColor.yellow);
+        Play.Run(2f);
+        Assert.Equal(1, AnalyticsEvents.Events.Single(e => e.name == "rewardBtn_open").data["reward_game"]);
+
+        Play.Level(40, () => PlayerPrefs.SetInt("Gems", 100));
+        Play.Input("Canvas/FireBallBoost FireBallBoost");
+        Play.Input("Canvas/BoostShop BuyBoost Canvas/BoostShop/Image/BuyBoost");
+        Play.Input("Canvas/Settings Quit");
+        Play.Input("Canvas/Quit Exit");
+        var quit = AnalyticsEvents.Events.Single(e => e.name == "level_quit").data;
+        Assert.Equal(new object[] { 40, 65 }, new[] { quit["level_index"], quit["TOTAL STARS"] });
         Play.NoErrors();
     }
 

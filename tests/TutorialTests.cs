@@ -1,26 +1,14 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class TutorialTests
 {
-    static void StartLevel(int level, System.Action prefs = null)
-    {
-        Play.Start("game", () =>
-        {
-            PlayerPrefs.SetInt("Launched", 1);
-            PlayerPrefs.SetInt("OpenLevel", level);
-            prefs?.Invoke();
-        });
-        Play.Run(4.5f);
-    }
-
     static GameObject Loaded() => mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy;
 
     [Fact]
     public void LevelFiveGivesColourBallsShowsTheBoostAndRemembersTheStep()
     {
-        StartLevel(5);
+        Play.Level(5);
         Assert.True(Play.Canvas("GameTutorial").activeSelf);
         Assert.Equal(GameState.GameTutorial, GamePlay.Instance.GameStatus);
         Assert.Equal(3, PlayerPrefs.GetInt("ColorBallBoost"));
@@ -37,16 +25,17 @@ public class TutorialTests
     [Fact]
     public void AFinishedStepIsNotShownOrGivenAgain()
     {
-        StartLevel(5, () => PlayerPrefs.SetInt("ColorballTutorial", 3));
+        Play.Level(5, () => PlayerPrefs.SetInt("ColorballTutorial", 3));
         Assert.False(Play.Canvas("GameTutorial").activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("ColorBallBoost"));
         Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+        Play.NoErrors();
     }
 
     [Fact]
     public void LevelFourTeachesTheSwapAndTheWinStepOpensMenuComplete()
     {
-        StartLevel(4);
+        Play.Level(4);
         Assert.True(Play.Canvas("GameTutorial").activeSelf);
         Assert.True(GameObject.Find("CanvasMoves").transform.Find("Hand").gameObject.activeSelf);
         GameObject loaded = Loaded(), next = mainscript.Instance.boxSecond.GetComponent<Grid>().Busy;
@@ -58,11 +47,11 @@ public class TutorialTests
         Play.Run(2f);
         Assert.Equal(1, PlayerPrefs.GetInt("ChangeBall"));
 
-        GamePlay.Instance.GameStatus = GameState.Win;
+        Play.Shoot(BallColor.violet);
         Play.Run(2f);
         Assert.True(Play.Canvas("GameTutorial").activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt("ChangeBall"));
-        Play.Canvas("GameTutorial").GetComponent<GameTutorial>().PlayingTutorial();
+        Play.Input("Canvas/GameTutorial PlayingTutorial");
         Assert.True(Play.Canvas("MenuComplete").activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("ChangeBall"));
         Play.NoErrors();
@@ -71,8 +60,7 @@ public class TutorialTests
     [Fact]
     public void TheGoalPanelNamesTheModeReadFromTheLevelFile()
     {
-        Resources.Add("Levels/91", new TextAsset("MODE 2\nLIMIT 9\nSTARS 1 2 3\n8 1 1 1 1 1 1 1 1 1 8\n"));
-        Play.Start("game", () => PlayerPrefs.SetInt("OpenLevel", 91));
+        Play.Start("game", () => PlayerPrefs.SetInt("OpenLevel", 20));
         Play.Run(0.5f);
         var goal = Play.Canvas("PreTutorial").GetComponent<PreTutorial>();
         Assert.Equal(2, PreTutorial.modeNumber);
