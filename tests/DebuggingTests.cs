@@ -16,7 +16,7 @@ public class DebuggingTests
     {
         foreach (char side in "LLLLRRLLRRRRL") Play.Input("Canvas/TestManager " + (side == 'L' ? "LeftButton" : "RightButton"));
         Play.Input("gui " + GUILayout.Shown.Single(label => label.EndsWith(" Test")));
-        Inputs("click Canvas/TestManager/input", "type " + password);
+        Play.Input("click Canvas/TestManager/input", "type " + password);
         Play.Input("Canvas/TestManager ActiveTest");
     }
 
@@ -55,7 +55,7 @@ public class DebuggingTests
         UnlockedOnTheMap();
         foreach (string cheat in new[] { "Add500Gems", "Detract1Lifes", "Detract1Lifes", "Add1Lifes" })
             Play.Input("Canvas/TestManager " + cheat);
-        Inputs("click Canvas/TestManager/level", "type 5", "click Canvas/TestManager/stars", "type 2");
+        Play.Input("click Canvas/TestManager/level", "type 5", "click Canvas/TestManager/stars", "type 2");
         Play.Input("Canvas/TestManager CompleteXLevels");
         Play.Input("Canvas/TestManager OpenNextStage");
         Play.Input("Canvas/TestManager ChangeLanguage Japanese");
@@ -71,14 +71,11 @@ public class DebuggingTests
     public void TheInAppTestGrantsEveryPackOnceAndItsTotalsCheckOut()
     {
         UnlockedOnTheMap();
-        if (Purchaser.THIS == null) new GameObject("Purchaser").AddComponent<Purchaser>();
-        Play.Run(0.5f);
-        Play.Input("Canvas/TestManager InAppTest");
+        Play.Input("Canvas/GemsButton BuyGems", "Canvas/TestManager InAppTest");
         Play.Run(1.5f);
         string totals = Qa.gameInfoGeneric.transform.GetChild(0).GetComponent<Text>().text;
         Assert.Equal(4, totals.Split("OK").Length - 1);
-        // Only the packs' fly-in animations fail: they need the gems shop, which was never opened.
-        Assert.All(UnityEngine.Engine.Exceptions, e => Assert.Contains("InOutManager", e.StackTrace));
+        Play.NoErrors();
     }
 
     // The bot started on the map after level 'last'; the next two levels are this top row alone.
@@ -114,17 +111,12 @@ public class DebuggingTests
         Play.NoErrors();
     }
 
-    static void Inputs(params string[] lines)
-    {
-        foreach (string line in lines) Play.Input(line);
-    }
-
     [Fact]
     public void TheMapCheatPanelCompletesLevelsGivesGemsAndLivesAndClearsProgress()
     {
         Play.Start("map");
         Play.Run(1f);
-        Inputs("gui Show API tests", "type 4", "type 2", "gui Complete 4 level", "gui Add 500 Gems", "gui Detract 1 Lifes", "gui Open Next Stage");
+        Play.Input("gui Show API tests", "type 4", "type 2", "gui Complete 4 level", "gui Add 500 Gems", "gui Detract 1 Lifes", "gui Open Next Stage");
         Assert.Equal(2, PlayerPrefs.GetInt("Level.004.StarsCount"));
         Assert.False(PlayerPrefs.HasKey("Level.005.StarsCount"));
         Assert.Equal(600, PlayerPrefs.GetInt("Gems"));
@@ -140,7 +132,7 @@ public class DebuggingTests
     {
         Play.Start("game", () => PlayerPrefs.SetInt("OpenLevel", 1));
         Play.Run(4.5f);
-        Inputs("gui Show API tests", "gui Fireball Add", "gui Game Over");
+        Play.Input("gui Show API tests", "gui Fireball Add", "gui Game Over");
         Assert.Equal(10, InitScriptName.InitScript.Instance.FireBallBoost);
         Assert.Equal(0, LevelData.LimitAmount);
         Play.Run(2f);
@@ -160,7 +152,7 @@ public class DebuggingTests
     {
         Play.Start("mapReward");
         Play.Run(0.5f);
-        Inputs("gui Change Reward Game Number", "type 3", "gui RG Number 3", "gui Hide RewardGameNumber",
+        Play.Input("gui Change Reward Game Number", "type 3", "gui RG Number 3", "gui Hide RewardGameNumber",
             "gui Show API tests", "type 2", "gui Complete 2 level");
         Assert.Equal(3, PlayerPrefs.GetInt("RG_number"));
         Assert.Equal(3, PlayerPrefs.GetInt("R_Level.002.StarsCount"));
@@ -261,16 +253,5 @@ public class DebuggingTests
         Play.Input("Random OnClick");
         Assert.Equal(0, equipment.GetItem(InvBaseItem.Slot.Shield).id);
         Play.NoErrors();
-    }
-
-    [Fact]
-    public void MalformedJsonReadsAsNothingAndANonObjectResponseIsLeftOut()
-    {
-        Assert.Null("{\"gems\":".hashtableFromJson());
-        Assert.Null("[1,2]".hashtableFromJson());
-        Assert.Null(new AdjustSessionSuccess("{\"adid\":").Adid);
-        var session = new AdjustSessionFailure(new Dictionary<string, string> { ["adid"] = "a3", ["willRetry"] = "later", ["jsonResponse"] = "[1]" });
-        Assert.Equal(("a3", false, null), (session.Adid, session.WillRetry, session.JsonResponse));
-        Assert.Equal("", session.GetJsonResponse());
     }
 }

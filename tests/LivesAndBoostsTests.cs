@@ -156,8 +156,7 @@ public class LivesAndBoostsTests
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(8f);
         Assert.Equal(4, InitScript.Lifes);
-        foreach (string line in new[] { "gui Show API tests", "gui Game Over", "wait 2", "Canvas/MenuPreGameOver CloseMenu", "wait 2", "Canvas/MenuGameOver Play", "Canvas/MenuGameoverSelectBooster Play" })
-            Play.Input(line);
+        Play.Input("gui Show API tests", "gui Game Over", "wait 2", "Canvas/MenuPreGameOver CloseMenu", "wait 2", "Canvas/MenuGameOver Play", "Canvas/MenuGameoverSelectBooster Play");
         Assert.Equal(3, InitScript.Lifes);
         Play.NoErrors();
     }

@@ -62,8 +62,11 @@ public static class Play
 
     public static GameObject Canvas(string path) => GameObject.Find("Canvas").transform.Find(path).gameObject;
 
-    /// <summary>A line of standard input, as the host reads it.</summary>
-    public static void Input(string line) => Host.Program.Command(line);
+    /// <summary>Lines of standard input, as the host reads them.</summary>
+    public static void Input(params string[] lines)
+    {
+        foreach (string line in lines) Host.Program.Command(line);
+    }
 
     /// <summary>What the host prints for a line of input.</summary>
     public static string Output(string line)

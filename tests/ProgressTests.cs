@@ -215,9 +215,9 @@ public class ProgressTests
     [Theory, InlineData(false, 4), InlineData(true, 5)]
     public void QuittingALevelCostsALifeUnlessLivesAreUnlimited(bool unlimited, int lives)
     {
-        Start("map", "lastOpenedLevel=3");
-        if (unlimited) InitScript.Instance.LifesUnlimitedOpen(2);
-        Tap("LevelsMap/Levels/Level04");
+        Start("map", "lastOpenedLevel=8");
+        if (unlimited) Play.Input("LevelsMap/Maps/Chest1 OnMouseDown", "Canvas/Claimscreen Claim");
+        Tap("LevelsMap/Levels/Level09");
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(3f);
         Play.Input("Canvas/Settings Quit");

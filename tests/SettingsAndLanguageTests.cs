@@ -22,7 +22,7 @@ public class SettingsAndLanguageTests
 
     static void OpenSettings()
     {
-        Play.Canvas("MenuSettings").GetComponent<MenuSettings>().Settings();
+        Play.Input("click Canvas/Settings");
         Play.Run(0.5f);
     }
 
@@ -40,7 +40,7 @@ public class SettingsAndLanguageTests
         Play.Run(0.5f);
         Assert.Equal(0f, Volume("SoundBase") + Volume("Music(Clone)"));
         Assert.True(Shown("MenuSettings/SettingsContent/SoundOff/Off") && Shown("MenuSettings/SettingsContent/MusicOff/Offs"));
-        Play.Canvas("MenuSettings").GetComponent<MenuSettings>().Settings();
+        Play.Input("Canvas/MenuSettings Settings");
         Play.Run(1.5f);
         Assert.True(Shown("Settings") && !Shown("MenuSettings"));
 
@@ -72,7 +72,7 @@ public class SettingsAndLanguageTests
         Camera.main.GetComponent<MapCamera>().SetPosition(new Vector3(0, 300, 0));
         Play.Input("LikeButtonTwitter OnMouseDown");
         Play.Input("Canvas/CrossPromoButton CrossPromoButton");
-        Play.Canvas("CrossPromo").GetComponent<CrossPromo>().gameCross[0].SetActive(true);
+        Play.Input("Canvas/CrossPromo OpenCross BubblePopland");
         Play.Input("Canvas/CrossPromo GoToLink");
         Play.Input("Canvas/CrossPromoButton OnRateFeedBack");
         var pages = new[] { "social.example/bubblegame", "twitter.com/examplegamepage", "promo.example/", "zendesk.com" };
@@ -84,13 +84,10 @@ public class SettingsAndLanguageTests
     public void TheChosenLanguageShowsItsLogoBannersTextsAndPhrases()
     {
         Lean.LeanLocalization.Phrases["Turkish"] = new() { ["6 hrs"] = "6 saat" };
-        Play.Start("map");
-        Play.Run(1f);
-        if (UnityEngine.Object.FindObjectOfType<TestLevelGUI>() == null) Host.Scenes.Add<TestLevelGUI>("TestLevelGUI");
+        Play.Start("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 8));
         Play.Input("gui Change Language ()");
         Play.Input("gui TURKISH");
-        InOutManager.instance.startAnimation(0, 101, 0, 0);
-        Play.Run(0.1f);
+        UnlimitedLives();
         string hours = InOutManager.instance.lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text;
         Lean.LeanLocalization.Instance.CurrentLanguage = "English";
         Assert.Equal("6 saat", hours);
@@ -101,38 +98,37 @@ public class SettingsAndLanguageTests
         Load("map");
         Assert.True(Shown("ComingSoon/comingSoonObj0") && Shown("FireDouble/double1") && !Shown("ComingSoon/comingSoonObj6"));
         LevelUnlockManager.instance.unlockDates[0] = DateTime.Now.AddDays(3).AddHours(1).ToString();
-        Host.Scenes.Add<NewLevelsTimer>("Countdown");
+        Play.Input("LevelsMap/LevelCross OnMouseDown");
         Play.Run(0.1f);
         Assert.Equal("3 Gün", LevelUnlockManager.instance.newLevels.text);
 
         PlayerPrefs.SetInt("OpenLevel", 12);
-        Load("game", 4.5f);
-        Play.Canvas("Tutorial").SetActive(true);
+        Load("game");
+        Play.Input("Canvas/PreTutorial Stop");
         Play.Run(0.1f);
         Assert.StartsWith("Aynı renkte", Play.Canvas("Tutorial").GetComponent<Tutorial>().label.text);
         Assert.False(Shown("Tutorial"));
         Play.NoErrors();
     }
 
-    // Level 90, one move: a blue top row with a red pair under it.
+    // Level 90, one move: two green shots leave the moves spent.
     static void GameOver(Action prefs)
     {
-        Resources.Add("Levels/90", new TextAsset("MODE 0\nLIMIT 1\nSTARS 100 200 300\n1 1 1 1 1 1 1 1 1 1 1\n0 0 0 3 3 0 0 0 0 0\n"));
-        Play.Start("game", () => { PlayerPrefs.SetInt("Launched", 1); PlayerPrefs.SetInt("OpenLevel", 90); prefs(); });
-        Play.Run(4.5f);
-        for (int shot = 0; shot < 2; shot++)
-        {
-            mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(BallColor.green);
-            Play.Input("touch 0 3");
-            Play.Run(2.5f);
-        }
+        Play.Pair();
+        Play.Level(90, prefs);
+        Play.Shoot(BallColor.green);
+        Play.Shoot(BallColor.green);
+        Play.Run(1f);
         Play.Input("Canvas/MenuPreGameOver CloseMenu");
     }
 
-    static void UnlimitedLives(int hours)
+    // The chest after level 8 claimed: 6 hours of unlimited lives.
+    static void UnlimitedLives()
     {
-        InitScript.Instance.LifesUnlimitedOpen(hours);
-        Load("map");
+        Play.Run(1f);
+        Play.Input("LevelsMap/Maps/Chest1 OnMouseDown");
+        Play.Input("Canvas/Claimscreen Claim");
+        Play.Run(0.1f);
     }
 
     [Fact]
@@ -149,17 +145,16 @@ public class SettingsAndLanguageTests
         Assert.Equal("Yeni bir can geldi.", Reminder(1).Notification.Title);
         Assert.InRange(HoursLeft(1), 0.24, 0.25);
 
-        Play.Start("map", () => PlayerPrefs.SetString("GameLanguage", "Turkish"));
-        UnlimitedLives(6);
+        Play.Start("map", () => { PlayerPrefs.SetString("GameLanguage", "Turkish"); PlayerPrefs.SetInt("lastOpenedLevel", 8); });
+        UnlimitedLives();
+        Load("map");
         Assert.Equal("Sınırsız canla oynamak için son 1 saat!", Reminder(4).Notification.Body);
         Assert.InRange(HoursLeft(4), 4.99, 5);
         Play.Input("Notifications PushAdd");
         Assert.Equal("Yeni bir can geldi.", Reminder(1).Notification.Title);
         Assert.InRange(HoursLeft(1) * 60, 0.99, 1);
-        var shop = UnityEngine.Object.FindObjectOfType<Purchaser>() ?? GameObject.Find("Canvas").AddComponent<Purchaser>();
-        Play.Run(0.5f);
-        shop.BuyConsumable("304_exclusive");
-        shop.successPurchase("304_exclusive");
+        Play.Input("Canvas BuyConsumable 304_exclusive");
+        Purchaser.THIS.successPurchase("304_exclusive");
         Assert.Null(Reminder(4));
         Assert.InRange(InitScript.RestLifeTimer3, 14 * 3600f - 10, 14 * 3600f);
         Play.NoErrors();
@@ -168,13 +163,14 @@ public class SettingsAndLanguageTests
     [Fact]
     public void WithNoLanguageChosenTheScenesOwnLogoImagesBannerAndReminderTextsStay()
     {
-        Play.Start("menu");
+        Play.Start("menu", () => PlayerPrefs.SetInt("lastOpenedLevel", 8));
         Play.Run(1f);
         Assert.True(Shown("Logo/LogoOrg") && !Shown("Logo/LogoJap") && Shown("Intro/IntroImage_English") && !Shown("Intro/IntroImage_Turkish"));
         Assert.False(PlayerPrefs.HasKey("language"));
         Load("map");
         Assert.True(Shown("ComingSoon/comingSoonObj6"));
-        UnlimitedLives(12);
+        UnlimitedLives();
+        Load("map");
         Assert.Equal("Last hour of unlimited lives!", Reminder(4).Notification.Body);
         GameOver(() => PlayerPrefs.SetInt("Lifes", 0));
         Assert.Equal("A new life", Reminder(1).Notification.Title);
@@ -198,10 +194,11 @@ public class SettingsAndLanguageTests
     [Fact]
     public void TheSameReminderIsNotScheduledTwice()
     {
-        Play.Start("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 40));
-        UnlimitedLives(3);
+        Play.Start("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 8));
+        UnlimitedLives();
+        Load("map");
         var due = NotificationManager.Pending.Select(s => s.Due).ToList();
-        Assert.Equal(2, due.Count);
+        Assert.Single(due);
         Load("map");
         Assert.Equal(due, NotificationManager.Pending.Select(s => s.Due));
         Assert.Equal(new[] { 5, 5 }, new[] { PlayerPrefs.GetInt("UnlimitedLifeTime_Not"), PlayerPrefs.GetInt("rewardNot") });

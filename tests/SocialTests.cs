@@ -82,9 +82,7 @@ public class SocialTests : IDisposable
         // A player whose new account brings no lives (FirstPlay3 taken), with none left: Play opens the life shop.
         Start("map", () => { PlayerPrefs.SetInt("FirstPlay3", 5); PlayerPrefs.SetInt("Lifes", 0); });
         Login();
-        Play.Input("LevelsMap/Levels/Level04 OnMouseDown");
-        Play.Input("Canvas/MenuPlay Play");
-        Play.Input("Canvas/LiveShop ShowAskForLives");
+        Play.Input("LevelsMap/Levels/Level04 OnMouseDown", "Canvas/MenuPlay Play", "click Canvas/LiveShop/Image/AskForLives");
         Play.Run(0.5f);
         Play.Input("click Canvas/AskForLives/_askForAllToggle");
         Play.Input("Canvas/AskForLives OnSendClicked");
@@ -157,9 +155,8 @@ public class SocialTests : IDisposable
         Play.Run(1);
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(7);
-        mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy.GetComponent<ColorBallScript>().SetColor(BallColor.blue);
-        Play.Input("touch 0 3");
-        Play.Run(4);
+        Play.Shoot(BallColor.blue);
+        Play.Run(2);
         PlayFab.PlayFabClientAPI.FailNextCalls = 1;
         Play.Input("Canvas/MenuComplete Next");
         Play.Run(1);
@@ -174,7 +171,7 @@ public class SocialTests : IDisposable
     [Fact]
     public void ACancelledLoginOrAskDoesNothingAndARequestFromAStrangerIsLeftOut()
     {
-        Start("map");
+        Start("map", () => { PlayerPrefs.SetInt("FirstPlay3", 5); PlayerPrefs.SetInt("Lifes", 0); });
         FB.CancelNextLogin = true;
         Login();
         Assert.False(FB.IsLoggedIn);
@@ -182,7 +179,7 @@ public class SocialTests : IDisposable
         Assert.False(File.Exists(PlayFab.PlayFabClientAPI.DataPath));
 
         Login();
-        Play.Canvas("AskForLives").SetActive(true);
+        Play.Input("LevelsMap/Levels/Level04 OnMouseDown", "Canvas/MenuPlay Play", "click Canvas/LiveShop/Image/AskForLives");
         Play.Run(0.5f);
         Play.Input("Canvas/AskForLives OnSendClicked"); // nobody picked: the friend picker is closed
         Play.Run(0.5f);
