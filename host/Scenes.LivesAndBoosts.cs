@@ -29,6 +29,7 @@ namespace Host
             // one by video, or asked of friends.
             var live = Menu("Canvas/LiveShop").gameObject.AddComponent<LiveRewarded>();
             Add<UnityEngine.UI.Button>("Canvas/LiveShop/Image/AskForLives").onClick.AddListener(live.GetComponent<AnimationManager>().ShowAskForLives);
+            Obj("Canvas/Lifes/Image/Plus").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(live.GetComponent<AnimationManager>().BuyLifeShop_button);
             live.buylife1 = Add<UnityEngine.UI.Button>("Canvas/LiveShop/Image/BuyLife1");
             Wire(live);
             Add<Text>("Canvas/LiveShop/Image/BuyLife1/star-price2/Price").text = "25";

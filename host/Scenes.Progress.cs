@@ -104,6 +104,9 @@ namespace Host
             Add<RewardIconMove>("Character");
             Obj("Canvas/MenuPlay", false).tag = "UI";
             Menu("Canvas/MenuPlay");
+            // The boost tutorial opens with this MenuPlay too and hands out these boosters.
+            foreach (BoostType type in new[] { BoostType.AimBoost, BoostType.ExtraSwitchBallsBoost })
+                Wire(Add<BoostIcon>("Canvas/MenuPlay/Image/Boosters/" + type)).type = type;
             var info = Add<InfoLevel>("Canvas/MenuPlay/Image/InfoLevel");
             info.levels = Enumerable.Range(1, 10).Select(i => Obj("Canvas/MenuPlay/Image/InfoLevel/level" + i, false)).ToArray();
             Add<rewardname>("Canvas/MenuPlay/Image/rewardname");

@@ -27,6 +27,11 @@ namespace Host
                 Add<UnityEngine.UI.Button>("Canvas/Settings").onClick.AddListener(settings.Settings);
                 settings.gameObject.AddComponent<AudioSettingsUI>();
                 settings.SetContent = Obj("Canvas/MenuSettings/SettingsContent", false);
+                (settings.CloseButton = Obj("Canvas/MenuSettings/CloseButton")).AddComponent<UnityEngine.UI.Button>().onClick.AddListener(settings.Close);
+                // The support button shows the version and player id that MenuSettings writes.
+                var support = Obj("Canvas/MenuSettings/SettingsContent/Support");
+                foreach (string text in new[] { "Version", "PlayfabId" }) Add<UnityEngine.UI.Text>("Canvas/MenuSettings/SettingsContent/Support/" + text);
+                Add<UnityEngine.UI.Button>("Canvas/MenuSettings/SettingsContent/SupportButton").onClick.AddListener(() => support.SetActive(true));
                 Wire(settings);
                 Menu("Canvas/MenuSettings/SettingsContent/SoundOff", true);
                 Menu("Canvas/MenuSettings/SettingsContent/MusicOff", true);
@@ -43,6 +48,8 @@ namespace Host
             if (scene != "game") return;
             Reminders(Add<NotificationSystem>("Canvas/MenuGameOver", false));
             var panel = Add<AudioSettingsUI>("Canvas/MenuSettings", false).gameObject;
+            var open = Get<AnimationManager>("Canvas/Settings", true);
+            open.gameObject.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => open.ShowSettings(panel));
             Wire(panel.AddComponent<LateOpen>());
             Menu("Canvas/MenuSettings/Image/SoundOff", true);
             Menu("Canvas/MenuSettings/Image/MusicOff", true);

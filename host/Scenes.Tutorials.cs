@@ -38,7 +38,8 @@ namespace Host
             Spine(Add<HearQuit>("Canvas/Quit/Image/HeartBroken", true));
             var tip = Wire(Menu("Canvas/Tutorial").gameObject.AddComponent<Tutorial>());
             tip.pictures = new Sprite[11];
-            tip.labels = tip.labelsKOR = tip.labelsCHN = tip.labelsTUR = tip.labelsFRA = tip.labelsSPA = tip.labelsJPA = tip.labelsPOR = Labels("Tip", 11);
+            (tip.labels, tip.labelsKOR, tip.labelsCHN, tip.labelsTUR, tip.labelsFRA, tip.labelsSPA, tip.labelsJPA, tip.labelsPOR) =
+                (Labels("Tip", 11), Labels("팁", 11), Labels("提示", 11), Labels("İpucu", 11), Labels("Astuce", 11), Labels("Consejo", 11), Labels("ヒント", 11), Labels("Dica", 11));
             var tip2 = Wire(Add<Tutorial2>("Canvas/Tutorial2"));
             tip2.pictures = new Sprite[2];
             tip2.labels = Labels("Tip", 24);

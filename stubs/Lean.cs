@@ -1,9 +1,8 @@
 // Stand-in for Lean Localization (namespace Lean): phrase lookup for the current language (kept in
-// PlayerPrefs across starts, as Lean saves it), from a phrase table built in (English: the phrases
-// the game asks for; a test may add languages). A phrase missing in the current language falls
-// back to its English text, else null.
+// PlayerPrefs across starts, as Lean saves it), from the phrases that ship with the game
+// (Resources/LeanPhrases.json: by language, then by phrase name). A phrase missing in the current
+// language falls back to its English text, else null.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Lean
 {
@@ -20,15 +19,9 @@ namespace Lean
 			set => UnityEngine.PlayerPrefs.SetString("LeanLocalization.CurrentLanguage", value);
 		}
 
-		/// <summary>Phrases by language, then by phrase name. English: each phrase the game asks for, worded as its name.</summary>
-		public static readonly Dictionary<string, Dictionary<string, string>> Phrases = new Dictionary<string, Dictionary<string, string>>
-		{
-			["English"] = new[]
-			{
-				"1 hrs", "2 hrs", "3 hrs", "4 hrs", "6 hrs", "8 hrs", "10 hrs", "12 hrs", "24 hrs", "+5 Balls", "ColorBall", "FireBall",
-				"SHARP AIM LINE", "TRIPPLE SWAP", "Swap three bubbles!", "Use it to reach more distant point!",
-			}.ToDictionary(p => p),
-		};
+		/// <summary>Phrases by language, then by phrase name, as the game's phrase file holds them.</summary>
+		static readonly Dictionary<string, Dictionary<string, string>> Phrases =
+			System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, string>>>(UnityEngine.Resources.Load<UnityEngine.TextAsset>("LeanPhrases").text);
 
 		public static string GetTranslationText(string phraseName)
 		{

@@ -137,8 +137,6 @@ public class LivesAndBoostsTests
     public void LivesAreSpentOnPlayAndBoughtWithGemsOrByVideo()
     {
         Start("map", lifes: 0);
-        var plus = Play.Canvas("Lifes/Image/Plus").GetComponent<UnityEngine.UI.Button>();
-        Assert.True(plus.interactable);
         Play.Input("LevelsMap/Levels/Level06 OnMouseDown");
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(1f);
@@ -146,12 +144,15 @@ public class LivesAndBoostsTests
         Play.Input("Canvas/LiveShop CloseGiveRewarded");
         Play.Run(18f);
         Assert.Equal(1, InitScript.Lifes);
+        Play.Input("Canvas/LiveShop CloseMenu", "click Canvas/Lifes/Image/Plus");
+        Assert.True(On("LiveShop"));
         Play.Input("Canvas/LiveShop BuyLife Canvas/LiveShop/Image/BuyLife1");
         Play.Run(1f);
         Assert.Equal(5, InitScript.Lifes);
         Assert.Equal(75, Pref("Gems"));
         Assert.False(On("LiveShop"));
-        Assert.False(plus.interactable);
+        Play.Input("click Canvas/Lifes/Image/Plus");
+        Assert.False(On("LiveShop"));
 
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(8f);

@@ -135,16 +135,16 @@ public class ProgressTests
     [Fact]
     public void TheRewardGameOpensAtItsLevelAndKeepsItsStarsApart()
     {
-        Start("map", "lastOpenedLevel=40;OpenLevel=41");
+        Start("map", "lastOpenedLevel=40;OpenLevel=41;BoostTutorial=2");
         Assert.Equal(1, Pref("RG_number"));
         Play.Input("Canvas/RewardGame/RewardGame OpenRewardGame");
         Assert.True(On("RewardPopup/headText0"));
         Play.Input("Canvas/RewardPopup GotoRewardGame");
-        Play.Run(3f);
+        Play.Run(9f);
         Assert.Equal("mapReward", Scene);
         Assert.Equal("Game 1", Text("MenuPlay/Image/rewardname"));
         Play.Input("Canvas/MenuPlay Play");
-        Play.Run(7f);
+        Play.Run(9f);
         Play.Shoot(BallColor.red);
         Play.Run(2f);
         Play.Input("Canvas/MenuComplete CloseMenuComplete");

@@ -33,14 +33,14 @@ public class SettingsAndLanguageTests
         Play.Run(1f);
         OpenSettings();
         Assert.False(Shown("Settings"));
-        Assert.Equal("V " + Application.version, Play.Canvas("MenuSettings/SettingsContent/Support/Version").GetComponent<Text>().text);
-        Assert.Equal("User Id :  P7", Play.Canvas("MenuSettings/SettingsContent/Support/PlayfabId").GetComponent<Text>().text);
+        Play.Input("click Canvas/MenuSettings/SettingsContent/SupportButton");
+        Assert.Equal("active\n  Version: V " + Application.version + "\n  PlayfabId: User Id :  P7\n", Play.Output("show Canvas/MenuSettings/SettingsContent/Support"));
         Play.Input("Canvas/MenuSettings/SettingsContent/SoundOff SoundOff");
         Play.Input("Canvas/MenuSettings/SettingsContent/MusicOff MusicOff");
         Play.Run(0.5f);
         Assert.Equal(0f, Volume("SoundBase") + Volume("Music(Clone)"));
         Assert.True(Shown("MenuSettings/SettingsContent/SoundOff/Off") && Shown("MenuSettings/SettingsContent/MusicOff/Offs"));
-        Play.Input("Canvas/MenuSettings Settings");
+        Play.Input("click Canvas/MenuSettings/CloseButton");
         Play.Run(1.5f);
         Assert.True(Shown("Settings") && !Shown("MenuSettings"));
 
@@ -83,14 +83,11 @@ public class SettingsAndLanguageTests
     [Fact]
     public void TheChosenLanguageShowsItsLogoBannersTextsAndPhrases()
     {
-        Lean.LeanLocalization.Phrases["Turkish"] = new() { ["6 hrs"] = "6 saat" };
         Play.Start("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 8));
         Play.Input("gui Change Language ()");
         Play.Input("gui TURKISH");
-        UnlimitedLives();
-        string hours = InOutManager.instance.lifeAnim.transform.Find("Count (1)").GetComponent<Text>().text;
-        Lean.LeanLocalization.Instance.CurrentLanguage = "English";
-        Assert.Equal("6 saat", hours);
+        Play.Input("LevelsMap/Levels/Level08 OnMouseDown", "Canvas/MenuPlay/Image/Boosters/AimBoost BuyBoost");
+        Assert.Contains("header: KESKİN NİŞAN ÇİZGİSİ", Play.Output("show Canvas/BoostShopSingle"));
 
         Load("menu");
         Assert.True(Shown("Logo/LogoOrg") && Shown("Intro/IntroImage_Turkish") && !Shown("Intro/IntroImage_English"));
