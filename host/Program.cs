@@ -2,7 +2,8 @@
 // tap "object-path method [argument]" (sent as GameObject.SendMessage sends it; an object argument
 // is named by its path) or one of: wait <seconds>, touch <x> <y> (a press and release at a world
 // point), key <KeyCode>, click <path>, gui [button label], type <text>, show <path>, pause, resume,
-// pref <key>, quit. A line that cannot be carried out says why.
+// pref <key>, quit. A line that cannot be carried out says why. A playing video covers the screen:
+// it takes only key Escape (closing it early), and wait, show, pref, pause, resume and quit go on.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -36,6 +37,12 @@ namespace Host
         {
             string[] p = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             float F(int i) => float.Parse(p[i], CultureInfo.InvariantCulture);
+            if (AMR.AMRSDK.VideoPlaying && !Uncovered.Contains(p[0]))
+            {
+                Console.WriteLine(line == "key Escape" ? "the back key closes the video" : "covered: a video is playing (key Escape closes it)");
+                if (line == "key Escape") { AMR.AMRSDK.CloseVideo(); Engine.Step(); }
+                return;
+            }
             if (p[0] != "type") { GUILayout.Type(null); InputField.Focused?.DeactivateInputField(); }
             switch (p[0])
             {
@@ -75,8 +82,10 @@ namespace Host
             Engine.Step();
         }
 
-        /// <summary>The callbacks only the Java pay bridge sends, after a real payment.</summary>
-        static readonly string[] PayBridge = { "successPurchase", "restorePurchaser", "successCallback" };
+        /// <summary>The callbacks only a real payment reaches: the Java pay bridge's, and the grant they (and the store's ProcessPurchase) call.</summary>
+        static readonly string[] PayBridge = { "successPurchase", "restorePurchaser", "successCallback", "PurchaseSuccededInit" };
+        /// <summary>The lines a playing video does not cover.</summary>
+        static readonly string[] Uncovered = { "wait", "show", "pref", "pause", "resume", "quit" };
 
         static string Pref(string key) =>
             PlayerPrefs.GetString(key, null) ?? (PlayerPrefs.GetFloat(key, float.NaN) is float f && !float.IsNaN(f) ? f.ToString(CultureInfo.InvariantCulture) : PlayerPrefs.GetInt(key).ToString());

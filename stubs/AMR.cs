@@ -1,6 +1,7 @@
 // Stand-in for the Admost mediation SDK (AMR): a load makes an ad ready and calls the ready
-// callback on a later frame; a rewarded video calls show on the next frame, plays for VideoLength
-// seconds of game time, then calls complete and dismiss; an interstitial calls show then dismiss.
+// callback on a later frame; a rewarded video calls show on the next frame, covers the screen while
+// it plays for VideoLength seconds of game time, then calls complete and dismiss (closed early by
+// the back key: dismiss only); an interstitial calls show then dismiss.
 // Starts (with their GDPR flags), the test suite and tracked purchases are recorded for tests;
 // the Adjust id and pause/resume calls are logged.
 using System;
@@ -57,8 +58,11 @@ namespace AMR
 		public static readonly List<(string receipt, decimal price, string currency)> TrackedPurchases = new List<(string, decimal, string)>();
 		/// <summary>How many interstitials were shown.</summary>
 		public static int InterstitialsShown;
-		/// <summary>Stand-in knob: the next rewarded video is closed before its end (show, dismiss; no complete).</summary>
-		public static bool SkipNextRewardedVideo;
+		/// <summary>Whether a rewarded video covers the screen: from its show until its dismiss.</summary>
+		public static bool VideoPlaying { get; private set; }
+		static bool closed;
+		/// <summary>The back key on a playing video closes it before its end (dismiss; no complete).</summary>
+		public static void CloseVideo() => closed = VideoPlaying;
 		/// <summary>Stand-in knob: the next rewarded video fails to show (fail callback only).</summary>
 		public static bool FailNextRewardedVideo;
 		/// <summary>How long a rewarded video plays before it completes, in seconds of game time.</summary>
@@ -87,15 +91,14 @@ namespace AMR
 				Engine.Later(() => video.onFail?.Invoke("the video failed to show"));
 				return;
 			}
-			bool skip = SkipNextRewardedVideo;
 			float end = Time.unscaledTime + VideoLength;
 			void Playing()
 			{
-				if (!skip && Time.unscaledTime < end) { Engine.Later(Playing); return; }
-				if (!skip) onVideoComplete?.Invoke();
-				Engine.Later(() => video.onDismiss?.Invoke());
+				if (!closed && Time.unscaledTime < end) { Engine.Later(Playing); return; }
+				if (!closed) onVideoComplete?.Invoke();
+				Engine.Later(() => { VideoPlaying = closed = false; video.onDismiss?.Invoke(); });
 			}
-			if (video.Show("rewarded video", Playing)) SkipNextRewardedVideo = false;
+			if (video.Show("rewarded video", Playing)) VideoPlaying = true;
 		}
 
 		public static void loadInterstitial() => interstitial.Load();
@@ -124,7 +127,7 @@ namespace AMR
 			onVideoComplete = null;
 			Starts.Clear(); TestSuites.Clear(); TrackedPurchases.Clear();
 			InterstitialsShown = 0;
-			SkipNextRewardedVideo = FailNextRewardedVideo = false;
+			VideoPlaying = closed = FailNextRewardedVideo = false;
 		}
 	}
 }

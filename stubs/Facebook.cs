@@ -3,7 +3,8 @@
 // facebook-settings.json in the working folder; no file: id "10000", name "Player", no friends).
 // Init, login, Graph calls for the paths the game uses (/me, pictures, /me/friends,
 // /me/apprequests, deleting a request), app requests between the player and its friends (kept in
-// memory), app events (recorded). Every callback comes on a later frame.
+// memory), app events (recorded). Every callback comes on a later frame. The login's token is kept
+// next to the saved data (PlayerPrefs) until logout, and Init restores it, as the SDK keeps it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -140,8 +141,19 @@ namespace Facebook.Unity
 		});
 
 		// ---- init and login ----
-		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null) =>
-			Engine.Later(() => { IsInitialized = true; onInitComplete?.Invoke(); });
+		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null) => Engine.Later(() =>
+		{
+			IsInitialized = true;
+			if (File.Exists(TokenPath) && File.ReadAllText(TokenPath).Split(' ') is var kept) Keep(new AccessToken(kept[0], kept[1]));
+			onInitComplete?.Invoke();
+		});
+		static string TokenPath => PlayerPrefs.Path + ".facebook-token";
+		static void Keep(AccessToken token)
+		{
+			tokens[token.TokenString] = token.UserId;
+			AccessToken.CurrentAccessToken = token;
+			File.WriteAllText(TokenPath, token.UserId + " " + token.TokenString);
+		}
 		public static void ActivateApp() => LogAppEvent("fb_mobile_activate_app");
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) => LogIn(permissions, callback);
@@ -157,12 +169,11 @@ namespace Facebook.Unity
 				if (cancel) return new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" };
 				var me = Me;
 				var token = new AccessToken(me.id, "EAA" + Guid.NewGuid().ToString("N"));
-				tokens[token.TokenString] = me.id;
-				AccessToken.CurrentAccessToken = token;
+				Keep(token);
 				return Result.Of(new Dictionary<string, object> { ["user_id"] = me.id, ["access_token"] = token.TokenString, ["granted_permissions"] = granted });
 			});
 		}
-		public static void LogOut() => AccessToken.CurrentAccessToken = null;
+		public static void LogOut() { AccessToken.CurrentAccessToken = null; File.Delete(TokenPath); }
 
 		// ---- Graph API ----
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null) =>

@@ -234,13 +234,16 @@ public class LivesAndBoostsTests
         Play.NoErrors();
     }
 
+    // The video covers the screen: its return button, shown after 6 s, takes no tap until the video
+    // ends and pays its one spin.
     [Fact]
-    public void ASecondAdSpinOnTheSameDayIsRefused()
+    public void OneVideoPaysOneAdSpinAndASecondOnTheSameDayIsRefused()
     {
         OpenWheel();
         Spin("TurnWheelForFree");
-        Spin("TurnWheelForAds");
-        Play.Run(5f);
+        Play.Input("Canvas/DailyRewardsPopup TurnWheelForAds", "wait 7");
+        Assert.StartsWith("covered", Play.Output("Canvas/DailyRewardsPopup ReturnButton"));
+        Play.Input("wait 13", "Canvas/DailyRewardsPopup ClaimAward", "wait 6");
         Assert.False(Wheel.AdsTurnButton.activeSelf || Wheel.ReturnAdsButton.activeSelf);
         Assert.Equal(2, Pref("AdsDailyReward"));
         Play.NoErrors();

@@ -53,6 +53,7 @@ public static class Play
         Host.Scenes.Quit();
         Engine.Reset();
         Restart();
+        Facebook.Unity.FB.Reset();
         PlayerPrefs.Reload();
         prefs?.Invoke();
         Host.Scenes.Start(scene);

@@ -96,7 +96,8 @@ public class ShopAndAdsTests : IDisposable
     }
 
     // A tap on a pack goes to the pay bridge, which answers nothing (unpaid): the status stays up. The
-    // host refuses to send the bridge's success, and a failed or cancelled payment grants nothing.
+    // host refuses to send the bridge's success or the grant it calls, and a failed or cancelled
+    // payment grants nothing.
     [Fact]
     public void APurchaseStaysUnpaidUntilItsPaymentIsConfirmed()
     {
@@ -106,7 +107,7 @@ public class ShopAndAdsTests : IDisposable
         Play.Run(2f);
         Assert.EndsWith("PayUtils.doPayment(107_super)", AndroidJavaClass.Calls.Last());
         Assert.True(Play.Canvas("PurchaseStatus/StatusTextObject0").activeInHierarchy);
-        Play.Input("Canvas successPurchase 107_super");
+        Play.Input("Canvas successPurchase 107_super", "Canvas PurchaseSuccededInit");
         Play.Input("Canvas failPurchase 107_super");
         Play.Input("Canvas cancelPurchase 107_super");
         Play.Run(2f);
@@ -151,10 +152,10 @@ public class ShopAndAdsTests : IDisposable
     public void AVideoClosedEarlyOrFailedPaysNothing(bool closed)
     {
         OutOfMoves();
-        if (closed) AMRSDK.SkipNextRewardedVideo = true; else AMRSDK.FailNextRewardedVideo = true;
-        Play.Input("Canvas/MenuPreGameOver ShowRewarded");
-        Play.Run(3f);
+        AMRSDK.FailNextRewardedVideo = !closed;
+        Play.Input("Canvas/MenuPreGameOver ShowRewarded", "wait 2", closed ? "key Escape" : "wait 0", "wait 16");
         Assert.Equal(0, Pref("Gems"));
+        Assert.Equal(closed ? 1 : 0, Pref("rewardedSeen")); // the game's dismissed path
         Assert.DoesNotContain(Adjust.TrackedEvents, e => e.eventToken == "m9fsgc");
         Play.NoErrors();
     }

@@ -52,7 +52,7 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
-    public void LoginOnTheMapGivesTheGiftOnceShowsNameAndPictureMakesTheAccountAndLogsOut()
+    public void LoginOnTheMapGivesTheGiftOnceShowsNameAndPictureMakesTheAccountAndIsKeptUntilLogout()
     {
         Start("map");
         Login();
@@ -70,9 +70,15 @@ public class SocialTests : IDisposable
 
         Login();
         Assert.Equal(125, PlayerPrefs.GetInt("Gems"));
-        Play.Input("Canvas/Logout FaceBookLogout");
-        Assert.False(FB.IsLoggedIn);
-        Assert.False(NetworkManager.THIS.IsLoggedIn);
+        foreach (bool kept in new[] { true, false }) // the login is kept across starts until logout
+        {
+            Play.Relaunch("menu");
+            Play.Input("wait 1", "Canvas/PlayMain Play", "wait 6", "Canvas/MessagesHud OnFacebookMessagesButtonClicked");
+            Assert.Equal(kept, Play.Canvas("MessagesDialog").activeSelf);
+            Play.Input("Canvas/Logout FaceBookLogout");
+            Assert.False(FB.IsLoggedIn);
+            Assert.False(NetworkManager.THIS.IsLoggedIn);
+        }
         Play.NoErrors();
     }
 
