@@ -1,8 +1,8 @@
 // The start: loads the first scene and runs the player loop; each line of standard input is a
 // tap "object-path method [argument]" (sent as GameObject.SendMessage sends it; an object argument
 // is named by its path) or one of: wait <seconds>, touch <x> <y> (a press and release at a world
-// point), key <KeyCode>, click <path>, gui [button label], type <text>, show <path>, pause, resume,
-// pref <key>, quit. A line that cannot be carried out says why.
+// point), drag <x1> <y1> <x2> <y2>, key <KeyCode>, click <path>[#n], gui [button label], type <text>,
+// show <path>, pause, resume, pref <key>, quit. A line that cannot be carried out says why.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -34,18 +34,21 @@ namespace Host
         /// <summary>One line of input; the loop runs a frame after it.</summary>
         public static void Command(string line)
         {
-            string[] p = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            string[] p = line.Split(' ', 5, StringSplitOptions.RemoveEmptyEntries);
             float F(int i) => float.Parse(p[i], CultureInfo.InvariantCulture);
             if (p[0] != "type") { GUILayout.Type(null); InputField.Focused?.DeactivateInputField(); }
             switch (p[0])
             {
                 case "wait": Engine.Run(F(1)); return;
                 case "touch": Touch(new Vector3(F(1), F(2), 0)); return;
+                case "drag": Drag(Camera.main.WorldToScreenPoint(new Vector3(F(1), F(2))), Camera.main.WorldToScreenPoint(new Vector3(F(3), F(4)))); return;
                 case "key":
                     var key = (KeyCode)Enum.Parse(typeof(KeyCode), p[1]);
                     Input.Press(key); Engine.Step(); Input.Release(key); break;
                 case "click":
-                    GameObject pressed = GameObject.Find(line.Substring(6)) ?? throw new ArgumentException("no active object at " + line.Substring(6));
+                    string[] at = line.Substring(6).Split('#');
+                    GameObject pressed = GameObject.Find(at[0]) ?? throw new ArgumentException("no active object at " + at[0]);
+                    if (at.Length > 1) pressed = pressed.transform.parent.Cast<Transform>().Where(t => t.name == pressed.name && t.gameObject.activeSelf).ElementAt(int.Parse(at[1]) - 1).gameObject;
                     foreach (var h in pressed.GetComponents<IPointerClickHandler>()) h.OnPointerClick(new PointerEventData());
                     break;
                 case "gui" when p.Length == 1: Console.WriteLine(string.Join(" | ", GUILayout.Shown)); return;
@@ -68,6 +71,7 @@ namespace Host
                     if (target == null) { Console.WriteLine("no active object in: " + line); break; }
                     w += 2;
                     if (PayBridge.Contains(words[w - 1])) { Console.WriteLine("refused: payments come only from the pay bridge, which in this build never reports one"); return; }
+                    if (words[w - 1].StartsWith("OnMouse") && target.GetComponents<Collider2D>().Any(c => !c.enabled)) { Console.WriteLine("no tap: its collider is off"); return; }
                     if (w < words.Length) target.SendMessage(words[w - 1], string.Join(" ", words, w, words.Length - w));
                     else target.SendMessage(words[w - 1]);
                     break;
@@ -87,6 +91,17 @@ namespace Host
             Input.mousePosition = Camera.main.WorldToScreenPoint(world);
             Input.Press(KeyCode.Mouse0);
             Engine.Step();
+            Engine.Step();
+            Input.Release(KeyCode.Mouse0);
+            Engine.Step();
+        }
+
+        /// <summary>A finger pressed at a screen point, moved to another over 20 frames and lifted.</summary>
+        static void Drag(Vector3 from, Vector3 to)
+        {
+            Input.mousePosition = from;
+            Input.Press(KeyCode.Mouse0);
+            for (int i = 1; i <= 20; i++) { Engine.Step(); Input.mousePosition = Vector3.Lerp(from, to, i / 20f); }
             Engine.Step();
             Input.Release(KeyCode.Mouse0);
             Engine.Step();

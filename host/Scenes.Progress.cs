@@ -57,11 +57,11 @@ namespace Host
             var screen = GameObject.Find("Main Camera").GetComponent<MapScreen>();
             if (main) screen.character.name = "Character1";
             Wire(screen.character.GetComponent<MainIconMove>(), 3);
-            // The camera scrolled past the map's end (map) or start (map2) loads the other map.
+            // The camera scrolled past the map's end (map, above its social signs) or start (map2) loads the other map.
             screen.gameObject.AddComponent<MapLoad>();
             screen.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
             var load = Obj(main ? "LevelsMap/MapLoad2" : "LevelsMap/MapLoad1");
-            load.transform.position = new Vector3(0, main ? 75 : -12, 0);
+            load.transform.position = new Vector3(0, main ? 310 : -12, 0);
             load.AddComponent<BoxCollider2D>().isTrigger = true;
             // The sign after the last playable level: the next stage, or when it opens.
             Add<LevelCrossPromo>("LevelsMap/LevelCross").transform.position = new Vector3(0, main ? 70 : 4, 0);

@@ -59,8 +59,8 @@ public class ProgressTests
         Tap("LevelsMap/Levels/Level1002");
         Assert.Equal(1002, Pref("OpenLevel"));
         Assert.Equal(Level(1002).position.y, Camera.main.transform.position.y);
-        // Scrolled down past its first level, the map gives way to the first map.
-        UnityEngine.Object.FindObjectOfType<MapCamera>().SetPosition(new Vector3(0, -12, 0));
+        // Dragged down past its first level, the map gives way to the first map.
+        Play.Input("drag 0 -6 0 6");
         Play.Run(0.2f);
         Assert.Equal("map", Scene);
         Play.NoErrors();
@@ -106,6 +106,9 @@ public class ProgressTests
         Assert.True(On("ChestGift") && !On("Claimscreen"));
         Assert.Equal("To take your gift, complete level 8.", Text("ChestGift/Image/Label"));
         Start("map", "lastOpenedLevel=8");
+        // Level 9 under the chest takes no tap until the chest is claimed.
+        Tap("LevelsMap/Levels/Level09");
+        Assert.False(On("MenuPlay"));
         Tap("LevelsMap/Maps/Chest1");
         Play.Input("Canvas/Claimscreen Claim");
         Play.Input("Canvas/Claimscreen Claim");
@@ -217,7 +220,7 @@ public class ProgressTests
     {
         Start("map", "lastOpenedLevel=8");
         if (unlimited) Play.Input("LevelsMap/Maps/Chest1 OnMouseDown", "Canvas/Claimscreen Claim");
-        Tap("LevelsMap/Levels/Level09");
+        Tap("LevelsMap/Levels/Level08");
         Play.Input("Canvas/MenuPlay Play");
         Play.Run(3f);
         Play.Input("Canvas/Settings Quit");

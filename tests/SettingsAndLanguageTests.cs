@@ -69,13 +69,14 @@ public class SettingsAndLanguageTests
         Play.Run(1f);
         Play.Input("FaceMedia OnMouseDown");
         Play.Input("LikeButton OnMouseDown");
-        Camera.main.GetComponent<MapCamera>().SetPosition(new Vector3(0, 300, 0));
-        Play.Input("LikeButtonTwitter OnMouseDown");
+        // The signs at the map's top take taps once the map is dragged up to them.
+        Play.Input(Enumerable.Repeat("drag 0 6 0 -6", 25).ToArray());
+        Play.Input("LikeButton OnMouseDown", "LikeButtonIns OnMouseDown", "LikeButtonTwitter OnMouseDown");
         Play.Input("Canvas/CrossPromoButton CrossPromoButton");
         Play.Input("Canvas/CrossPromo OpenCross BubblePopland");
         Play.Input("Canvas/CrossPromo GoToLink");
         Play.Input("Canvas/CrossPromoButton OnRateFeedBack");
-        var pages = new[] { "social.example/bubblegame", "twitter.com/examplegamepage", "promo.example/", "zendesk.com" };
+        var pages = new[] { "social.example/bubblegame", "facebook.com/examplegamepage", "instagram.com/examplegamepage", "twitter.com/examplegamepage", "promo.example/", "zendesk.com" };
         Assert.Equal(pages, Application.OpenedURLs.Select(url => pages.FirstOrDefault(url.Contains)));
         Play.NoErrors();
     }

@@ -84,10 +84,15 @@ public class SocialTests : IDisposable
         Login();
         Play.Input("LevelsMap/Levels/Level04 OnMouseDown", "Canvas/MenuPlay Play", "click Canvas/LiveShop/Image/AskForLives");
         Play.Run(0.5f);
+        // Cid's row alone asks Cid; the "all" toggle then asks the friend left.
+        string[] Asked() => FB.Requests.Where(r => r.FromId == "1" && r.Message == MessageTypes.REQUEST_LIFE_MESSAGE).Select(r => r.ToId).ToArray();
+        Play.Input("click Canvas/AskForLives/_askForParent/FriendRow(Clone)#2", "Canvas/AskForLives OnSendClicked");
+        Play.Run(0.5f);
+        Assert.Equal(new[] { "3" }, Asked());
         Play.Input("click Canvas/AskForLives/_askForAllToggle");
         Play.Input("Canvas/AskForLives OnSendClicked");
         Play.Run(0.5f);
-        Assert.Equal(new[] { "2", "3" }, FB.Requests.Where(r => r.FromId == "1" && r.Message == MessageTypes.REQUEST_LIFE_MESSAGE).Select(r => r.ToId));
+        Assert.Equal(new[] { "3", "2" }, Asked());
         Assert.Equal(2, PlayerPrefs.GetString("1_RequestId").Split(',').Length);
         Play.Input("Canvas/AskForLives OnCloseClicked");
 

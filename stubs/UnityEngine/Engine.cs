@@ -472,11 +472,11 @@ namespace UnityEngine
 		}
 		static void Remap(Component c, Dictionary<Object, Object> map)
 		{
-			if (!(c is MonoBehaviour)) return;
 			foreach (var f in SerializedFields(c.GetType()))
 			{
 				var v = f.GetValue(c);
 				if (v is Object o && map.TryGetValue(o, out var n)) f.SetValue(c, n);
+				else if (v is Events.UnityEventBase ev) f.SetValue(c, ev.Copy());
 				else if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
 				{
 					var na = (Array)a.Clone();

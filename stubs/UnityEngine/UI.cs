@@ -10,17 +10,21 @@ namespace UnityEngine.Events
 	public delegate void UnityAction<T0>(T0 arg0);
 	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-	public class UnityEvent
+	public class UnityEventBase
 	{
-		readonly List<UnityAction> listeners = new List<UnityAction>();
-		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+		internal List<System.Delegate> listeners = new List<System.Delegate>();
+		/// <summary>A clone's own event, holding the listeners this one has.</summary>
+		internal UnityEventBase Copy() { var e = (UnityEventBase)MemberwiseClone(); e.listeners = new List<System.Delegate>(listeners); return e; }
 	}
-	public class UnityEvent<T0>
+	public class UnityEvent : UnityEventBase
 	{
-		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+		public void AddListener(UnityAction call) => listeners.Add(call);
+		public void Invoke() { foreach (UnityAction l in listeners.ToArray()) l(); }
+	}
+	public class UnityEvent<T0> : UnityEventBase
+	{
 		public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-		public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
+		public void Invoke(T0 arg0) { foreach (UnityAction<T0> l in listeners.ToArray()) l(arg0); }
 	}
 }
 
