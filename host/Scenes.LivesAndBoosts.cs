@@ -17,6 +17,8 @@ namespace Host
             single.pricesmap = new[] { 9, 10 };
             single.pricesgame = new[] { 14, 15 };
             single.gameObject.AddComponent<buyboost>();
+            single.tag = "UI";
+            if (scene == "map" || scene == "map2") Add<Text>("Canvas/BoostShopSingle/Image/BuyBoost/ButtonMedium/Price");
             // The lives panel (its timer shows the unlimited countdown or "Full") and the unlimited one.
             Add<Text>("Canvas/Lifes/Image/LifesTimer");
             Add<LIFESAddUnlimited>("Canvas/Lifes/Image/LifesTimer");
@@ -28,6 +30,7 @@ namespace Host
             // The life shop: 5 lives for the gems on its button (the hearts' animations give them),
             // one by video, or asked of friends.
             var live = Menu("Canvas/LiveShop").gameObject.AddComponent<LiveRewarded>();
+            live.tag = "UI";
             Add<UnityEngine.UI.Button>("Canvas/LiveShop/Image/AskForLives").onClick.AddListener(live.GetComponent<AnimationManager>().ShowAskForLives);
             live.buylife1 = Add<UnityEngine.UI.Button>("Canvas/LiveShop/Image/BuyLife1");
             Wire(live);
@@ -42,6 +45,7 @@ namespace Host
                     Wire(Add<BoostIcon>("Canvas/MenuGameoverSelectBooster/Image/Boosters/" + type)).type = type;
                 var shop = Wire(Menu("Canvas/BoostShop").gameObject.AddComponent<BoostShop>());
                 shop.icons = shop.smallicons = new Sprite[3];
+                shop.tag = "UI";
                 shop.descriptions = new string[36];
                 shop.counts = new[] { "3", "6", "12" };
                 shop.prices = new[] { 40, 70, 130 };
@@ -58,7 +62,7 @@ namespace Host
             tutorial.ExtraSwitchTuto = Obj("Canvas/BoostTutorial/ExtraSwitchBoost", false);
             // The daily wheel, opened from its map button.
             Menu("Canvas/DailyRewardsMap");
-            Wire(Menu("Canvas/DailyRewardsPopup").gameObject.AddComponent<DailyRewardsInterface>());
+            Wire(Menu("Canvas/DailyRewardsPopup").gameObject.AddComponent<DailyRewardsInterface>()).tag = "UI";
         }
     }
 }

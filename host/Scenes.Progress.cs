@@ -49,6 +49,9 @@ namespace Host
         {
             Obj("Canvas").AddComponent<neversleep>();
             Popup("Canvas/Exit").AddComponent<neversleep>();
+            // The quit popup's video offer, or its greyed-out button while no video is ready.
+            Obj("Canvas/Exit/Image/Reward", false);
+            Obj("Canvas/Exit/Image/RewardOff", false);
         }
 
         static void LevelMap(string scene)
@@ -67,8 +70,16 @@ namespace Host
             Add<LevelCrossPromo>("LevelsMap/LevelCross").transform.position = new Vector3(0, main ? 70 : 4, 0);
             Add<MapLevelNumber>("LevelsMap/LevelCross/NumberCross");
             Obj("LevelsMap/Maps/ChestSingle", false).tag = "Chest";
-            Wire(Popup("Canvas/ChestGift").AddComponent<ChestGift>(), 5);
-            Wire(Popup("Canvas/Claimscreen").AddComponent<ChestGift>(), 5);
+            // The claim screen's gift entries are the preview's, so the labels ChestMap writes in
+            // them ("+1", "6 hrs") show under the gift the preview opens.
+            var preview = Wire(Popup("Canvas/ChestGift").AddComponent<ChestGift>(), 5);
+            var claim = Popup("Canvas/Claimscreen").AddComponent<ChestGift>();
+            claim.reward1 = preview.reward1;
+            claim.reward2 = preview.reward2;
+            Wire(claim, 5);
+            Add<Text>("Canvas/ChestGift/Image/Label");
+            Add<Text>("Canvas/ChestGift/reward11/etiket/Text");
+            for (int i = 2; i < 4; i++) { Add<Text>("Canvas/ChestGift/reward1" + i + "/Text"); Add<Text>("Canvas/ChestGift/reward2" + i + "/Text"); }
             var unlock = GameObject.Find("LevelUnlockManager").GetComponent<LevelUnlockManager>();
             unlock.popup = Popup("Canvas/UnlockPopup 2");
             Wire(Popup("Canvas/NewLevels2").AddComponent<NewLevels>());
@@ -76,6 +87,7 @@ namespace Host
             Wire(Popup("Canvas/NewLevels").AddComponent<ComingSoon>(), 11);
             Obj("Canvas/MenuPlay", false).tag = "UI";
             Add<Offlineleadboard>("Canvas/MenuPlay/Leadboardoffline", false);
+            Add<Text>("Canvas/MenuPlay/Leadboardoffline/Slot/Score");
             Wire(Add<newBoost>("Canvas/NewBoost", false));
             Add<AutoDisable>("Canvas/LoadingOpen", false);
             Add<LevelManager>("LevelManager");

@@ -24,6 +24,7 @@ namespace Host
                 push.title = "A new life";
                 push.body = "Your life is back: come and play!";
                 var settings = Add<MenuSettings>("Canvas/MenuSettings", false);
+                settings.tag = "UI";
                 Add<UnityEngine.UI.Button>("Canvas/Settings").onClick.AddListener(settings.Settings);
                 settings.gameObject.AddComponent<AudioSettingsUI>();
                 settings.SetContent = Obj("Canvas/MenuSettings/SettingsContent", false);
@@ -43,6 +44,7 @@ namespace Host
             if (scene != "game") return;
             Reminders(Add<NotificationSystem>("Canvas/MenuGameOver", false));
             var panel = Add<AudioSettingsUI>("Canvas/MenuSettings", false).gameObject;
+            panel.tag = "UI";
             Wire(panel.AddComponent<LateOpen>());
             Menu("Canvas/MenuSettings/Image/SoundOff", true);
             Menu("Canvas/MenuSettings/Image/MusicOff", true);

@@ -23,6 +23,7 @@ namespace Host
             }
             Menu("Canvas/GemsButton", true);
             var conditions = Menu("Canvas/GemsShop").gameObject.AddComponent<ShopConditions>();
+            conditions.tag = "UI";
             var pages = new[] { typeof(ShopPrices1), typeof(ShopPrices2), typeof(ShopPrices3), typeof(ShopPrices4), typeof(ShopPrices5) };
             conditions.Shops = new GameObject[5];
             conditions.Banners = new GameObject[5];

@@ -41,10 +41,10 @@ namespace Host
 
             var ask = Add<AskForLivesDialog>("Canvas/AskForLives", false);
             typeof(AskForLivesDialog).GetField("_askForElement", Private).SetValue(ask, row);
-            Wire(ask);
+            Wire(ask).tag = "UI";
             var messages = Add<MessagesDialog>("Canvas/MessagesDialog", false);
             typeof(MessagesDialog).GetField("_friendElement", Private).SetValue(messages, row);
-            Wire(messages);
+            Wire(messages).tag = "UI";
             // The "all" toggles call their dialog, as their scene listeners do.
             Obj("Canvas/AskForLives/_askForAllToggle").GetComponent<Toggle>().onValueChanged.AddListener(on => ask.OnAskForAllToggleClicked());
             Obj("Canvas/MessagesDialog/_requestAllToggle").GetComponent<Toggle>().onValueChanged.AddListener(on => messages.OnRequestAllToggleClicked());

@@ -104,7 +104,7 @@ public class ProgressTests
         Start("map", "lastOpenedLevel=5");
         Tap("LevelsMap/Maps/Chest1");
         Assert.True(On("ChestGift") && !On("Claimscreen"));
-        Assert.Equal("To take your gift, complete level 8.", Text("ChestGift/Image/Label"));
+        Assert.EndsWith("Text: 6 hrs\n  Label: To take your gift, complete level 8.\n", Play.Output("show Canvas/ChestGift"));
         Start("map", "lastOpenedLevel=8");
         Tap("LevelsMap/Maps/Chest1");
         Play.Input("Canvas/Claimscreen Claim");
@@ -203,10 +203,12 @@ public class ProgressTests
     {
         Start("map", "lastOpenedLevel=3");
         Tap("LevelsMap/Levels/Level04");
+        Play.Input("Canvas/MenuPlay/Image/Boosters/AimBoost BuyBoost", "key Escape");
+        Assert.True(On("MenuPlay") && !On("BoostShopSingle"));
         Play.Input("key Escape");
         Assert.False(On("MenuPlay") || On("Exit"));
         Play.Input("key Escape");
-        Assert.True(On("Exit") && On("Exit/Image/Reward"));
+        Assert.Equal("active\n", Play.Output("show Canvas/Exit/Image/Reward"));
         Play.Input("key Escape");
         Assert.False(On("Exit"));
         Play.NoErrors();
@@ -259,7 +261,7 @@ public class ProgressTests
         Assert.Equal(45, Pref("OpenLevel"));
         Play.Input("key Escape");
         Tap("LevelsMap/Levels/Level44");
-        Assert.Equal(best, Text("MenuPlay/Leadboardoffline/Slot/Score"));
+        Assert.Contains("Score: " + best, Play.Output("show Canvas/MenuPlay/Leadboardoffline"));
         Play.NoErrors();
     }
 }

@@ -81,6 +81,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true, asset, dontDestroy;
+		static int shows;
+		internal int shown = ++shows;
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform { get; private set; }
@@ -106,6 +108,7 @@ namespace UnityEngine
 			if (active == value || destroyed) return;
 			bool before = activeInHierarchy;
 			active = value;
+			if (value) shown = ++shows;
 			if (before != activeInHierarchy) Engine.ActivationChanged(this, !before);
 		}
 
@@ -171,7 +174,8 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+		// Unity promises no order; here the one shown last comes first, so "the open popup" is the top one.
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).OrderByDescending(g => g.shown).ToArray();
 	}
 
 	public class Component : Object
