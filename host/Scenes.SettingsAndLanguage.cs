@@ -24,6 +24,7 @@ namespace Host
                 push.title = "A new life";
                 push.body = "Your life is back: come and play!";
                 var settings = Add<MenuSettings>("Canvas/MenuSettings", false);
+                settings.tag = "UI";
                 Add<UnityEngine.UI.Button>("Canvas/Settings").onClick.AddListener(settings.Settings);
                 settings.gameObject.AddComponent<AudioSettingsUI>();
                 settings.SetContent = Obj("Canvas/MenuSettings/SettingsContent", false);
@@ -50,6 +51,7 @@ namespace Host
             var panel = Add<AudioSettingsUI>("Canvas/MenuSettings", false).gameObject;
             var open = Get<AnimationManager>("Canvas/Settings", true);
             open.gameObject.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => open.ShowSettings(panel));
+            panel.tag = "UI";
             Wire(panel.AddComponent<LateOpen>());
             Menu("Canvas/MenuSettings/Image/SoundOff", true);
             Menu("Canvas/MenuSettings/Image/MusicOff", true);
