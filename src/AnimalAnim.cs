@@ -34,14 +34,14 @@ public class AnimalAnim : MonoBehaviour
 
     IEnumerator Itme()
     {
-        spineAnimationState.SetAnimation(0, idleAnimation, true);
+        spineAnimationState.SetAnimation(0, itme, true);
         yield return new WaitForSeconds(wait_time);
         StartCoroutine(Idle());
     }
 
     IEnumerator Idle()
     {
-        spineAnimationState.SetAnimation(0, itme, true);
+        spineAnimationState.SetAnimation(0, idleAnimation, true);
         yield return new WaitForSeconds(wait_time);
         StartCoroutine(Itme());
     }

@@ -27,7 +27,7 @@ public class ChickenAnim : MonoBehaviour {
         spineAnimationState = skeletonAnimation.state;
         skeleton = skeletonAnimation.skeleton;
         // Idle and Aglama start each other in turn, alternating the two looping animations until
-        // this object is deactivated or destroyed.
+        // win() stops them or this object is deactivated or destroyed.
         StartCoroutine (Idle ());
     }
     void Update () {
@@ -37,6 +37,7 @@ public class ChickenAnim : MonoBehaviour {
         /// <summary>
         /// Kazanma anında animasyon oynasın
         /// </summary>
+        StopAllCoroutines ();
         spineAnimationState.SetAnimation (0, sevinme, true);
 
     }

@@ -64,7 +64,7 @@ public class CoHeroAnimation : MonoBehaviour
 				anim.CrossFade("endise", 0.1f);
 			}
 		}
-		else
+		else if (GamePlay.Instance.GameStatus != GameState.Win)
 		{
 			anim.CrossFade("idle", 0.1f);
 		}

@@ -141,7 +141,7 @@ public class Cow : MonoBehaviour
     void Idle()
     {
         // Worry loops only for 1 to 5 moves left. At 0, Idle shows idleAnimation and CheckEnd may
-        // then switch to Sadness.
+        // then switch to Sadness. A won level keeps its Joy loop.
         if (LevelData.LimitAmount <= 5 && LevelData.LimitAmount > 0)
         {
             if (GamePlay.Instance.GameStatus != GameState.Win)
@@ -149,7 +149,7 @@ public class Cow : MonoBehaviour
                 spineAnimationState.SetAnimation(0, Worry, true);
             }
         }
-        else
+        else if (GamePlay.Instance.GameStatus != GameState.Win)
         {
             spineAnimationState.SetAnimation(0, idleAnimation, true);
         }

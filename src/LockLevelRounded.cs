@@ -66,7 +66,7 @@ public class LockLevelRounded : MonoBehaviour
                 transform.rotation = Quaternion.Lerp(transform.rotation, newRot, Time.deltaTime);
                 if (ball != null)
                 {
-                    ball.transform.rotation = Quaternion.Euler(0,0,((transform.rotation.z)*-1)*Time.deltaTime);
+                    ball.transform.rotation = Quaternion.Lerp(ball.transform.rotation, chickenRoot, Time.deltaTime);
                 }
             }
             else if (LevelData.mode == ModeGame.Cage &&GamePlay.Instance.GameStatus == GameState.Generate | (LevelData.mode == ModeGame.Cage && GamePlay.Instance.GameStatus ==GameState.WaitForTarget2))

@@ -86,10 +86,10 @@ public class ProgressBarScript : MonoBehaviour
     private float ModifyInputValue(float x)
     {
         var newvalue = x;
-        if (x >= LevelData.star1 && mainscript.Score < LevelData.star2 && !passedFirst)
+        if (mainscript.Score >= LevelData.star1 && mainscript.Score < LevelData.star2 && !passedFirst)
         {
             slider.value = 0.33f;
-            newvalue = x - LevelData.star1;
+            newvalue = mainscript.Score - LevelData.star1;
             passedFirst = true;
 
             return newvalue;
@@ -102,10 +102,10 @@ public class ProgressBarScript : MonoBehaviour
 
             return newvalue;
         }
-        else if(x >= LevelData.star3 && !passedThird)
+        else if(mainscript.Score >= LevelData.star3 && !passedThird)
         {
             slider.value = 1;
-            newvalue = x - LevelData.star3;
+            newvalue = mainscript.Score - LevelData.star3;
             passedThird = true;
 
             return newvalue;

@@ -41,7 +41,7 @@ public class RewardedBoost : MonoBehaviour
         counter += 1;
 
 
-        if (firstball == null || lastball == null)
+        if (lastball == null)
         {
             findBalls();
         }
@@ -109,7 +109,16 @@ public class RewardedBoost : MonoBehaviour
         }
         else
         {
-            setBomb();
+            // Drawn again only while a ball of the range can take the bomb.
+            for (var i = firstballnumber; i < counter; i++)
+            {
+                string other = gameObject.transform.GetChild(i).gameObject.tag;
+                if (other != "centerball" && other != "animal" && other != "Cage" && other != "Egg" && other != "GiantBall" && other != "animalMed" && other != "animalLarge")
+                {
+                    setBomb();
+                    return;
+                }
+            }
         }
 
     }

@@ -184,6 +184,7 @@ public class Rooster : MonoBehaviour {
     {
 		if(LevelData.LimitAmount == 0)
 		{
+            timerDown = true;
             if(GamePlay.Instance.GameStatus != GameState.Win)
             {
                     spineAnimationState.SetAnimation(0, sadness, false);

@@ -13,7 +13,7 @@ public class menucomplete : MonoBehaviour {
     }
 	private void OnDisable()
 	{
-		StartCoroutine(Close());
+		SoundBase.Instance.StartCoroutine(Close());
 	}
 	public IEnumerator Close()
 	{

@@ -96,4 +96,16 @@ public class LevelTests
         if (crown == 4) Assert.True(balls.Count < before);
         Play.NoErrors();
     }
+
+    [Fact]
+    public void ACrownDynamiteWithOnlyAnimalsLowDownPlacesNoBombAndPlayGoesOn()
+    {
+        // Level 91: three full rows, and below them (under height 4) two animals only.
+        Resources.Add("Levels/91", new TextAsset("MODE 2\nLIMIT 15\nSTARS 300 600 900\n1 1 1 1 1 1 1 1 1 1 1\n3 3 3 3 3 3 3 3 3 3\n2 2 2 2 2 2 2 2 2 2 2\n0 0 0 0 8 8 0 0 0 0\n"));
+        Play.Start("game", () => { PlayerPrefs.SetInt("OpenLevel", 91); PlayerPrefs.SetInt("crownNumber", 2); });
+        Play.Run(6.5f);
+        Assert.DoesNotContain(creatorBall.Instance.AllBalls(), b => b.tag == "Bomb");
+        Assert.Equal(GameState.Playing, GamePlay.Instance.GameStatus);
+        Play.NoErrors();
+    }
 }

@@ -30,4 +30,29 @@ public class MascotTests
         Assert.Equal("sevinc", GameObject.Find("Hero").GetComponent<Animator>().state);
         Play.NoErrors();
     }
+
+    [Fact]
+    public void AWinOnTheLastMoveKeepsTheJoyPose()
+    {
+        Play.Pair(1);
+        Play.Level(90);
+        Play.Shoot(BallColor.blue, -3);
+        Play.Run(2f);
+        Assert.Equal(0, LevelData.LimitAmount);
+        Assert.Equal(GameState.Win, GamePlay.Instance.GameStatus);
+        Assert.Equal("Joy", Now("Cow"));
+        Assert.Equal("sevinc", GameObject.Find("Hero").GetComponent<Animator>().state);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheMapChickenKeepsItsWinAnimation()
+    {
+        Play.Start("map", () => PlayerPrefs.SetInt("Launched", 1));
+        Play.Run(1f);
+        Play.Input("Decorations/Chicken win");
+        Play.Run(9f);
+        Assert.Equal("sevinme", Now("Decorations/Chicken"));
+        Play.NoErrors();
+    }
 }
