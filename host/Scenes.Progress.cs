@@ -68,6 +68,8 @@ namespace Host
             load.AddComponent<BoxCollider2D>().isTrigger = true;
             // The sign after the last playable level: the next stage, or when it opens.
             Add<LevelCrossPromo>("LevelsMap/LevelCross").transform.position = new Vector3(0, main ? 70 : 4, 0);
+            // The cross-promo button mapCanvasManager shows from level 30 on; it opens CrossMenuComplete4.
+            Menu("Canvas/Cross2");
             Add<MapLevelNumber>("LevelsMap/LevelCross/NumberCross");
             Obj("LevelsMap/Maps/ChestSingle", false).tag = "Chest";
             // The claim screen's gift entries are the preview's, so the labels ChestMap writes in

@@ -2322,14 +2322,14 @@ public class AnimationManager : MonoBehaviour {
             {
                 if (!GameObject.Find("Canvas").transform.transform.Find("CrossMenuComplete4").gameObject.activeSelf)
                 {
-                    GameObject.Find("Canvas").transform.transform.Find("CrossMenuComplete4").gameObject.SetActive(false);
+                    GameObject.Find("Canvas").transform.transform.Find("CrossMenuComplete4").gameObject.SetActive(true);
                 }
             }
             else
             {
                 if (!GameObject.Find("Canvas").transform.transform.Find("CrossPromoNew").gameObject.activeSelf)
                 {
-                    GameObject.Find("Canvas").transform.transform.Find("CrossPromoNew").gameObject.SetActive(false);
+                    GameObject.Find("Canvas").transform.transform.Find("CrossPromoNew").gameObject.SetActive(true);
                 }
             }
         }

@@ -78,6 +78,8 @@ public class ChestGift : MonoBehaviour {
 
         if (gameObject.name == "Claimscreen")
         {
+            str = inf = cb = fb = 0;
+
             if (openreward1 == 0)
             {
                 str = 1;

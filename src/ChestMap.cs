@@ -570,7 +570,7 @@ public class ChestMap : MonoBehaviour
                     TextLocalization(claimlevel);
 
                 }
-                claimScreen.GetComponent<ChestGift>().reward1[2].transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = "+2";
+                claimScreen.GetComponent<ChestGift>().reward1[3].transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = "+2";
                 break;
             case "Chest24":
                 claimlevel = 735;

@@ -30,20 +30,20 @@ public class CrossPromo : MonoBehaviour
         else if (gameName == "GummyDash")
         {
             Debug.LogError("gummy");
-            gameCross[1].SetActive(false);
-            gameText[1].SetActive(false);
+            gameCross[1].SetActive(true);
+            gameText[1].SetActive(true);
         }
         else if (gameName == "BubbleFriends")
         {
             Debug.LogError("friends");
-            gameCross[2].SetActive(false);
-            gameText[2].SetActive(false);
+            gameCross[2].SetActive(true);
+            gameText[2].SetActive(true);
         }
         else if (gameName == "Solitaire")
         {
             Debug.LogError("Solitiare");
-            gameCross[3].SetActive(false);
-            gameText[3].SetActive(false);
+            gameCross[3].SetActive(true);
+            gameText[3].SetActive(true);
         }
 
         activeCross = gameName;

@@ -202,7 +202,7 @@ public class DailyRewardsInterface : MonoBehaviour {
                 UpdateUI();
                 return;
             }
-            string hours = String.Format("{0:D2}:{1:D2}:{2:D2}", rewardTime.Hours, rewardTime.Minutes, rewardTime.Seconds);
+            string hours = String.Format("{0:D2}:{1:D2}:{2:D2}", (int)rewardTime.TotalHours, rewardTime.Minutes, rewardTime.Seconds);
             txtTimeDue.text = "Return in " + hours + " to claim your reward";
         }
         #endregion

@@ -567,23 +567,23 @@ public class InOutManager : MonoBehaviour {
 			try
 			{
 				if (life == 99)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); }
 				else if (life == 100)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); }
 				else if (life == 101)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); }
 				else if (life == 102)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); }
 				else if (life == 103)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); }
 				else if (life == 104)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs"); }
 				else if (life == 98)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("1 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("1 hrs"); }
 				else if (life == 105)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("3 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("3 hrs"); }
 				else if (life == 106)
-				{ lifeAnim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs"); }
+				{ chest_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs"); }
 			}
 			catch (System.Exception)
 			{
@@ -849,7 +849,7 @@ public class InOutManager : MonoBehaviour {
 			while (distCovered_ < 0.6f)
 			{
 				distCovered_ = (Time.time - startTime_);
-				dailyRewardGameObject.transform.position = new Vector3(curveX_star.Evaluate(distCovered_-1), curveY_star.Evaluate(distCovered_-1), 0);
+				dailyRewardGameObject.transform.position = new Vector3(curveX_star.Evaluate(distCovered_), curveY_star.Evaluate(distCovered_), 0);
 				yield return new WaitForEndOfFrame();
 			}
 

@@ -36,17 +36,17 @@ public class LateOpen : MonoBehaviour
         {
             if (!androidCross.activeSelf)
             {
-                androidCross.SetActive(false);
+                androidCross.SetActive(true);
             }
         }
         else
         {
             if (!iosCross.activeSelf)
             {
-                iosCross.SetActive(false);
+                iosCross.SetActive(true);
             }
         }
-        Cross.gameObject.SetActive(false);
+        Cross.gameObject.SetActive(true);
     }
 
     void CloseCross()

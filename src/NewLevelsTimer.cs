@@ -48,6 +48,7 @@ public class NewLevelsTimer : MonoBehaviour
 
 	void Update ()
 	{
+		if (difLevelUnlock < 0) difLevelUnlock = 0;
 		// hours is total hours, not hours within a day. For example, 93,784 s gives days 1, hours
 		// 26, minutes 3, seconds 4.
 		days = Mathf.FloorToInt(difLevelUnlock / (86400f));

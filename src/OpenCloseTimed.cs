@@ -31,6 +31,8 @@ public class OpenCloseTimed : MonoBehaviour
 
     void CloseObject()
     {
+        closeSecond = 0f;
+        timerMask.GetComponent<Image>().fillAmount = 0f;
         this.gameObject.SetActive(false);
     }
 

@@ -102,7 +102,7 @@ public class RewardTimer : MonoBehaviour
             {
                 try
                 {
-                    if(SceneManager.GetActiveScene().name != "mapReward" || SceneManager.GetActiveScene().name != "game")
+                    if(SceneManager.GetActiveScene().name != "mapReward" && SceneManager.GetActiveScene().name != "game")
                     {
                         if(GameObject.Find("Canvas").transform.Find("RewardGame").gameObject.activeSelf)
                         {

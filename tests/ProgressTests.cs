@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using InitScriptName;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -105,6 +106,9 @@ public class ProgressTests
         Tap("LevelsMap/Maps/Chest1");
         Assert.True(On("ChestGift") && !On("Claimscreen"));
         Assert.EndsWith("Text: 6 hrs\n  Label: To take your gift, complete level 8.\n", Play.Output("show Canvas/ChestGift"));
+        Start("map", "lastOpenedLevel=686;ChestGift=22");
+        Tap("LevelsMap/Maps/Chest23");
+        Assert.EndsWith("Text: +2\n  Label: To take your gift, complete level 690.\n", Play.Output("show Canvas/ChestGift"));
         Start("map", "lastOpenedLevel=8");
         // Level 9 under the chest takes no tap until the chest is claimed.
         Tap("LevelsMap/Levels/Level09");
@@ -132,6 +136,31 @@ public class ProgressTests
         Play.Run(19f);
         Assert.Equal(2, Pref("ColorBallBoost"));
         Assert.False(On("Claimscreen"));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheCrossPromosShowTheirGameAndOpenItsPage()
+    {
+        Start("map", "lastOpenedLevel=30");
+        // From level 30 on, each start of the map shows its Cross2 button on a coin toss.
+        for (int i = 0; i < 10 && !On("Cross2"); i++)
+        {
+            Play.Relaunch("map");
+            Play.Run(1f);
+        }
+        Play.Input("Canvas/Cross2 CrossPromoButtonNew");
+        Assert.True(On("CrossMenuComplete4"));
+        Play.Input("Canvas/CrossPromoButton CrossPromoButton");
+        foreach (string game in new[] { "GummyDash", "BubbleFriends", "Solitaire" })
+            Play.Input("Canvas/CrossPromo OpenCross " + game, "Canvas/CrossPromo GoToLink");
+        Assert.Equal(new[] { "gummydash", "bubblefriends", "solitaire" }, Application.OpenedURLs.Select(url => url.Split('/')[3].Split('?')[0]));
+        Play.NoErrors();
+        // A level's settings panel shows its cross 1.2 s after it opens.
+        Play.Level(20);
+        Play.Input("click Canvas/Settings");
+        Play.Run(1.5f);
+        Assert.True(On("MenuSettings/Cross") && On("MenuSettings/androidCross"));
         Play.NoErrors();
     }
 
