@@ -236,9 +236,9 @@ public class LIFESAddUnlimited : MonoBehaviour
 
     void Update()
     {
-        // While this timer is shown, the exit stamp follows the clock every frame. A later check
-        // then sees only the gap since the timer was last visible.
-        if (gameObject.name == "LifesTimerUnlimited" && gameObject.activeSelf)
+        // While this timer is shown and counting, the exit stamp follows the clock every frame. Not
+        // before the elapsed check below, which first deducts the gap since the last stamp.
+        if (gameObject.name == "LifesTimerUnlimited" && gameObject.activeSelf && startTimer2)
         {
             InitScript.DateOfExit3 = System.DateTime.Now.ToString();
         }

@@ -60,11 +60,10 @@ public class NotificationSystem : MonoBehaviour
         {
             heartComesNot();
         }
+        // A zero marker means no reward reminder is scheduled yet; rewardGameNot sets it, so a
+        // non-milestone level leaves it for a later start to try again.
         if (PlayerPrefs.GetInt("rewardNot") == 0)
         {
-            // The marker is set before the level check, so a non-milestone level also blocks
-            // further attempts until rewardGameNot_cancel resets it to 0.
-            PlayerPrefs.SetInt("rewardNot", 5);
             if (activeOnceReward)
             {
                 activeOnceReward = false;
@@ -230,7 +229,8 @@ public class NotificationSystem : MonoBehaviour
     } 
 
     /// <summary>
-    /// Schedules the reward-game reminder under ID 3, which is the ID rewardGameNot_cancel removes.
+    /// Schedules the reward-game reminder under ID 3, which is the ID rewardGameNot_cancel removes,
+    /// and sets the rewardNot marker.
     /// </summary>
     public void rewardGameNot()
     {
@@ -314,6 +314,7 @@ public class NotificationSystem : MonoBehaviour
             notification.SetLargeIcon(LargeIcon);
             // 24 * 60 * 60 * 1000 = 86,400,000 ms, which is one day.
             NotificationManager.ShowNotification(3, notification, 24 * 60 * 60 * 1000, -1);
+            PlayerPrefs.SetInt("rewardNot", 5);
             PlayerPrefs.SetInt("FirstPlayNot", 5);
         
     }
@@ -347,13 +348,13 @@ private void heartComesNot()
                     break;
 
                 case "French":
-                    title = "Here is a new life.";
-                    body = "Here is a new life. Continue popping bubbles at Farm Bubbles!";
+                    title = "Voici une nouvelle vie.";
+                    body = "Voici une nouvelle vie. Continue à éclater des bulles dans Farm Bubbles !";
                     break;
 
                 case "Spanish":
-                    title = "Here is a new life.";
-                    body = "Here is a new life. Continue popping bubbles at Farm Bubbles!";
+                    title = "Aquí tienes una nueva vida.";
+                    body = "Aquí tienes una nueva vida. ¡Sigue explotando burbujas en Farm Bubbles!";
                     break;
 
                 case "Japanese":

@@ -151,8 +151,8 @@ public class ShopConditions : MonoBehaviour
     }
 
     /// <summary>
-    /// Grants one gem and hides its button until the shop reopens. Nothing is granted once ads are
-    /// removed.
+    /// Shows a rewarded video and hides its button until the shop reopens; the gem comes when the
+    /// video is watched to the end (AdmostStart, award 2). Nothing is shown once ads are removed.
     /// </summary>
     public void ShowRewarded()
     {
@@ -161,13 +161,9 @@ public class ShopConditions : MonoBehaviour
         Debug.Log("Show Rewarded " + gameObject.name);
         if (!AdUtils.getIsRemoveAd())
         {
-            AdUtils.loadRewardVideoAd();
-            // The gem is added in the same call that requests the video. It does not wait for a
-            // completion callback.
-            InitScriptName.InitScript.Instance.AddGems(1);
-            InOutManager.instance.startAnimation(1, 0, 0, 0);
             GameObject.Find("Canvas").transform.Find("GemsShop").transform.Find("Image").transform.Find("RewardedAds").gameObject.SetActive(false);
             PlayerPrefs.SetInt("RewardedVideoAwards", 2);
+            AMR.AMRSDK.showRewardedVideo();
         }
     }
 

@@ -58,15 +58,15 @@ public class Tutorial : MonoBehaviour
                     picture.sprite = pictures[levelId - 1];
                     break;
                 case "Russian":
-                    label.text = labelsKOR[levelId - 1];
+                    label.text = labels[levelId - 1];
                     picture.sprite = pictures[levelId - 1];
                     break;
                 case "Arabic":
-                    label.text = labelsKOR[levelId - 1];
+                    label.text = labels[levelId - 1];
                     picture.sprite = pictures[levelId - 1];
                     break;
                 case "German":
-                    label.text = labelsKOR[levelId - 1];
+                    label.text = labels[levelId - 1];
                     picture.sprite = pictures[levelId - 1];
                     break;
 
@@ -118,15 +118,15 @@ public class Tutorial : MonoBehaviour
                         picture.sprite = pictures[10];
                         break;
                     case "Russian":
-                        label.text = labelsKOR[10];
+                        label.text = labels[10];
                         picture.sprite = pictures[10];
                         break;
                     case "Arabic":
-                        label.text = labelsKOR[10];
+                        label.text = labels[10];
                         picture.sprite = pictures[10];
                         break;
                     case "German":
-                        label.text = labelsKOR[10];
+                        label.text = labels[10];
                         picture.sprite = pictures[10];
                         break;
 
@@ -173,15 +173,15 @@ public class Tutorial : MonoBehaviour
                         picture.sprite = pictures[8];
                         break;
                     case "Russian":
-                        label.text = labelsKOR[8];
+                        label.text = labels[8];
                         picture.sprite = pictures[8];
                         break;
                     case "Arabic":
-                        label.text = labelsKOR[8];
+                        label.text = labels[8];
                         picture.sprite = pictures[8];
                         break;
                     case "German":
-                        label.text = labelsKOR[8];
+                        label.text = labels[8];
                         picture.sprite = pictures[8];
                         break;
 
@@ -229,15 +229,15 @@ public class Tutorial : MonoBehaviour
                         picture.sprite = pictures[9];
                         break;
                     case "Russian":
-                        label.text = labelsKOR[9];
+                        label.text = labels[9];
                         picture.sprite = pictures[9];
                         break;
                     case "Arabic":
-                        label.text = labelsKOR[9];
+                        label.text = labels[9];
                         picture.sprite = pictures[9];
                         break;
                     case "German":
-                        label.text = labelsKOR[9];
+                        label.text = labels[9];
                         picture.sprite = pictures[9];
                         break;
 
@@ -277,13 +277,13 @@ public class Tutorial : MonoBehaviour
                         label.text = "버블 3개를 맞추세요. 주의를 기울이면서\u00A0조준하세요!";
                         break;
                     case "Russian":
-                        label.text = "버블 3개를 맞추세요. 주의를 기울이면서\u00A0조준하세요!";
+                        label.text = "Собери 3 шарика. Целься внимательно!";
                         break;
                     case "Arabic":
-                        label.text = "버블 3개를 맞추세요. 주의를 기울이면서\u00A0조준하세요!";
+                        label.text = "طابق 3 فقاعات. صوّب بعناية!";
                         break;
                     case "German":
-                        label.text = "버블 3개를 맞추세요. 주의를 기울이면서\u00A0조준하세요!";
+                        label.text = "Verbinde 3 Blasen. Ziele sorgfältig!";
                         break;
 
 

@@ -33,7 +33,7 @@ public class Tutorial2 : MonoBehaviour
                         break;
 
                     default:
-                        GamePlay.Instance.GameStatus = GameState.PlayingTutorial;
+                        GamePlay.Instance.GameStatus = GameState.Playing;
                         gameObject.SetActive(false);
                         break;
 

@@ -222,7 +222,7 @@ public class newBoost : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt("lastOpenedLevel") == chestLevel)
                 { 
-                    if (GameObject.FindWithTag("Chest").activeSelf)
+                    if (GameObject.FindWithTag("Chest") != null)
                     {
                         takeBreakCrown = true;
                     }

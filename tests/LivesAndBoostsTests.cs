@@ -187,6 +187,31 @@ public class LivesAndBoostsTests
         Play.NoErrors();
     }
 
+    // The shown unlimited-lives timer counts the time the app spent in the background.
+    [Fact]
+    public void TimeAwayFromTheAppCountsOnTheShownUnlimitedLivesTimer()
+    {
+        Start("map", level: 8);
+        Play.Input("LevelsMap/Maps/Chest1 OnMouseDown", "Canvas/Claimscreen Claim", "wait 1");
+        float left = InitScript.RestLifeTimer3;
+        Play.Input("pause");
+        System.Threading.Thread.Sleep(3000);
+        Play.Input("resume");
+        Assert.True(Play.Canvas("LifesUnlimited/Image/LifesTimerUnlimited").activeInHierarchy);
+        Assert.InRange(left - InitScript.RestLifeTimer3, 2.5f, 5f);
+        Play.NoErrors();
+    }
+
+    // A crown run's popup opens on the map of a chest level whose chest is already taken.
+    [Fact]
+    public void TheCrownPopupOpensOnAChestLevelWhoseChestIsTaken()
+    {
+        Start("map", level: 8, more: () => { PlayerPrefs.SetInt("ChestGift", 1); PlayerPrefs.SetInt("openMenuPlay", 1); PlayerPrefs.SetInt("crownNumber", 2); });
+        Play.Run(2f);
+        Assert.True(On("CrownPopUp"));
+        Play.NoErrors();
+    }
+
     static DailyRewardsInterface Wheel => Play.Canvas("DailyRewardsPopup").GetComponent<DailyRewardsInterface>();
 
     static void Spin(string turn, int seed = 0)

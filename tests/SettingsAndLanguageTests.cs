@@ -189,6 +189,19 @@ public class SettingsAndLanguageTests
         Play.NoErrors();
     }
 
+    // A start before the reward game's level leaves its reminder for the start that reaches it.
+    [Fact]
+    public void TheRewardGameReminderComesOnceItsLevelIsReached()
+    {
+        Play.Start("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 39));
+        Play.Run(1f);
+        Assert.Null(Reminder(3));
+        Play.Relaunch("map", () => PlayerPrefs.SetInt("lastOpenedLevel", 40));
+        Play.Run(1f);
+        Assert.InRange(HoursLeft(3), 23.99, 24);
+        Play.NoErrors();
+    }
+
     [Fact]
     public void TheSameReminderIsNotScheduledTwice()
     {
@@ -199,7 +212,7 @@ public class SettingsAndLanguageTests
         Assert.Single(due);
         Load("map");
         Assert.Equal(due, NotificationManager.Pending.Select(s => s.Due));
-        Assert.Equal(new[] { 5, 5 }, new[] { PlayerPrefs.GetInt("UnlimitedLifeTime_Not"), PlayerPrefs.GetInt("rewardNot") });
+        Assert.Equal(new[] { 5, 0 }, new[] { PlayerPrefs.GetInt("UnlimitedLifeTime_Not"), PlayerPrefs.GetInt("rewardNot") });
         Play.NoErrors();
     }
 }

@@ -160,8 +160,21 @@ public class ShopAndAdsTests : IDisposable
         Play.NoErrors();
     }
 
+    // The shop's gem comes with its video: none while it plays, none when it is closed early.
+    [Fact]
+    public void TheShopsVideoClosedEarlyPaysNoGem()
+    {
+        Start("map");
+        Play.Input("Canvas/GemsButton BuyGems", "Canvas/GemsShop ShowRewarded", "wait 2");
+        Assert.Equal(0, Pref("Gems"));
+        Play.Input("key Escape", "wait 16");
+        Assert.Equal(0, Pref("Gems"));
+        Assert.Equal(1, Pref("rewardedSeen"));
+        Play.NoErrors();
+    }
+
     // Each button that asks for a video of its own sets its reward first: the gem of the Exit panel
-    // (then the map), the gem of the shop (paid as it asks), a dynamite ball on the goal panel.
+    // (then the map), the gem of the shop, a dynamite ball on the goal panel.
     [Theory]
     [InlineData("map", "key Escape", "Canvas/Exit ShowRewarded", 1)]
     [InlineData("map", "Canvas/GemsButton BuyGems", "Canvas/GemsShop ShowRewarded", 1)]

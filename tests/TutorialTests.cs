@@ -69,4 +69,32 @@ public class TutorialTests
         Assert.Equal(ModeGame.Animals, LevelData.mode);
         Play.NoErrors();
     }
+
+    // Russian, Arabic and German have no tips of their own: a tip shows the untranslated one, not the
+    // Korean one, and a level without a tip gives its hint in the player's language.
+    [Theory]
+    [InlineData(3, "Russian", "Tip 2")]
+    [InlineData(12, "German", "Verbinde 3 Blasen. Ziele sorgfältig!")]
+    public void TipsAndHintsInLanguagesWithoutTipsOfTheirOwnAreNotKorean(int level, string language, string text)
+    {
+        Play.Start("game", () => { PlayerPrefs.SetInt("Launched", 1); PlayerPrefs.SetInt("OpenLevel", level); PlayerPrefs.SetString("GameLanguage", language); });
+        Play.Run(2.5f);
+        Play.Input("Canvas/PreTutorial Stop");
+        Play.Run(0.1f);
+        Assert.Equal(text, Play.Canvas("Tutorial").GetComponent<Tutorial>().label.text);
+        Play.NoErrors();
+    }
+
+    // On a level that is not one of its two, Tutorial2 hands a Turkish game to play at once, as in
+    // every other language: the catapult loads while the goal panel shows.
+    [Fact]
+    public void OnALevelWithoutItsTipsTutorial2LeavesATurkishGamePlaying()
+    {
+        Play.Start("game", () => { PlayerPrefs.SetInt("Launched", 1); PlayerPrefs.SetInt("OpenLevel", 12); PlayerPrefs.SetString("GameLanguage", "Turkish"); });
+        Play.Run(0.05f);
+        Assert.False(Play.Canvas("Tutorial2").activeSelf);
+        Assert.NotEqual(GameState.PlayingTutorial, GamePlay.Instance.GameStatus);
+        Assert.NotNull(Loaded());
+        Play.NoErrors();
+    }
 }

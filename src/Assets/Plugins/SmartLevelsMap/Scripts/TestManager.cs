@@ -34,6 +34,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
         bool rightCheck;
 
         bool _isShow;
+        bool backToMenu;
 
         Color32 activeColor=new Color32(246, 159, 222, 255);
 
@@ -109,6 +110,9 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 
         void Awake()
         {
+            // Each scene's own manager replaces a kept one, so they do not pile up.
+            if (TestManagerInstance != null) Destroy(TestManagerInstance.gameObject);
+            TestManagerInstance = this;
             DontDestroyOnLoad(gameObject);
         }
 
@@ -410,7 +414,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
                         StartCoroutine(AutoWin());
                     }
 
-                    if (GameObject.Find("Canvas").transform.Find("MenuComplete").gameObject.activeSelf)
+                    if (GameObject.Find("Canvas").transform.Find("MenuComplete").gameObject.activeSelf && !backToMenu)
                         StartCoroutine(BackToMenu());
 
                     if (GameObject.Find("Canvas").transform.Find("RateComplete").gameObject.activeSelf)
@@ -435,6 +439,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 
         private IEnumerator BackToMenu()
         {
+            backToMenu = true;
             yield return new WaitForSeconds(0.1f);
             GameObject.Find("Canvas").transform.Find("MenuComplete").gameObject.GetComponent<AnimationManager>().Next();
         }
