@@ -18,12 +18,12 @@ public class AutoNotification : MonoBehaviour
                 body = "Yeni bir can geldi. Farm Bubbles oynamaya devam edebilirsin!";
                 break;
             case "French":
-                title = "Voici une nouvelle vie.";
-                body = "Voici une nouvelle vie. Continue à éclater des bulles dans Farm Bubbles !";
+                title = "Here is a new life.";
+                body = "Here is a new life. Continue popping bubbles at Farm Bubbles!";
                 break;
             case "Spanish":
-                title = "Aquí tienes una nueva vida.";
-                body = "Aquí tienes una nueva vida. ¡Sigue explotando burbujas en Farm Bubbles!";
+                title = "Here is a new life.";
+                body = "Here is a new life. Continue popping bubbles at Farm Bubbles!";
                 break;
             case "Japanese":
                 title = "ライフはフル状態です。";

@@ -348,13 +348,13 @@ private void heartComesNot()
                     break;
 
                 case "French":
-                    title = "Voici une nouvelle vie.";
-                    body = "Voici une nouvelle vie. Continue à éclater des bulles dans Farm Bubbles !";
+                    title = "Here is a new life.";
+                    body = "Here is a new life. Continue popping bubbles at Farm Bubbles!";
                     break;
 
                 case "Spanish":
-                    title = "Aquí tienes una nueva vida.";
-                    body = "Aquí tienes una nueva vida. ¡Sigue explotando burbujas en Farm Bubbles!";
+                    title = "Here is a new life.";
+                    body = "Here is a new life. Continue popping bubbles at Farm Bubbles!";
                     break;
 
                 case "Japanese":

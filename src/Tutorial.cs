@@ -277,13 +277,13 @@ public class Tutorial : MonoBehaviour
                         label.text = "버블 3개를 맞추세요. 주의를 기울이면서\u00A0조준하세요!";
                         break;
                     case "Russian":
-                        label.text = "Собери 3 шарика. Целься внимательно!";
+                        label.text = "Match 3 bubbles. Aim carefully!";
                         break;
                     case "Arabic":
-                        label.text = "طابق 3 فقاعات. صوّب بعناية!";
+                        label.text = "Match 3 bubbles. Aim carefully!";
                         break;
                     case "German":
-                        label.text = "Verbinde 3 Blasen. Ziele sorgfältig!";
+                        label.text = "Match 3 bubbles. Aim carefully!";
                         break;
 
 

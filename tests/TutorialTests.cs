@@ -71,10 +71,10 @@ public class TutorialTests
     }
 
     // Russian, Arabic and German have no tips of their own: a tip shows the untranslated one, not the
-    // Korean one, and a level without a tip gives its hint in the player's language.
+    // Korean one, and a level without a tip gives the untranslated hint.
     [Theory]
     [InlineData(3, "Russian", "Tip 2")]
-    [InlineData(12, "German", "Verbinde 3 Blasen. Ziele sorgfältig!")]
+    [InlineData(12, "German", "Match 3 bubbles. Aim carefully!")]
     public void TipsAndHintsInLanguagesWithoutTipsOfTheirOwnAreNotKorean(int level, string language, string text)
     {
         Play.Start("game", () => { PlayerPrefs.SetInt("Launched", 1); PlayerPrefs.SetInt("OpenLevel", level); PlayerPrefs.SetString("GameLanguage", language); });
