@@ -242,7 +242,8 @@ public class LivesAndBoostsTests
         Spin("TurnWheelForAds");
         Assert.True(Wheel.TomorrowCome.activeSelf);
 
-        PlayerPrefs.SetString("LastRewardTime", DateTime.Now.AddDays(-1).ToString());
+        // The next day's spins open at 00:59: a claim 25 hours ago is a day back at any hour.
+        PlayerPrefs.SetString("LastRewardTime", DateTime.Now.AddHours(-25).ToString());
         Play.Input("Canvas/DailyRewardsPopup CloseMenu");
         Play.Input("Canvas/DailyRewardsMap DailyRewardPopup");
         Assert.True(Wheel.FreeTurnButton.activeSelf);
