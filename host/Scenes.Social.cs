@@ -40,6 +40,7 @@ namespace Host
             data.ProfileImage = (RawImage)Part("Picture", typeof(RawImage));
 
             var ask = Add<AskForLivesDialog>("Canvas/AskForLives", false);
+            Obj("Canvas/AskForLives/Image/NoMessagesBox", false);
             typeof(AskForLivesDialog).GetField("_askForElement", Private).SetValue(ask, row);
             Wire(ask).tag = "UI";
             var messages = Add<MessagesDialog>("Canvas/MessagesDialog", false);

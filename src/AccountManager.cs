@@ -377,9 +377,9 @@ public class AccountManager
 
                 
 
-                int gems = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value);
-                int remove_ads = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value);
-                int lastOpenedLevel = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value);
+                int gems = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_GEMS_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value) : 0;
+                int remove_ads = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_remove_ads) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value) : 0;
+                int lastOpenedLevel = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_LAST_OPENED_LEVEL_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value) : 0;
 
                 if (gems > PlayerGems)
                 {
@@ -418,11 +418,9 @@ public class AccountManager
             }
             else
             {
-                ContinueExistingGame();
-
-                int gems = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value);
-                int remove_ads = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value);
-                int lastOpenedLevel = int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value);
+                int gems = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_GEMS_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_GEMS_KEY].Value) : 0;
+                int remove_ads = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_remove_ads) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_remove_ads].Value) : 0;
+                int lastOpenedLevel = _loginAttempt.UserDataResult.Data.ContainsKey(PLAYER_LAST_OPENED_LEVEL_KEY) ? int.Parse(_loginAttempt.UserDataResult.Data[PLAYER_LAST_OPENED_LEVEL_KEY].Value) : 0;
 
                 if (gems > PlayerGems)
                 {

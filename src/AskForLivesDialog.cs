@@ -33,7 +33,8 @@ public class AskForLivesDialog : MonoBehaviour
     {
         ClearUI();
 
-        AccountManager.Instance.LoadAndParseRequests(ParseRequests);
+        if (FB.IsLoggedIn)
+            AccountManager.Instance.LoadAndParseRequests(ParseRequests);
     }
 
     private void OnDisable()
@@ -72,6 +73,11 @@ public class AskForLivesDialog : MonoBehaviour
         {
             _askForAllToggle.interactable = false;
             GameObject.Find("Canvas").transform.Find("AskForLives").transform.Find("Image").transform.Find("NoMessagesBox").gameObject.SetActive(true);
+        }
+        else
+        {
+            _askForAllToggle.interactable = true;
+            GameObject.Find("Canvas").transform.Find("AskForLives").transform.Find("Image").transform.Find("NoMessagesBox").gameObject.SetActive(false);
         }
 
         _askForLivesButton.interactable = true;
@@ -120,7 +126,8 @@ public class AskForLivesDialog : MonoBehaviour
                 if (string.IsNullOrEmpty(result.Error) && result.Texture != null)
                 {
                     m_avatarMap[lifeRequest.FacebookInfo.FacebookId] = result.Texture;
-                    AddProfileImage(lifeRequestData, result.Texture);
+                    if (lifeRequestData != null)
+                        AddProfileImage(lifeRequestData, result.Texture);
                 }
                 else
                 {
@@ -244,6 +251,10 @@ public class AskForLivesDialog : MonoBehaviour
         {
             FacebookDelegate<IAppRequestResult> callback = delegate(IAppRequestResult result)
             {
+                // a cancelled or failed request reached nobody: nothing to store or mark
+                if (result.Cancelled || !string.IsNullOrEmpty(result.Error))
+                    return;
+
                 // add requests to local storage
                 Dictionary<string, string> localRequests = AccountManager.Instance.GetLocalRequests();
                 foreach (string s in result.To)

@@ -340,10 +340,10 @@ public class FBLoginDeneme : MonoBehaviour
 
     void LoggedFailed()
     {
-        // Only outside the menu scene, and it sets the FacebookFailed object inactive.
+        // Only outside the menu scene: shows the FacebookFailed notice.
         if (SceneManager.GetActiveScene().name != "menu")
         {
-            FacebookFailed.gameObject.SetActive(false);
+            FacebookFailed.gameObject.SetActive(true);
         }
     }
 

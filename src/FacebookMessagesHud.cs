@@ -35,7 +35,7 @@ public class FacebookMessagesHud : MonoBehaviour
         {
             int requestCount0 = AccountManager.Instance.LifeRequests.FindAll(x => x.RequestType == EMessageMode.Request).Count;
             int requestCount1 = AccountManager.Instance.MyLifeRequests.FindAll(x => x.RequestType == EMessageMode.Receive).Count;
-            _messageCountText.text = (FB.IsLoggedIn) ? (requestCount0 + requestCount1).ToString() : "";
+            _messageCountText.text = (FB.IsLoggedIn) ? (requestCount0 + requestCount1).ToString() : "0";
 
             if (_messageCountText.text == "0")
             {
@@ -56,6 +56,7 @@ public class FacebookMessagesHud : MonoBehaviour
 
     void OnEnable()
     {
+        AccountManager.Instance.RequestCountUpdated += CheckRequestsForMessages;
         CheckRequestsForMessages();
     }
 

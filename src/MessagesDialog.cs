@@ -64,7 +64,7 @@ public class MessagesDialog : MonoBehaviour
         {
             _noMessagesBox.SetActive(false);
         }
-        else
+        else if (t_friendList.Length == 0)
         {
             _noMessagesBox.SetActive(true);
         }
@@ -111,6 +111,7 @@ public class MessagesDialog : MonoBehaviour
         {
             _haveReceiveMessage.gameObject.SetActive(true);
             _receiveAllToggle.interactable = true;
+            _noMessagesBox.SetActive(false);
         }
         else
         {
@@ -122,6 +123,7 @@ public class MessagesDialog : MonoBehaviour
         {
             _haveRequestMessage.gameObject.SetActive(true);
             _requestAllToggle.interactable = true;
+            _noMessagesBox.SetActive(false);
         }
         else
         {
@@ -180,7 +182,8 @@ public class MessagesDialog : MonoBehaviour
                     if (string.IsNullOrEmpty(result.Error) && result.Texture != null)
                     {
                         m_avatarMap[lifeRequest.FacebookInfo.FacebookId] = result.Texture;
-                        AddProfileImage(t_requestData, result.Texture);
+                        if (t_requestData != null)
+                            AddProfileImage(t_requestData, result.Texture);
                     }
                     else
                     {
@@ -398,6 +401,10 @@ public class MessagesDialog : MonoBehaviour
             var callback = new FacebookDelegate<IAppRequestResult>(
                 result =>
                 {
+                    // a cancelled or failed request reached nobody: the asks stay
+                    if (result.Cancelled || !string.IsNullOrEmpty(result.Error))
+                        return;
+
                     var t_requestDatas = _requestParent.GetComponentsInChildren<LifeRequestData>().ToList();
 
                     foreach (string i_friendId in result.To)
@@ -562,7 +569,7 @@ public class MessagesDialog : MonoBehaviour
             {
                 _noMessagesBox.SetActive(false);
             }
-            else
+            else if (t_friendList.Length == 0)
             {
                 _noMessagesBox.SetActive(true);
             }

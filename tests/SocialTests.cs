@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
@@ -180,7 +181,7 @@ public class SocialTests : IDisposable
     }
 
     [Fact]
-    public void ACancelledLoginOrAskDoesNothingAndARequestFromAStrangerIsLeftOut()
+    public void ACancelledLoginOrAFailedAskOrGiftDoesNothingAndARequestFromAStrangerIsLeftOut()
     {
         Start("map", () => { PlayerPrefs.SetInt("FirstPlay3", 5); PlayerPrefs.SetInt("Lifes", 0); });
         FB.CancelNextLogin = true;
@@ -188,6 +189,10 @@ public class SocialTests : IDisposable
         Assert.False(FB.IsLoggedIn);
         Assert.Equal(100, PlayerPrefs.GetInt("Gems"));
         Assert.False(File.Exists(PlayFab.PlayFabClientAPI.DataPath));
+        Play.Input("LevelsMap/Levels/Level04 OnMouseDown", "Canvas/MenuPlay Play", "click Canvas/LiveShop/Image/AskForLives");
+        Play.Run(0.5f);
+        Assert.Empty(Play.Canvas("AskForLives/_askForParent").GetComponentsInChildren<LifeRequestData>()); // logged out: nobody to ask
+        Play.Input("Canvas/AskForLives OnCloseClicked");
 
         Login();
         Play.Input("LevelsMap/Levels/Level04 OnMouseDown", "Canvas/MenuPlay Play", "click Canvas/LiveShop/Image/AskForLives");
@@ -195,6 +200,11 @@ public class SocialTests : IDisposable
         Play.Input("Canvas/AskForLives OnSendClicked"); // nobody picked: the friend picker is closed
         Play.Run(0.5f);
         Assert.Empty(FB.Requests);
+        Assert.Equal("", PlayerPrefs.GetString("1_RequestId"));
+        // Cid has left the player's friends since the game listed them: asking him fails, nothing is stored.
+        File.WriteAllText(FB.SettingsPath, "{\"id\":\"1\",\"name\":\"Ann Lee\",\"friends\":[{\"id\":\"2\",\"name\":\"Bob\"}]}");
+        Play.Input("click Canvas/AskForLives/_askForParent/FriendRow(Clone)#2", "Canvas/AskForLives OnSendClicked");
+        Play.Run(0.5f);
         Assert.Equal("", PlayerPrefs.GetString("1_RequestId"));
         Play.Input("Canvas/AskForLives OnCloseClicked");
 
@@ -204,6 +214,49 @@ public class SocialTests : IDisposable
         Play.Run(0.5f);
         Assert.Equal("1", Badge);
         Assert.Equal("Cid", Row("MessagesDialog/_requestParent").Text1.text);
+        // Sending him a life fails too: his ask stays.
+        Play.Input("Canvas/MessagesDialog OnRequestButtonClicked", "click Canvas/MessagesDialog/_requestParent/FriendRow(Clone)", "Canvas/MessagesDialog OnSendButtonClicked");
+        Play.Run(0.5f);
+        Assert.Equal("Cid", Row("MessagesDialog/_requestParent").Text1.text);
+        Assert.Equal("1", Badge);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void TheBadgeAndTheInboxShowNoMessagesOnlyWhenThereAreNone()
+    {
+        // Bob was asked for a life in an earlier session; the player is logged out.
+        Start("map", () => PlayerPrefs.SetString("1_RequestId", "2_1000"));
+        Assert.False(Play.Canvas("MessagesHud/_notificationBreadCrumb").activeSelf);
+        Login();
+        FB.ReceiveRequest("2", "Bob", MessageTypes.GIVE_LIFE_MESSAGE);
+        Play.Input("Canvas/MessagesHud OnFacebookMessagesButtonClicked");
+        Play.Run(0.5f);
+        GameObject none = Play.Canvas("MessagesDialog/_noMessagesBox");
+        Assert.False(none.activeSelf);
+        Play.Input("Canvas/MessagesDialog OnRequestButtonClicked", "Canvas/MessagesDialog OnReceiveButtonClicked");
+        Assert.False(none.activeSelf);
+        Play.Input("click Canvas/MessagesDialog/_receiveParent/FriendRow(Clone)", "Canvas/MessagesDialog OnAcceptButtonClicked", "Canvas/MessagesDialog OnRequestButtonClicked");
+        Assert.True(none.activeSelf);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AReturningPlayerWhoseDataNeverReachedTheCloudIsMigratedBeforeTheGameGoesOn()
+    {
+        // The account was made on an earlier login whose save failed: it holds no data.
+        Start("menu", () => PlayerPrefs.SetInt("FirstPlay3", 5), "");
+        var loads = new List<bool>(); // at each scene load: does the cloud hold the player's gems?
+        SceneManager.sceneLoaded += (scene, mode) => loads.Add(File.ReadAllText(PlayFab.PlayFabClientAPI.DataPath).Contains("\"Gems\""));
+        Login("Canvas/Login");
+        Assert.Equal(new[] { true }, loads);
+        Assert.Equal("100", Cloud("Gems"));
+        Assert.Equal("3", Cloud("Level.001.StarsCount"));
+        Play.NoErrors();
+
+        // The same player on a new install.
+        Start("menu", null, "");
+        Login("Canvas/Login");
         Play.NoErrors();
     }
 }
