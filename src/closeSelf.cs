@@ -18,13 +18,13 @@ public class closeSelf : MonoBehaviour
 
 	public void CloseMySelf()
 	{
-		int num = PlayerPrefs.GetInt("lastOpenedLevel");
-		if (num >= 0 && num < 1000)
+		int lastOpenedLevel = PlayerPrefs.GetInt("lastOpenedLevel");
+		if (lastOpenedLevel >= 0 && lastOpenedLevel < 1000)
 		{
 			GameObject.Find("Canvas").transform.Find("Loading").gameObject.SetActive(value: true);
 			SceneManager.LoadSceneAsync("map");
 		}
-		else if (num >= 1000 && num < 5000)
+		else if (lastOpenedLevel >= 1000 && lastOpenedLevel < 5000)
 		{
 			GameObject.Find("Canvas").transform.Find("Loading").gameObject.SetActive(value: true);
 			SceneManager.LoadSceneAsync("map2");
