@@ -6,10 +6,10 @@ using UI;
 public class neversleep : MonoBehaviour {
 
 	
-	int vall;
+	int conditionValue;
     void Start () {
         Input.multiTouchEnabled = false;
-        vall = 22;
+        conditionValue = 22;
         Kosullar();
         if (PlayerPrefs.GetInt("Session") == 0)
         {
@@ -93,7 +93,7 @@ public class neversleep : MonoBehaviour {
     void Kosullar()
     {
         
-      print(vall==1? 1:vall==2?2:3);
+      print(conditionValue==1? 1:conditionValue==2?2:3);
     }
     public void ShowRewarded()
         {            
