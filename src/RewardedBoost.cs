@@ -57,7 +57,7 @@ public class RewardedBoost : MonoBehaviour
 
         var randomBomb = Random.Range(firstballnumber, counter);
 
-        GameObject obj = gameObject.transform.GetChild(randomBomb).gameObject;
+        GameObject bombBall = gameObject.transform.GetChild(randomBomb).gameObject;
 
 
         if (LevelData.mode == ModeGame.GiantBall)
@@ -84,7 +84,7 @@ public class RewardedBoost : MonoBehaviour
                     var raycastHit2D = Physics2D.OverlapCircleAll(giantBall[i].transform.position, 0.5f, layerMask);
                     for (var j = 0; j < raycastHit2D.Length; j++)
                     {
-                        if (obj.name == raycastHit2D[j].name)
+                        if (bombBall.name == raycastHit2D[j].name)
                         {
                             setBomb();
 
@@ -100,10 +100,10 @@ public class RewardedBoost : MonoBehaviour
 
         }
 
-        if (obj.tag != "centerball" && obj.tag != "animal" && obj.tag != "Cage" && obj.tag != "Egg" && obj.tag != "GiantBall" && obj.tag != "animalMed" && obj.tag != "animalLarge")
+        if (bombBall.tag != "centerball" && bombBall.tag != "animal" && bombBall.tag != "Cage" && bombBall.tag != "Egg" && bombBall.tag != "GiantBall" && bombBall.tag != "animalMed" && bombBall.tag != "animalLarge")
         {
-            obj.tag = "Bomb";
-            StartCoroutine(FlyToBomb(obj));
+            bombBall.tag = "Bomb";
+            StartCoroutine(FlyToBomb(bombBall));
             counter = 0;
             firstballnumber = 0;
         }
