@@ -25,9 +25,7 @@ public class Tutorial : MonoBehaviour
 
         if (levelId <= 8)
         {
-            var lang = PlayerPrefs.GetString("GameLanguage");
-
-            switch (lang)
+            switch (PlayerPrefs.GetString("GameLanguage"))
             {
                 case "Turkish":
                     label.text = labelsTUR[levelId - 1];
@@ -85,9 +83,7 @@ public class Tutorial : MonoBehaviour
         {
             case 9:
 
-                var lang8 = PlayerPrefs.GetString("GameLanguage");
-
-                switch (lang8)
+                switch (PlayerPrefs.GetString("GameLanguage"))
                 {
                     case "Turkish":
                         label.text = labelsTUR[10];
@@ -140,9 +136,7 @@ public class Tutorial : MonoBehaviour
                 break;
             case 11:
 
-                var lang10 = PlayerPrefs.GetString("GameLanguage");
-
-                switch (lang10)
+                switch (PlayerPrefs.GetString("GameLanguage"))
                 {
                     case "Turkish":
                         label.text = labelsTUR[8];
@@ -196,9 +190,7 @@ public class Tutorial : MonoBehaviour
 
             case 15:
 
-                var lang9 = PlayerPrefs.GetString("GameLanguage");
-
-                switch (lang9)
+                switch (PlayerPrefs.GetString("GameLanguage"))
                 {
                     case "Turkish":
                         label.text = labelsTUR[9];
@@ -251,9 +243,7 @@ public class Tutorial : MonoBehaviour
                 break;
             default:
 
-                var lang3 = PlayerPrefs.GetString("GameLanguage");
-
-                switch (lang3)
+                switch (PlayerPrefs.GetString("GameLanguage"))
                 {
                     case "Turkish":
                         label.text = "Aynı renkte en az 3 kabarcığı bir araya getir. Dikkatlice hedefle";
