@@ -101,10 +101,9 @@ public class Rooster : MonoBehaviour {
                                 && GamePlay.Instance.GameStatus != GameState.Pause && GamePlay.Instance.GameStatus != GameState.GameTutorial)
                     {
 
-                        Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                         // The press position is stored and reused on release, so the release
                         // decision depends on where the press happened.
-                        worldPos = worldPoint;
+                        worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
                         // Excluded bands are y between -6.6 and -5.8, between -4.5 and -3.1, and
                         // at or above 5.68. Inside them, or while controls are stopped, no aim
