@@ -46,14 +46,12 @@ public class AccountManager
     {
         get
         {
-            int firstPlay = PlayerPrefs.GetInt(PLAYER_FIRST_PLAY_KEY);
-            return firstPlay == 0;
+            return PlayerPrefs.GetInt(PLAYER_FIRST_PLAY_KEY) == 0;
         }
 
         private set
         {
-            int newValue = value ? 0 : 5;
-            PlayerPrefs.SetInt(PLAYER_FIRST_PLAY_KEY, newValue);
+            PlayerPrefs.SetInt(PLAYER_FIRST_PLAY_KEY, value ? 0 : 5);
         }
     }
 
@@ -62,14 +60,12 @@ public class AccountManager
     {
         get
         {
-            int hasMigrated = PlayerPrefs.GetInt(PLAYER_DATA_MIGRATED_KEY);
-            return hasMigrated == 1;
+            return PlayerPrefs.GetInt(PLAYER_DATA_MIGRATED_KEY) == 1;
         }
 
         set
         {
-            int newValue = value ? 1 : 0;
-            PlayerPrefs.SetInt(PLAYER_DATA_MIGRATED_KEY, newValue);
+            PlayerPrefs.SetInt(PLAYER_DATA_MIGRATED_KEY, value ? 1 : 0);
         }
     }
 
