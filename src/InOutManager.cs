@@ -161,8 +161,8 @@ public class InOutManager : MonoBehaviour {
         if (life > 0)
         {
             Vector3 hearth_destination = new Vector3(lifeBar.transform.position.x, lifeBar.transform.position.y, 0);
-            AnimationCurve curveY = new AnimationCurve(new Keyframe(0, pack.transform.position.x), new Keyframe(0.7f, hearth_destination.x));
-            AnimationCurve curveX = new AnimationCurve(new Keyframe(0, pack.transform.position.y), new Keyframe(0.7f, hearth_destination.y));
+            AnimationCurve curveX = new AnimationCurve(new Keyframe(0, pack.transform.position.x), new Keyframe(0.7f, hearth_destination.x));
+            AnimationCurve curveY = new AnimationCurve(new Keyframe(0, pack.transform.position.y), new Keyframe(0.7f, hearth_destination.y));
             float startTime = Time.time;
             Vector3 startingPos = pack.transform.position;
             float distCovered = 0;
@@ -171,7 +171,7 @@ public class InOutManager : MonoBehaviour {
             while (distCovered < 0.71f)
             {
                 distCovered = (Time.time - startTime);
-                star_anim.transform.position = new Vector3(curveY.Evaluate(distCovered), curveX.Evaluate(distCovered), 0);
+                star_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
                 star_anim.transform.Rotate(Vector3.back * 5f);
                 yield return new WaitForEndOfFrame();
             }
@@ -236,8 +236,8 @@ public class InOutManager : MonoBehaviour {
 		if (life > 0)
 		{
 			Vector3 hearth_destination = new Vector3(lifeBar.transform.position.x, lifeBar.transform.position.y, 0);
-			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, banner.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
-			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, banner.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
+			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, banner.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
+			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, banner.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
 			bannerLife.transform.position = banner.transform.position;
 			GameObject star_anim = bannerLife;
 			try
@@ -272,7 +272,7 @@ public class InOutManager : MonoBehaviour {
 			while (distCovered < 0.6f)
 			{
 				distCovered = (Time.time - startTime);
-				star_anim.transform.position = new Vector3(curveY.Evaluate(distCovered), curveX.Evaluate(distCovered), 0);
+				star_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
 				yield return new WaitForEndOfFrame();
 			}
 
@@ -411,13 +411,13 @@ public class InOutManager : MonoBehaviour {
             if (lifeBar != null)
             {
                 Vector3 hearth_destination = new Vector3(lifeBar.transform.position.x, lifeBar.transform.position.y, 0);
-                AnimationCurve curveY = new AnimationCurve(new Keyframe(0, lifeAnim.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
-                AnimationCurve curveX = new AnimationCurve(new Keyframe(0, lifeAnim.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
+                AnimationCurve curveX = new AnimationCurve(new Keyframe(0, lifeAnim.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
+                AnimationCurve curveY = new AnimationCurve(new Keyframe(0, lifeAnim.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
 
                 while (distCovered < 0.51f)
                 {
                     distCovered = (Time.time - startTime);
-                    lifeAnim.transform.position = new Vector3(curveY.Evaluate(distCovered), curveX.Evaluate(distCovered), 0);
+                    lifeAnim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
                     yield return new WaitForEndOfFrame();
                 }
             }
@@ -605,8 +605,8 @@ public class InOutManager : MonoBehaviour {
 				counter2++;
 			}
 
-			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
-			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
+			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
+			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
 
 			float startTime = Time.time;
 			Vector3 startingPos = chest.transform.position;
@@ -614,7 +614,7 @@ public class InOutManager : MonoBehaviour {
 			while (distCovered < 0.6f)
 			{
 				distCovered = (Time.time - startTime);
-				chest_anim.transform.position = new Vector3(curveY.Evaluate(distCovered), curveX.Evaluate(distCovered), 0);
+				chest_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
 				yield return new WaitForEndOfFrame();
 			}
 		}
@@ -687,8 +687,8 @@ public class InOutManager : MonoBehaviour {
 				counter2++;
 			}
 
-			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
-			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
+			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
+			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
 
 			float startTime = Time.time;
 			Vector3 startingPos = chest.transform.position;
@@ -697,7 +697,7 @@ public class InOutManager : MonoBehaviour {
 			while (distCovered < 0.6f)
 			{
 				distCovered = (Time.time - startTime);
-				chest_anim.transform.position = new Vector3(curveY.Evaluate(distCovered), curveX.Evaluate(distCovered), 0);
+				chest_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
 				yield return new WaitForEndOfFrame();
 			}
 		}
@@ -760,8 +760,8 @@ public class InOutManager : MonoBehaviour {
 			
 			Vector3 hearth_destination = new Vector3(lifeBar.transform.position.x, lifeBar.transform.position.y , 0);
 
-			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, fivelife.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
-			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, fivelife.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
+			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, fivelife.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
+			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, fivelife.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
 
 
 			while (distCovered < 1.4f)
@@ -769,23 +769,23 @@ public class InOutManager : MonoBehaviour {
 				distCovered = (Time.time - startTime);
 				if (distCovered > 0 && distCovered < 0.6f)
 				{
-					hearth2.transform.position = new Vector3(curveY.Evaluate(distCovered), curveX.Evaluate(distCovered), 0);
+					hearth2.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
 				}
 				if (distCovered > 0.2f && distCovered < 0.8f)
 				{
-					hearth1.transform.position = new Vector3(curveY.Evaluate(distCovered - 0.2f), curveX.Evaluate(distCovered - 0.2f), 0);
+					hearth1.transform.position = new Vector3(curveX.Evaluate(distCovered - 0.2f), curveY.Evaluate(distCovered - 0.2f), 0);
 				}
 				if (distCovered > 0.4f && distCovered < 1f)
 				{
-					hearth3.transform.position = new Vector3(curveY.Evaluate(distCovered - 0.4f), curveX.Evaluate(distCovered - 0.4f), 0);
+					hearth3.transform.position = new Vector3(curveX.Evaluate(distCovered - 0.4f), curveY.Evaluate(distCovered - 0.4f), 0);
 				}
 				if (distCovered > 0.6f && distCovered < 1.2f)
 				{
-					hearth4.transform.position = new Vector3(curveY.Evaluate(distCovered - 0.6f), curveX.Evaluate(distCovered - 0.6f), 0);
+					hearth4.transform.position = new Vector3(curveX.Evaluate(distCovered - 0.6f), curveY.Evaluate(distCovered - 0.6f), 0);
 				}
 				if (distCovered > 0.8f && distCovered < 1.4f)
 				{
-					hearth5.transform.position = new Vector3(curveY.Evaluate(distCovered - 0.8f), curveX.Evaluate(distCovered - 0.8f), 0);
+					hearth5.transform.position = new Vector3(curveX.Evaluate(distCovered - 0.8f), curveY.Evaluate(distCovered - 0.8f), 0);
 				}
 
 				yield return new WaitForEndOfFrame();
