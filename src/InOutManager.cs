@@ -166,17 +166,17 @@ public class InOutManager : MonoBehaviour {
             float startTime = Time.time;
             Vector3 startingPos = pack.transform.position;
             float distCovered = 0;
-            GameObject star_anim = Instantiate(Resources.Load("Prefabs/HeartIcon1")) as GameObject;
+            GameObject life_anim = Instantiate(Resources.Load("Prefabs/HeartIcon1")) as GameObject;
 
             while (distCovered < 0.71f)
             {
                 distCovered = (Time.time - startTime);
-                star_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
-                star_anim.transform.Rotate(Vector3.back * 5f);
+                life_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
+                life_anim.transform.Rotate(Vector3.back * 5f);
                 yield return new WaitForEndOfFrame();
             }
 
-            Destroy(star_anim);
+            Destroy(life_anim);
         }
         #endregion
         GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.SetActive(false);
@@ -239,21 +239,21 @@ public class InOutManager : MonoBehaviour {
 			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, banner.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
 			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, banner.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
 			bannerLife.transform.position = banner.transform.position;
-			GameObject star_anim = bannerLife;
+			GameObject life_anim = bannerLife;
 			try
 			{
 				if (life == 99)
-				{ star_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); }
+				{ life_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("2 hrs"); }
 				else if (life == 100)
-				{ star_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); }
+				{ life_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs"); }
 				else if (life == 101)
-				{ star_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); }
+				{ life_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs"); }
 				else if (life == 102)
-				{ star_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); }
+				{ life_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs"); }
 				else if (life == 103)
-				{ star_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); }
+				{ life_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs"); }
 				else if (life == 104)
-				{ star_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs"); }
+				{ life_anim.transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("24 hrs"); }
 
 			}
 			catch (System.Exception)
@@ -261,7 +261,7 @@ public class InOutManager : MonoBehaviour {
 				throw;
 			}
 
-			star_anim.SetActive(true);
+			life_anim.SetActive(true);
 
 			yield return new WaitForSeconds(1);
 
@@ -272,11 +272,11 @@ public class InOutManager : MonoBehaviour {
 			while (distCovered < 0.6f)
 			{
 				distCovered = (Time.time - startTime);
-				star_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
+				life_anim.transform.position = new Vector3(curveX.Evaluate(distCovered), curveY.Evaluate(distCovered), 0);
 				yield return new WaitForEndOfFrame();
 			}
 
-			star_anim.SetActive(false);
+			life_anim.SetActive(false);
 		}
 		#endregion
 
@@ -288,10 +288,10 @@ public class InOutManager : MonoBehaviour {
 			float distCovered = 0f;
 
 			bannerFireball.transform.position = banner.transform.position;
-			GameObject star_anim = bannerFireball;
-			star_anim.transform.Find("Count").GetComponent<Text>().text = "+" + fireball.ToString();
-			star_anim.transform.position = startingPos;
-			star_anim.SetActive(true);
+			GameObject fireball_anim = bannerFireball;
+			fireball_anim.transform.Find("Count").GetComponent<Text>().text = "+" + fireball.ToString();
+			fireball_anim.transform.position = startingPos;
+			fireball_anim.SetActive(true);
 
 			while (distCovered < 1)
 			{
@@ -299,7 +299,7 @@ public class InOutManager : MonoBehaviour {
 				yield return new WaitForEndOfFrame();
 			}
 
-			star_anim.SetActive(false);
+			fireball_anim.SetActive(false);
 		}
 		#endregion
 
@@ -311,11 +311,11 @@ public class InOutManager : MonoBehaviour {
 			float distCovered = (Time.time - startTime);
 
 			bannerColorball.transform.position = banner.transform.position;
-			GameObject star_anim = bannerColorball;
-			star_anim.transform.Find("Count").GetComponent<Text>().text = "+" + colorball.ToString();
+			GameObject colorball_anim = bannerColorball;
+			colorball_anim.transform.Find("Count").GetComponent<Text>().text = "+" + colorball.ToString();
 
-			star_anim.transform.position = startingPos;
-			star_anim.gameObject.SetActive(true);
+			colorball_anim.transform.position = startingPos;
+			colorball_anim.gameObject.SetActive(true);
 
 			while (distCovered < 1)
 			{
@@ -323,7 +323,7 @@ public class InOutManager : MonoBehaviour {
 				yield return new WaitForEndOfFrame();
 			}
 
-			star_anim.SetActive(false);
+			colorball_anim.SetActive(false);
 		}
 		#endregion
 
@@ -482,7 +482,7 @@ public class InOutManager : MonoBehaviour {
 	public IEnumerator ChestOpen(int star, int life, int fireball, int colorball)
 	{
 		int count = 0;
-		int counter2 = 0;
+		int slotsUsed = 0;
 		float startX = 0f;
 		float incCount = 0f;
 
@@ -538,10 +538,10 @@ public class InOutManager : MonoBehaviour {
 			Vector3 star_destination = chestBar.transform.position;
 			chest_anim.transform.Find("Text").GetComponent<Text>().text = "+" + star.ToString();
 
-			if (counter2 == 0)
+			if (slotsUsed == 0)
 			{
 				star_destination = new Vector3(startX, chestBar.transform.position.y);
-				counter2++;
+				slotsUsed++;
 			}
 
 			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, star_destination.x));
@@ -593,16 +593,16 @@ public class InOutManager : MonoBehaviour {
 			chest_anim.transform.position = chest.transform.position;
 			Vector3 hearth_destination = chestBar.transform.position;
 
-			if (counter2 == 0)
+			if (slotsUsed == 0)
 			{
 				hearth_destination = new Vector3(startX, chestBar.transform.position.y);
-				counter2++;
+				slotsUsed++;
 			}
 
-			else if (counter2 == 1)
+			else if (slotsUsed == 1)
 			{
 				hearth_destination = new Vector3(startX + incCount, chestBar.transform.position.y);
-				counter2++;
+				slotsUsed++;
 			}
 
 			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
@@ -625,28 +625,28 @@ public class InOutManager : MonoBehaviour {
 		{
 			GameObject chest_anim = chestFireball;
 			chest_anim.gameObject.SetActive(true);
-			Vector3 hearth_destination = chestBar.transform.position;
+			Vector3 fireball_destination = chestBar.transform.position;
 
-			if (counter2 == 0)
+			if (slotsUsed == 0)
 			{
-				hearth_destination = new Vector3(startX, chestBar.transform.position.y);
-				counter2++;
+				fireball_destination = new Vector3(startX, chestBar.transform.position.y);
+				slotsUsed++;
 			}
 
-			else if (counter2 == 1)
+			else if (slotsUsed == 1)
 			{
-				hearth_destination = new Vector3(startX + incCount, chestBar.transform.position.y);
-				counter2++;
+				fireball_destination = new Vector3(startX + incCount, chestBar.transform.position.y);
+				slotsUsed++;
 			}
 
-			else if (counter2 == 2)
+			else if (slotsUsed == 2)
 			{
-				hearth_destination = new Vector3(startX + incCount * 2, chestBar.transform.position.y);
-				counter2++;
+				fireball_destination = new Vector3(startX + incCount * 2, chestBar.transform.position.y);
+				slotsUsed++;
 			}
 
-			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
-			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
+			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, fireball_destination.x));
+			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, fireball_destination.y));
 
 			float startTime = Time.time;
 			Vector3 startingPos = chest.transform.position;
@@ -667,28 +667,28 @@ public class InOutManager : MonoBehaviour {
 			GameObject chest_anim = chestColorball;
 			chest_anim.gameObject.SetActive(true);
 
-			Vector3 hearth_destination = chestBar.transform.position;
+			Vector3 colorball_destination = chestBar.transform.position;
 
-			if (counter2 == 0)
+			if (slotsUsed == 0)
 			{
-				hearth_destination = new Vector3(startX, chestBar.transform.position.y);
-				counter2++;
+				colorball_destination = new Vector3(startX, chestBar.transform.position.y);
+				slotsUsed++;
 			}
 
-			else if (counter2 == 1)
+			else if (slotsUsed == 1)
 			{
-				hearth_destination = new Vector3(startX + incCount, chestBar.transform.position.y);
-				counter2++;
+				colorball_destination = new Vector3(startX + incCount, chestBar.transform.position.y);
+				slotsUsed++;
 			}
 
-			else if (counter2 == 2)
+			else if (slotsUsed == 2)
 			{
-				hearth_destination = new Vector3(startX + incCount * 2, chestBar.transform.position.y);
-				counter2++;
+				colorball_destination = new Vector3(startX + incCount * 2, chestBar.transform.position.y);
+				slotsUsed++;
 			}
 
-			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, hearth_destination.x));
-			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, hearth_destination.y));
+			AnimationCurve curveX = new AnimationCurve(new Keyframe(0, chest.transform.position.x), new Keyframe(0.5f, colorball_destination.x));
+			AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chest.transform.position.y), new Keyframe(0.5f, colorball_destination.y));
 
 			float startTime = Time.time;
 			Vector3 startingPos = chest.transform.position;
@@ -861,12 +861,12 @@ public class InOutManager : MonoBehaviour {
 			dailyRewardGameObject.transform.position = dailyMask.transform.position;
 			dailyRewardGameObject.SetActive(true);
 
-			float distCovered_ = Time.time;
-			float startTime_ = 0;
+			float startTime_ = Time.time;
+			float distCovered_ = 0;
 
-			while (startTime_ < 1)
+			while (distCovered_ < 1)
 			{
-				startTime_ = (Time.time - distCovered_);
+				distCovered_ = (Time.time - startTime_);
 				yield return new WaitForEndOfFrame();
 			}
 
@@ -1006,9 +1006,9 @@ public class InOutManager : MonoBehaviour {
 
 		else if (boostType == "Fireball")
 		{
-			GameObject five = fireballGame;
-			five.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0);
-			five.SetActive(true);
+			GameObject fireball = fireballGame;
+			fireball.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0);
+			fireball.SetActive(true);
 
 			float startTime = Time.time;
 			float distCovered = (Time.time - startTime);
@@ -1018,14 +1018,14 @@ public class InOutManager : MonoBehaviour {
 				distCovered = (Time.time - startTime);
 				yield return new WaitForEndOfFrame();
 			}
-			five.SetActive(false);
+			fireball.SetActive(false);
 		}
 
 		else if (boostType == "Colorball")
 		{
-			GameObject five = colorballGame;
-			five.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0);
-			five.SetActive(true);
+			GameObject colorball = colorballGame;
+			colorball.transform.position = new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0);
+			colorball.SetActive(true);
 
 			float startTime = Time.time;
 			float distCovered = (Time.time - startTime);
@@ -1035,7 +1035,7 @@ public class InOutManager : MonoBehaviour {
 				distCovered = (Time.time - startTime);
 				yield return new WaitForEndOfFrame();
 			}
-			five.SetActive(false);
+			colorball.SetActive(false);
 		}
 
 		yield return new WaitForSeconds(0.1f);
