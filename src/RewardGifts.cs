@@ -40,7 +40,7 @@ public class RewardGifts : MonoBehaviour
                 // layout. The menu copy sits lower, at y -105 instead of -22 (83 units down), and
                 // is the only one whose labels are written. Renaming the object in the scene
                 // silently switches it to the other layout.
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(0f, -105f, 0f);
                     // This chain assumes rewardgift1[1] has a direct child "etiket" with a child
                     // "Text" carrying a UI Text. Transform.Find returns null for a missing child,
@@ -56,7 +56,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 3:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     // Paired gifts sit at x -127 and x 115. The pair is not mirrored around 0, and
                     // every two-gift case uses these same offsets, so a layout change has to be
                     // made in each case.
@@ -78,7 +78,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 5:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -95,7 +95,7 @@ public class RewardGifts : MonoBehaviour
                 // and the index positioned and labelled below must agree, or a hidden object gets
                 // moved.
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -108,7 +108,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 9:
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs");
@@ -121,7 +121,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 11:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -134,7 +134,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 13:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
@@ -147,7 +147,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 15:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("12 hrs");
@@ -160,7 +160,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 17:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -173,7 +173,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 19:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
@@ -186,7 +186,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 21:
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -199,7 +199,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 23:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
@@ -212,7 +212,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 25:
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
@@ -225,7 +225,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 27:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -238,7 +238,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 29:
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
@@ -254,7 +254,7 @@ public class RewardGifts : MonoBehaviour
                 // label receives a literal quantity rather than a translated waiting time, so the
                 // two first-gift slots expect different label content.
                 OpenChestGift(2, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[2].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     // Only rewardgift1[2] is relabelled in this step. Whatever text rewardgift1[1]
@@ -269,7 +269,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 33:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
@@ -282,7 +282,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 35:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
@@ -295,7 +295,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 37:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
@@ -308,7 +308,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 39:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
@@ -321,7 +321,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 41:
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("4 hrs");
@@ -334,7 +334,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 43:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -347,7 +347,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 45:
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -360,7 +360,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 47:
                 OpenChestGift(1, 2);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[2].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("10 hrs");
@@ -373,7 +373,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 49:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("8 hrs");
@@ -386,7 +386,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 51:
                 OpenChestGift(1, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[1].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[1].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = Lean.LeanLocalization.GetTranslationText("6 hrs");
@@ -399,7 +399,7 @@ public class RewardGifts : MonoBehaviour
                 break;
             case 53:
                 OpenChestGift(2, 3);
-                if(this.gameObject.name=="RewardMenuGift") {
+                if(gameObject.name=="RewardMenuGift") {
                     rewardgift1[2].GetComponent<RectTransform>().localPosition = new Vector3(-127f, -105f, 0f);
                     rewardgift2[3].GetComponent<RectTransform>().localPosition = new Vector3(115f, -105f, 0f);                   
                     rewardgift1[2].transform.Find("etiket").transform.Find("Text").GetComponent<Text>().text = "x2";
