@@ -43,7 +43,7 @@ public class BoostShopMap : MonoBehaviour
 			header.text = LeanLocalization.GetTranslationText("TRIPPLE SWAP");
 		}
 		boostType = _boostType;
-		base.gameObject.SetActive(value: true);
+		gameObject.SetActive(value: true);
 		if (SceneManager.GetActiveScene().name == "map" || SceneManager.GetActiveScene().name == "map2")
 		{
 			price = GameObject.Find("Canvas").transform.Find("BoostShopSingle").transform.Find("Image")
@@ -65,44 +65,44 @@ public class BoostShopMap : MonoBehaviour
 			icon.sprite = icons[0];
 			if (SceneManager.GetActiveScene().name != "menu" && SceneManager.GetActiveScene().name != "game")
 			{
-				price.text = string.Concat(pricesmap[0]);
+				price.text = pricesmap[0].ToString();
 			}
 			else if (SceneManager.GetActiveScene().name == "game")
 			{
-				price.text = string.Concat(pricesgame[0]);
+				price.text = pricesgame[0].ToString();
 			}
 			break;
 		case BoostType.FireBallBoost:
 			icon.sprite = icons[1];
 			if (SceneManager.GetActiveScene().name != "menu" && SceneManager.GetActiveScene().name != "game")
 			{
-				price.text = string.Concat(pricesmap[1]);
+				price.text = pricesmap[1].ToString();
 			}
 			else if (SceneManager.GetActiveScene().name == "game")
 			{
-				price.text = string.Concat(pricesgame[1]);
+				price.text = pricesgame[1].ToString();
 			}
 			break;
 		case BoostType.AimBoost:
 			icon.sprite = icons[0];
 			if (SceneManager.GetActiveScene().name != "menu" && SceneManager.GetActiveScene().name != "game")
 			{
-				price.text = string.Concat(pricesmap[0]);
+				price.text = pricesmap[0].ToString();
 			}
 			else if (SceneManager.GetActiveScene().name == "game")
 			{
-				price.text = string.Concat(pricesgame[0]);
+				price.text = pricesgame[0].ToString();
 			}
 			break;
 		case BoostType.ExtraSwitchBallsBoost:
 			icon.sprite = icons[1];
 			if (SceneManager.GetActiveScene().name != "menu" && SceneManager.GetActiveScene().name != "game")
 			{
-				price.text = string.Concat(pricesmap[1]);
+				price.text = pricesmap[1].ToString();
 			}
 			else if (SceneManager.GetActiveScene().name == "game")
 			{
-				price.text = string.Concat(pricesgame[1]);
+				price.text = pricesgame[1].ToString();
 			}
 			break;
 		}
@@ -110,7 +110,7 @@ public class BoostShopMap : MonoBehaviour
 
 	public void BuyBoost()
 	{
-		count = PlayerPrefs.GetInt(string.Concat(boostType)) + 1;
+		count = PlayerPrefs.GetInt(boostType.ToString()) + 1;
 		switch (boostType)
 		{
 		case BoostType.ColorBallBoost:
@@ -158,6 +158,6 @@ public class BoostShopMap : MonoBehaviour
 			GetComponent<AnimationManager>().BuyBoost(boostType, pricesboost, count);
 			break;
 		}
-		base.gameObject.SetActive(value: false);
+		gameObject.SetActive(value: false);
 	}
 }
