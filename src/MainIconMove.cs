@@ -11,7 +11,7 @@ public class MainIconMove : MonoBehaviour {
 	private float StartTime;
 	private float TotalDistanceToDestination;
 	public GameObject[] Crowns;
-	bool gogo;
+	bool mapStarted;
 
 	void Start()
 	{
@@ -57,7 +57,7 @@ public class MainIconMove : MonoBehaviour {
 		} else {
 			level2 = "Level" + PlayerPrefs.GetInt ("lastOpenedLevel");
 		}
-		if (this.gameObject.name == "Character1") {
+		if (gameObject.name == "Character1") {
 			// Character1 moves only for levels 1 to 999, since there is no Level00.
 			if (PlayerPrefs.GetInt ("lastOpenedLevel") > 0 && PlayerPrefs.GetInt ("lastOpenedLevel") < 1000) {
 				firstPos = GameObject.Find ("LevelsMap").transform.Find ("Levels").transform.Find (level2).transform.Find ("PathPivot").gameObject.transform;
@@ -96,13 +96,13 @@ public class MainIconMove : MonoBehaviour {
 		}
 			// Set even when no range matched; Update checks the range again before using the
 			// positions.
-			gogo = true;
+			mapStarted = true;
 		}
 	// Update is called once per frame
 	void Update () {
 	
-		if (gogo == true) {
-			if (this.gameObject.name == "Character1") {
+		if (mapStarted == true) {
+			if (gameObject.name == "Character1") {
 				if (PlayerPrefs.GetInt ("lastOpenedLevel") > 0 && PlayerPrefs.GetInt ("lastOpenedLevel") < 1000) {
 
 					// Elapsed time over distance gives one world unit per second: a 3-unit path
