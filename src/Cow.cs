@@ -64,8 +64,7 @@ public class Cow : MonoBehaviour
                         !GameObject.Find("Canvas").transform.Find("Quit").gameObject.activeSelf &&
                         GamePlay.Instance.GameStatus != GameState.Pause && GamePlay.Instance.GameStatus != GameState.GameTutorial)
                     {
-                        Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                        worldPos = mousePos;
+                        worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
                         // Taps with world y inside -6.6..-5.8 or -4.5..-3.1 play hitA instead of
                         // Aim. For example, a tap at y -4.0 flinches and one at -2.0 aims.
