@@ -25,7 +25,7 @@ public class AnimationSpawner : MonoBehaviour
                     Scale = 1;
                 }
                 // Instantiate the object at the specified position and rotation
-                instantiatedObject = Instantiate(obj, this.transform.position, Quaternion.Euler(0, 0, Rotation), this.gameObject.transform);
+                instantiatedObject = Instantiate(obj, transform.position, Quaternion.Euler(0, 0, Rotation), gameObject.transform);
                 instantiatedObject.transform.localScale = new Vector3(Scale, Scale, Scale);
             }
             else
