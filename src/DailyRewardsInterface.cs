@@ -202,8 +202,8 @@ public class DailyRewardsInterface : MonoBehaviour {
                 UpdateUI();
                 return;
             }
-            string hours = String.Format("{0:D2}:{1:D2}:{2:D2}", (int)rewardTime.TotalHours, rewardTime.Minutes, rewardTime.Seconds);
-            txtTimeDue.text = "Return in " + hours + " to claim your reward";
+            string timeLeft = String.Format("{0:D2}:{1:D2}:{2:D2}", (int)rewardTime.TotalHours, rewardTime.Minutes, rewardTime.Seconds);
+            txtTimeDue.text = "Return in " + timeLeft + " to claim your reward";
         }
         #endregion
         
