@@ -29,12 +29,12 @@ public class MenuSettings : MonoBehaviour
         // Lookups go by object name, so renaming any object on these paths makes Find return null
         // and Start throws. GameObject.Find only sees active objects, so Canvas must be active
         // here.
-        Text c = GameObject.Find("Canvas").transform.Find("MenuSettings")
+        Text versionText = GameObject.Find("Canvas").transform.Find("MenuSettings")
                          .transform.Find("SettingsContent")
                          .transform.Find("Support")
                          .transform.Find("Version").GetComponent<Text>();
 
-        c.text = "V " + Application.version;
+        versionText.text = "V " + Application.version;
         GameObject.Find("Canvas").transform.Find("MenuSettings")
             .transform.Find("SettingsContent")
             .transform.Find("Support")
