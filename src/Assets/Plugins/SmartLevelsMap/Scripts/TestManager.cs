@@ -599,7 +599,7 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 
             if(ball_IsHittable)
             {
-                if (LevelData.mode == ModeGame.Vertical && creatorBall.Instance.GetRow(0).Count<11)
+                if (LevelData.mode == ModeGame.Vertical && creatorBall.Instance.GetRow(0).Count<creatorBall.Columns)
                 {
                     string bugText = "Top row missing at level: " + (PlayerPrefs.GetInt("lastOpenedLevel") + 1);
                     StartCoroutine(BugReport(bugText));
