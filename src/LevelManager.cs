@@ -16,7 +16,7 @@ public class LevelManager : MonoBehaviour {
 	public static event GameStateEvents OnMapFriend;
 
 	/// <summary>
-	/// Only THIS is set in the shown code.
+	/// Awake sets THIS; nothing sets Instance.
 	/// </summary>
 	public static LevelManager THIS;
 	public static LevelManager Instance;
