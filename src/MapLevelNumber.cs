@@ -5,26 +5,24 @@ public class MapLevelNumber : MonoBehaviour
 {
 	private void Start()
 	{
-		bool flag = base.gameObject.name == "Number" || base.gameObject.name == "NumberShadow";
-		if (flag)
+		if (gameObject.name == "Number" || gameObject.name == "NumberShadow")
 		{
-			base.GetComponent<Renderer>().sortingLayerName = "New Layer 1";
-			base.GetComponent<Renderer>().sortingOrder = 3;
+			GetComponent<Renderer>().sortingLayerName = "New Layer 1";
+			GetComponent<Renderer>().sortingOrder = 3;
 			// The parent must be named "Level" plus digits, so "Level12" gives 12. Any other name
 			// makes int.Parse throw.
-			int num = int.Parse(base.transform.parent.name.Replace("Level", ""));
-			base.GetComponent<TextMesh>().text = string.Concat(num);
+			int levelNumber = int.Parse(transform.parent.name.Replace("Level", ""));
+			GetComponent<TextMesh>().text = levelNumber.ToString();
 		}
 		else
 		{
-			bool flag2 = base.gameObject.name == "NumberCross" || base.gameObject.name == "NumberShadowCross";
-			if (flag2)
+			if (gameObject.name == "NumberCross" || gameObject.name == "NumberShadowCross")
 			{
-				base.GetComponent<Renderer>().sortingLayerName = "New Layer 1";
-				base.GetComponent<Renderer>().sortingOrder = 3;
+				GetComponent<Renderer>().sortingLayerName = "New Layer 1";
+				GetComponent<Renderer>().sortingOrder = 3;
 				// Cross variants show the total level count instead of their own number.
 				int totalLevel = LevelUnlockManager.instance.GetTotalLevel();
-				base.GetComponent<TextMesh>().text = string.Concat(totalLevel);
+				GetComponent<TextMesh>().text = totalLevel.ToString();
 			}
 		}
 	}
