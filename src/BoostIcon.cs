@@ -31,34 +31,34 @@ public class BoostIcon : MonoBehaviour
 		InitScript.Instance.FireBallBoost = PlayerPrefs.GetInt(BoostType.FireBallBoost.ToString());
 		try
 		{
-			if (base.gameObject.name == "5BallsBoost")
+			if (gameObject.name == "5BallsBoost")
 			{
 				int @int = PlayerPrefs.GetInt(BoostType.FiveBallsBoost.ToString());
 			}
-			if (base.gameObject.name == "ColorBallBoost")
+			if (gameObject.name == "ColorBallBoost")
 			{
 				if (PlayerPrefs.GetInt(BoostType.ColorBallBoost.ToString()) > 0)
 				{
-					base.transform.Find("Count").gameObject.SetActive(true);
-					base.transform.Find("Image").gameObject.SetActive(false);
+					transform.Find("Count").gameObject.SetActive(true);
+					transform.Find("Image").gameObject.SetActive(false);
 				}
 				else
 				{
-					base.transform.Find("Count").gameObject.SetActive(false);
-					base.transform.Find("Image").gameObject.SetActive(true);
+					transform.Find("Count").gameObject.SetActive(false);
+					transform.Find("Image").gameObject.SetActive(true);
 				}
 			}
-			if (base.gameObject.name == "FireBallBoost")
+			if (gameObject.name == "FireBallBoost")
 			{
 				if (PlayerPrefs.GetInt(BoostType.FireBallBoost.ToString()) > 0)
 				{
-					base.transform.Find("Count").gameObject.SetActive(true);
-					base.transform.Find("Image").gameObject.SetActive(false);
+					transform.Find("Count").gameObject.SetActive(true);
+					transform.Find("Image").gameObject.SetActive(false);
 				}
 				else
 				{
-					base.transform.Find("Count").gameObject.SetActive(false);
-					base.transform.Find("Image").gameObject.SetActive(true);
+					transform.Find("Count").gameObject.SetActive(false);
+					transform.Find("Image").gameObject.SetActive(true);
 				}
 			}
 		}
@@ -192,20 +192,20 @@ public class BoostIcon : MonoBehaviour
 
 	public void InitBoost()
 	{
-		base.transform.Find("Count").gameObject.SetActive(value: false);
-		base.transform.Find("Image").gameObject.SetActive(value: true);
-		base.transform.Find("Count/" + type).gameObject.SetActive(value: true);
+		transform.Find("Count").gameObject.SetActive(value: false);
+		transform.Find("Image").gameObject.SetActive(value: true);
+		transform.Find("Count/" + type).gameObject.SetActive(value: true);
 		check = false;
 	}
 
 	public void Check()
 	{
 		check = true;
-		if (!base.transform.Find("Count").gameObject.activeSelf)
+		if (!transform.Find("Count").gameObject.activeSelf)
 		{
-			base.transform.Find("Count").gameObject.SetActive(value: true);
+			transform.Find("Count").gameObject.SetActive(value: true);
 		}
-		base.transform.Find("Image").gameObject.SetActive(value: false);
+		transform.Find("Image").gameObject.SetActive(value: false);
 		BoostCountText();
 	}
 
@@ -218,13 +218,13 @@ public class BoostIcon : MonoBehaviour
 				switch (type)
 				{
 				case BoostType.ColorBallBoost:
-					base.transform.Find("Count/ColorBallBoost").gameObject.SetActive(value: true);
+					transform.Find("Count/ColorBallBoost").gameObject.SetActive(value: true);
 					PlayerPrefs.SetInt(BoostType.ColorBallBoost.ToString(), PlayerPrefs.GetInt(BoostType.ColorBallBoost.ToString()) - 1);
 					InitScript.Instance.AddGems(14);
 					checkColorBall = false;
 					break;
 				case BoostType.FireBallBoost:
-					base.transform.Find("Count/FireBallBoost").gameObject.SetActive(value: true);
+					transform.Find("Count/FireBallBoost").gameObject.SetActive(value: true);
 					PlayerPrefs.SetInt(BoostType.FireBallBoost.ToString(), PlayerPrefs.GetInt(BoostType.FireBallBoost.ToString()) - 1);
 					InitScript.Instance.AddGems(15);
 					checkFireBall = false;
@@ -247,13 +247,13 @@ public class BoostIcon : MonoBehaviour
 			switch (type)
 			{
 			case BoostType.ColorBallBoost:
-				base.transform.Find("Count/ColorBallBoost").gameObject.SetActive(value: true);
+				transform.Find("Count/ColorBallBoost").gameObject.SetActive(value: true);
 				PlayerPrefs.SetInt(BoostType.ColorBallBoost.ToString(), PlayerPrefs.GetInt(BoostType.ColorBallBoost.ToString()) - 1);
 				InitScript.Instance.AddGems(9);
 				checkColorBall = false;
 				break;
 			case BoostType.FireBallBoost:
-				base.transform.Find("Count/FireBallBoost").gameObject.SetActive(value: true);
+				transform.Find("Count/FireBallBoost").gameObject.SetActive(value: true);
 				PlayerPrefs.SetInt(BoostType.FireBallBoost.ToString(), PlayerPrefs.GetInt(BoostType.FireBallBoost.ToString()) - 1);
 				InitScript.Instance.AddGems(10);
 				checkFireBall = false;
@@ -284,43 +284,43 @@ public class BoostIcon : MonoBehaviour
 
 	public void BoostCountText()
 	{
-		if (base.gameObject.name == "5BallsBoost")
+		if (gameObject.name == "5BallsBoost")
 		{
 			if (PlayerPrefs.GetInt(BoostType.FiveBallsBoost.ToString()) > 0)
 			{
-				base.transform.Find("Count").gameObject.SetActive(value: true);
-				base.transform.Find("Image").gameObject.SetActive(value: false);
+				transform.Find("Count").gameObject.SetActive(value: true);
+				transform.Find("Image").gameObject.SetActive(value: false);
 			}
 			else
 			{
-				base.transform.Find("Count").gameObject.SetActive(value: false);
-				base.transform.Find("Image").gameObject.SetActive(value: true);
+				transform.Find("Count").gameObject.SetActive(value: false);
+				transform.Find("Image").gameObject.SetActive(value: true);
 			}
 		}
-		if (base.gameObject.name == "ColorBallBoost")
+		if (gameObject.name == "ColorBallBoost")
 		{
 			if (PlayerPrefs.GetInt(BoostType.ColorBallBoost.ToString()) > 0)
 			{
-				base.transform.Find("Count").gameObject.SetActive(value: true);
-				base.transform.Find("Image").gameObject.SetActive(value: false);
+				transform.Find("Count").gameObject.SetActive(value: true);
+				transform.Find("Image").gameObject.SetActive(value: false);
 			}
 			else
 			{
-				base.transform.Find("Count").gameObject.SetActive(value: false);
-				base.transform.Find("Image").gameObject.SetActive(value: true);
+				transform.Find("Count").gameObject.SetActive(value: false);
+				transform.Find("Image").gameObject.SetActive(value: true);
 			}
 		}
-		if (base.gameObject.name == "FireBallBoost")
+		if (gameObject.name == "FireBallBoost")
 		{
 			if (PlayerPrefs.GetInt(BoostType.FireBallBoost.ToString()) > 0)
 			{
-				base.transform.Find("Count").gameObject.SetActive(value: true);
-				base.transform.Find("Image").gameObject.SetActive(value: false);
+				transform.Find("Count").gameObject.SetActive(value: true);
+				transform.Find("Image").gameObject.SetActive(value: false);
 			}
 			else
 			{
-				base.transform.Find("Count").gameObject.SetActive(value: false);
-				base.transform.Find("Image").gameObject.SetActive(value: true);
+				transform.Find("Count").gameObject.SetActive(value: false);
+				transform.Find("Image").gameObject.SetActive(value: true);
 			}
 		}
 		if (SceneManager.GetActiveScene().name == "game")
@@ -359,7 +359,7 @@ public class BoostIcon : MonoBehaviour
 
 	private bool IsLocked()
 	{
-		return base.transform.Find("Lock").gameObject.activeSelf;
+		return transform.Find("Lock").gameObject.activeSelf;
 	}
 
 	private int BoostCount()
