@@ -19,8 +19,7 @@ public class CoHeroAnimation : MonoBehaviour
 		anim.GetCurrentAnimatorStateInfo(0);
 		if (GamePlay.Instance.GameStatus == GameState.Play && mainscript.Instance.boxCatapult.GetComponent<Grid>().Busy != null && mainscript.Instance.newBall2 == null && Input.GetMouseButtonDown(0) && !GameObject.Find("Canvas").transform.Find("OutOfMoves").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("GemsShop").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("MenuComplete").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("MenuGameOver").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("MenuPreGameOver").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("Tutorial").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("PreTutorial").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("MenuSettings").gameObject.activeSelf && !GameObject.Find("Canvas").transform.Find("Quit").gameObject.activeSelf && GamePlay.Instance.GameStatus != GameState.Pause && GamePlay.Instance.GameStatus != GameState.GameTutorial)
 		{
-			Vector3 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			worldPos = vector;
+			worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			if ((worldPos.y > -5.8f || worldPos.y < -6.6f) && (worldPos.y > -3.1f || worldPos.y < -4.5f) && !mainscript.StopControl)
 			{
 				anim.CrossFade("nisan", 0.1f);
