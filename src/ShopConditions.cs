@@ -127,8 +127,7 @@ public class ShopConditions : MonoBehaviour
     /// </summary>
     private void OnDisable()
     {
-        Scene currentScene = SceneManager.GetActiveScene();
-        if (currentScene.name != "game")
+        if (SceneManager.GetActiveScene().name != "game")
         {
             switch (InitScriptName.InitScript.Instance.LifesUnlimited)
             {
@@ -140,9 +139,9 @@ public class ShopConditions : MonoBehaviour
                     break;
             }
         }
-        foreach (var shops in Shops)
+        foreach (var shop in Shops)
         {
-            shops.SetActive(false);
+            shop.SetActive(false);
         }
         foreach (var banner in Banners)
         {
