@@ -74,10 +74,10 @@ public class AnimationManager : MonoBehaviour {
             }
             if (PlayerPrefs.GetInt("RewadLevels") != 5)
             {
-                int isStartCount = PlayerPrefs.GetInt(string.Format("Level.{0:000}.StarsCount", PlayerPrefs.GetInt("OpenLevel")), 0);
-                if (isStartCount > 0)
+                int starsCount = PlayerPrefs.GetInt(string.Format("Level.{0:000}.StarsCount", PlayerPrefs.GetInt("OpenLevel")), 0);
+                if (starsCount > 0)
                 {
-                    for (int i = 1; i <= isStartCount; i++)
+                    for (int i = 1; i <= starsCount; i++)
                     {
                         transform.Find("Image").Find("Star" + i).gameObject.SetActive(true);
                     }
@@ -93,10 +93,10 @@ public class AnimationManager : MonoBehaviour {
             }
             else
             {
-                int isStartCount = PlayerPrefs.GetInt(string.Format("R_Level.{0:000}.StarsCount", PlayerPrefs.GetInt("OpenLevel_reward")), 0);
-                if (isStartCount > 0)
+                int starsCount = PlayerPrefs.GetInt(string.Format("R_Level.{0:000}.StarsCount", PlayerPrefs.GetInt("OpenLevel_reward")), 0);
+                if (starsCount > 0)
                 {
-                    for (int i = 1; i <= isStartCount; i++)
+                    for (int i = 1; i <= starsCount; i++)
                     {
                         transform.Find("Image").Find("Star" + i).gameObject.SetActive(true);
                     }
@@ -831,11 +831,11 @@ public class AnimationManager : MonoBehaviour {
 
     public void OnRateNo()
     {
-        int Stars = mainscript.Instance.currentLevel;
+        int level = mainscript.Instance.currentLevel;
         Analytics.CustomEvent("Rate4Stars", new Dictionary<string, object>
         {
-        { "rate_level_int", Stars},
-        { "rate_level", Stars},
+        { "rate_level_int", level},
+        { "rate_level", level},
         });
 
         SoundBase.Instance.GetComponent<AudioSource>().PlayOneShot(SoundBase.Instance.Close);
@@ -936,9 +936,7 @@ public class AnimationManager : MonoBehaviour {
 			PlayerPrefs.SetInt("star5", 1);
 		}
 
-        string openPageName = gameObject.name;
-
-        switch (openPageName)
+        switch (gameObject.name)
         {
             case "PlayRewarded":
                 PlayerPrefs.SetInt("RewadLevels", 5);
