@@ -35,9 +35,9 @@ public class MapScreen : MonoBehaviour
 
         }
 
-        foreach (int num in chestOpenLevel)
+        foreach (int chestLevel in chestOpenLevel)
         {
-            difference = num - PlayerPrefs.GetInt("lastOpenedLevel");
+            difference = chestLevel - PlayerPrefs.GetInt("lastOpenedLevel");
             i++;
 
             if (difference <= 5 && difference >= 0 && PlayerPrefs.GetInt("ChestGift") < i)
@@ -47,19 +47,19 @@ public class MapScreen : MonoBehaviour
                 chest.name = "Chest" + i;
 
                 if (PlayerPrefs.GetInt("lastOpenedLevel") <= 8)
-                    levelGo = "Level0" + (num + 1).ToString();
+                    levelGo = "Level0" + (chestLevel + 1).ToString();
 
                 else
-                    levelGo = "Level" + (num + 1).ToString();
+                    levelGo = "Level" + (chestLevel + 1).ToString();
                 
 
-                if (SceneManager.GetActiveScene().name == "map" && num + 1 <= 1010)
+                if (SceneManager.GetActiveScene().name == "map" && chestLevel + 1 <= 1010)
                 {
                     chest.transform.position = GameObject.Find("LevelsMap").transform.Find("Levels").transform.Find(levelGo).gameObject.transform.position;
                     GameObject.Find("LevelsMap").transform.Find("Levels").transform.Find(levelGo).GetComponent<BoxCollider2D>().enabled = false;
                     
                    
-                }else if (SceneManager.GetActiveScene().name == "map2" && num + 1>=950){
+                }else if (SceneManager.GetActiveScene().name == "map2" && chestLevel + 1>=950){
                  
                     chest.transform.position = GameObject.Find("LevelsMap").transform.Find("Levels").transform.Find(levelGo).gameObject.transform.position;
                     GameObject.Find("LevelsMap").transform.Find("Levels").transform.Find(levelGo).GetComponent<BoxCollider2D>().enabled = false;
@@ -82,13 +82,13 @@ public class MapScreen : MonoBehaviour
     float StartTime;
     public void GoToMyLevel()
     {
-        gogo = true;
+        movingToMyLevel = true;
     }
     Vector3 newPosition;
-    bool gogo;
+    bool movingToMyLevel;
     public void Update()
     {
-        if (gogo == true)
+        if (movingToMyLevel == true)
         {
             newPosition = new Vector3(this.gameObject.transform.localPosition.x, character.gameObject.transform.localPosition.y, this.gameObject.transform.localPosition.z);
             if (transform.position.y != newPosition.y)
@@ -109,7 +109,7 @@ public class MapScreen : MonoBehaviour
             }
             if (difference <= 1 && difference >= -1)
             {
-                gogo = false;
+                movingToMyLevel = false;
             }
         }
 
