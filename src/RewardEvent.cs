@@ -26,14 +26,14 @@ public class RewardEvent : MonoBehaviour
     
     public void LogTotal_StarsEvent(int gems, int game_index, int level_index, double valToSum)
     {
-        Dictionary<string, object> tutOpenEvent  = new Dictionary<string, object>();
-        tutOpenEvent["gems"] = gems;
-        tutOpenEvent["game_index"] = game_index;
-        tutOpenEvent["level_index"] = level_index;
+        Dictionary<string, object> eventParams  = new Dictionary<string, object>();
+        eventParams["gems"] = gems;
+        eventParams["game_index"] = game_index;
+        eventParams["level_index"] = level_index;
         
        
         // The value goes out as a float.
-        FB.LogAppEvent("Total_Stars", (float)valToSum, tutOpenEvent);
+        FB.LogAppEvent("Total_Stars", (float)valToSum, eventParams);
         
     }
     
