@@ -81,10 +81,10 @@ public class RewardedBoost : MonoBehaviour
                 {
                     int layerMask = 1 << LayerMask.NameToLayer("Ball");
 
-                    var raycastHit2D = Physics2D.OverlapCircleAll(giantBall[i].transform.position, 0.5f, layerMask);
-                    for (var j = 0; j < raycastHit2D.Length; j++)
+                    var nearbyBalls = Physics2D.OverlapCircleAll(giantBall[i].transform.position, 0.5f, layerMask);
+                    for (var j = 0; j < nearbyBalls.Length; j++)
                     {
-                        if (bombBall.name == raycastHit2D[j].name)
+                        if (bombBall.name == nearbyBalls[j].name)
                         {
                             setBomb();
 
