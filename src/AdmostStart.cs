@@ -176,14 +176,14 @@ public  class AdmostStart : MonoBehaviour
         }
         // Halves RG_number and rounds up with integer division. For example, 5 gives (5+1)/2 = 3,
         // and 4 gives 5/2 = 2.
-        int feed = (PlayerPrefs.GetInt("RG_number") + 1) / 2;
+        int gameIndex = (PlayerPrefs.GetInt("RG_number") + 1) / 2;
 
                                 // RewadLevels == 5 marks a rewarded level. It logs the halved
                                 // RG_number and lastOpenedLevel_rewarded. Other levels log game
                                 // index 0 and lastOpenedLevel.
                                 if (PlayerPrefs.GetInt("RewadLevels")== 5)
                                 {
-                                   LogADSEvent("AdsShow", 1, feed, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"), 1);
+                                   LogADSEvent("AdsShow", 1, gameIndex, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"), 1);
                                 }
                                 else
                                 {
@@ -308,12 +308,12 @@ public  class AdmostStart : MonoBehaviour
         // keeps its award selection.
         if (rewardedStatus == RewardedState.Complete)
         {
-        int rewardList = PlayerPrefs.GetInt("RewardedVideoAwards");
+        int award = PlayerPrefs.GetInt("RewardedVideoAwards");
 
         // RewardedVideoAwards is written by the caller before the video is shown and picks the
         // reward. It is reset to 0 below, so a later dismiss with no new selection matches no
         // case.
-        switch (rewardList)
+        switch (award)
         {
             case 1:
 
@@ -536,10 +536,10 @@ public  class AdmostStart : MonoBehaviour
     //Analytic Code
     void AnalyticsEvent()
     {
-        int feed = (PlayerPrefs.GetInt("RG_number") + 1) / 2;
+        int gameIndex = (PlayerPrefs.GetInt("RG_number") + 1) / 2;
                             if (PlayerPrefs.GetInt("RewadLevels")== 5)
                             {
-                                LogADSEvent("RewardedComplete",1, feed, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"),1);
+                                LogADSEvent("RewardedComplete",1, gameIndex, PlayerPrefs.GetInt("lastOpenedLevel_rewarded"),1);
                             }
                             else
                             {
