@@ -32,7 +32,7 @@ public class newBoost : MonoBehaviour
 
     public Text congrats;
 
-    private int levllle = 15;
+    private int level = 15;
 
     public int lastOpenedLevel;
 
