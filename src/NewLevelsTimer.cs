@@ -10,12 +10,12 @@ public class NewLevelsTimer : MonoBehaviour
 
 	int days, hours, minutes, seconds;
 	float timer;
-	float today = (float)System.DateTime.Now.Ticks;
+	float today = System.DateTime.Now.Ticks;
 	int stage;
 
 	double lefttime;
 	System.TimeSpan span;
-	System.DateTime timer2;
+	System.DateTime unlockDate;
 	float difLevelUnlock;
 
     string timeLocalize;
@@ -28,12 +28,12 @@ public class NewLevelsTimer : MonoBehaviour
         stage = PlayerPrefs.GetInt("UnlockStage43");
 
         timer = System.DateTime.Parse(LevelUnlockManager.instance.unlockDates[stage]).Ticks;
-		timer2 = System.DateTime.Parse(LevelUnlockManager.instance.unlockDates[stage]);
-		today = (float)System.DateTime.Now.Ticks;
-		// Seconds until timer2, positive while the date is ahead. An unlock 90 s away gives 90.
-		lefttime = (-1) * System.DateTime.Now.Subtract(timer2).TotalSeconds;	
+		unlockDate = System.DateTime.Parse(LevelUnlockManager.instance.unlockDates[stage]);
+		today = System.DateTime.Now.Ticks;
+		// Seconds until unlockDate, positive while the date is ahead. An unlock 90 s away gives 90.
+		lefttime = (-1) * System.DateTime.Now.Subtract(unlockDate).TotalSeconds;	
 
-		// The displayed countdown comes from differenceTwoDate, not from timer2. It is read again
+		// The displayed countdown comes from differenceTwoDate, not from unlockDate. It is read again
 		// on each enable, so time spent hidden comes from the manager.
 		difLevelUnlock = (float)LevelUnlockManager.instance.differenceTwoDate.TotalSeconds;
 
@@ -41,7 +41,7 @@ public class NewLevelsTimer : MonoBehaviour
 
 	void OnEnable () 
 	{
-		lefttime = (-1) * System.DateTime.Now.Subtract(timer2).TotalSeconds;
+		lefttime = (-1) * System.DateTime.Now.Subtract(unlockDate).TotalSeconds;
 
 		difLevelUnlock = (float)LevelUnlockManager.instance.differenceTwoDate.TotalSeconds;
 	}
