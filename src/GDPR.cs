@@ -7,7 +7,7 @@ using StoreName;
 
 public class GDPR : MonoBehaviour
 {
-    private string[] _fieldNames = new string[] {
+    private string[] _europeanCurrencyCodes = new string[] {
             "EUR",
             "ALL",
             "AZN",
@@ -68,7 +68,7 @@ public class GDPR : MonoBehaviour
     }
     private void CheckEU()
     {
-        foreach (var c in _fieldNames)
+        foreach (var c in _europeanCurrencyCodes)
         {
             if (Country.Contains(c))
             {
