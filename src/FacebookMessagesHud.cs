@@ -33,9 +33,9 @@ public class FacebookMessagesHud : MonoBehaviour
 
         if (_messageCountText != null)
         {
-            int requestCount0 = AccountManager.Instance.LifeRequests.FindAll(x => x.RequestType == EMessageMode.Request).Count;
-            int requestCount1 = AccountManager.Instance.MyLifeRequests.FindAll(x => x.RequestType == EMessageMode.Receive).Count;
-            _messageCountText.text = (FB.IsLoggedIn) ? (requestCount0 + requestCount1).ToString() : "0";
+            int askCount = AccountManager.Instance.LifeRequests.FindAll(x => x.RequestType == EMessageMode.Request).Count;
+            int giftCount = AccountManager.Instance.MyLifeRequests.FindAll(x => x.RequestType == EMessageMode.Receive).Count;
+            _messageCountText.text = (FB.IsLoggedIn) ? (askCount + giftCount).ToString() : "0";
 
             if (_messageCountText.text == "0")
             {
