@@ -5,7 +5,7 @@ public class OpenCloseTimed : MonoBehaviour
 {
 
     float closeSecond = 0f;
-    float maskOpacity;
+    float maskFill;
 
     public GameObject timerMask;
 
@@ -16,11 +16,11 @@ public class OpenCloseTimed : MonoBehaviour
         if (closeSecond < 6f)
         {
             closeSecond += Time.deltaTime;
-            maskOpacity = closeSecond/6f;
+            maskFill = closeSecond/6f;
 
             if (timerMask.GetComponent<Image>().fillAmount < 1f)
             {
-                timerMask.GetComponent<Image>().fillAmount = maskOpacity;
+                timerMask.GetComponent<Image>().fillAmount = maskFill;
             }
         }
         else
