@@ -28,7 +28,7 @@ public class ChickenAnim : MonoBehaviour {
         skeleton = skeletonAnimation.skeleton;
         // Idle and Aglama start each other in turn, alternating the two looping animations until
         // win() stops them or this object is deactivated or destroyed.
-        StartCoroutine (Idle ());
+        StartCoroutine (Aglama ());
     }
     void Update () {
 
@@ -49,24 +49,24 @@ public class ChickenAnim : MonoBehaviour {
         wait_time = Random.Range (2, 9);
     }
 
-    IEnumerator Aglama () {
+    IEnumerator Idle () {
         /// <summary>
         /// Idle animasyonu çalıştırıyor
-        /// wait_time zaman sonrasında Idle fonksiyonuna gider.
+        /// wait_time zaman sonrasında Aglama fonksiyonuna gider.
         /// </summary>
         spineAnimationState.SetAnimation (0, idleAnimation, true);
         yield return new WaitForSeconds (wait_time);
         // Each switch starts a new coroutine, and the current one then ends.
-        StartCoroutine (Idle ());
+        StartCoroutine (Aglama ());
     }
-    IEnumerator Idle () {
+    IEnumerator Aglama () {
         /// <summary>
         /// Aglama animasyonu çalıştırıyor
-        /// wait_time zaman sonrasında Aglama fonksiyonuna gider.
+        /// wait_time zaman sonrasında Idle fonksiyonuna gider.
         /// </summary>
         spineAnimationState.SetAnimation (0, aglama, true);
         yield return new WaitForSeconds (wait_time);
-        StartCoroutine (Aglama ());
+        StartCoroutine (Idle ());
     }
 
 }
