@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class MainIconMove : MonoBehaviour {
 	private string level;
-	private string level2;
+	private string previousLevel;
 	private Transform firstPos;
 	private Transform lastPos;
 	private float StartTime;
@@ -53,14 +53,14 @@ public class MainIconMove : MonoBehaviour {
 		// The cutoff is one higher because the current level has no +1: 9 gives "Level09" and 10
 		// gives "Level10".
 		if (PlayerPrefs.GetInt ("lastOpenedLevel") <= 9) {
-			level2 = "Level0" + PlayerPrefs.GetInt ("lastOpenedLevel");
+			previousLevel = "Level0" + PlayerPrefs.GetInt ("lastOpenedLevel");
 		} else {
-			level2 = "Level" + PlayerPrefs.GetInt ("lastOpenedLevel");
+			previousLevel = "Level" + PlayerPrefs.GetInt ("lastOpenedLevel");
 		}
 		if (gameObject.name == "Character1") {
 			// Character1 moves only for levels 1 to 999, since there is no Level00.
 			if (PlayerPrefs.GetInt ("lastOpenedLevel") > 0 && PlayerPrefs.GetInt ("lastOpenedLevel") < 1000) {
-				firstPos = GameObject.Find ("LevelsMap").transform.Find ("Levels").transform.Find (level2).transform.Find ("PathPivot").gameObject.transform;
+				firstPos = GameObject.Find ("LevelsMap").transform.Find ("Levels").transform.Find (previousLevel).transform.Find ("PathPivot").gameObject.transform;
 				lastPos = GameObject.Find ("LevelsMap").transform.Find ("Levels").transform.Find (level).transform.Find ("PathPivot").gameObject.transform;
 				StartTime = Time.time;
 				TotalDistanceToDestination = Vector3.Distance (firstPos.position, lastPos.position);
@@ -79,7 +79,7 @@ public class MainIconMove : MonoBehaviour {
 		} else {
 			// Other icons move only for levels 974 to 3999.
 			if (PlayerPrefs.GetInt ("lastOpenedLevel") > 973 && PlayerPrefs.GetInt ("lastOpenedLevel") < 4000) {
-				firstPos = GameObject.Find ("LevelsMap").transform.Find ("Levels").transform.Find (level2).transform.Find ("PathPivot").gameObject.transform;
+				firstPos = GameObject.Find ("LevelsMap").transform.Find ("Levels").transform.Find (previousLevel).transform.Find ("PathPivot").gameObject.transform;
 				lastPos = GameObject.Find ("LevelsMap").transform.Find ("Levels").transform.Find (level).transform.Find ("PathPivot").gameObject.transform;
 				StartTime = Time.time;
 				TotalDistanceToDestination = Vector3.Distance (firstPos.position, lastPos.position);

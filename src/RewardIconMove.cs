@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class RewardIconMove : MonoBehaviour
 {
     private string level = "";
-    private string level2 = "";
+    private string previousLevel = "";
 
     private Transform firstPos;
     private Transform lastPos;
@@ -27,13 +27,13 @@ public class RewardIconMove : MonoBehaviour
             level = "Level" + (PlayerPrefs.GetInt("lastOpenedLevel_rewarded") + 1).ToString();
 
         if (PlayerPrefs.GetInt("lastOpenedLevel_rewarded") <= 9)
-            level2 = "Level0" + PlayerPrefs.GetInt("lastOpenedLevel_rewarded").ToString();
+            previousLevel = "Level0" + PlayerPrefs.GetInt("lastOpenedLevel_rewarded").ToString();
         else
-            level2 = "Level" + PlayerPrefs.GetInt("lastOpenedLevel_rewarded").ToString();
+            previousLevel = "Level" + PlayerPrefs.GetInt("lastOpenedLevel_rewarded").ToString();
 
         if (PlayerPrefs.GetInt("lastOpenedLevel_rewarded") > 0)
         {
-            firstPos = GameObject.Find("LevelsMap").transform.Find("Levels").transform.Find(level2).transform.Find("PathPivot").gameObject.transform;
+            firstPos = GameObject.Find("LevelsMap").transform.Find("Levels").transform.Find(previousLevel).transform.Find("PathPivot").gameObject.transform;
             lastPos = GameObject.Find("LevelsMap").transform.Find("Levels").transform.Find(level).transform.Find("PathPivot").gameObject.transform;
 
             StartTime = Time.time;
